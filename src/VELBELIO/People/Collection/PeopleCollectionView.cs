@@ -26,6 +26,14 @@ namespace VELBELIO.People.Collection
 			}
 		}
 
+		/// <summary>
+		/// The designer code re-applies the layout of the deck workspaces that CollectionView holds.
+		/// </summary>
+		public PeopleCollectionView()
+		{
+			InitializeComponent();
+		}
+
 		[EventPublication("PersonPanelDoEnlarge")]
         public event EventHandler<EventArgs<PeopleEnlargedPanels>> PersonPanelDoEnlarge;
 

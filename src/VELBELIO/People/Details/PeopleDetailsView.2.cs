@@ -17,7 +17,7 @@ namespace VELBELIO.People.Details
     /// <summary>This is the default people details view.
     /// </summary>
     [SmartPart()]
-    public class PeopleDetailsView : DetailsView, IPeopleDetailsView
+    public partial class PeopleDetailsView : DetailsView, IPeopleDetailsView
     {
         #region Fields
         /// <summary>
@@ -30,6 +30,14 @@ namespace VELBELIO.People.Details
         /// </summary>
         private System.ComponentModel.IContainer components;
         #endregion
+
+        /// <summary>
+        /// The designer code re-applies the layout of the deck workspaces that DetailsView holds.
+        /// </summary>
+        public PeopleDetailsView()
+        {
+            InitializeComponent();
+        }
 
         #region Presenter Property
         /// <summary>
@@ -110,17 +118,6 @@ namespace VELBELIO.People.Details
         #endregion
 
         #region Implemented Virtual/Abstract Methods
-        /// <summary>
-        /// This member overrides DetailsView and implements the abstract method
-        /// ViewCollection, in order to switch to the family view.
-        /// </summary>
-        protected override void ViewCollection()
-        {
-            // This runs the command through the presenter's work item, so the presenter must
-            // already be set.
-            this._presenter.WorkItem.Commands["People_ViewFamily"].Execute();
-        }
-
 		/// <summary>
 		/// The base class reads this as the relative size of the top-right deck workspace, here
 		/// about a third.

@@ -15,7 +15,7 @@ namespace VELBELIO.People.Details
 {
     /// <summary>This is the default presenter for the people details view.
     /// </summary>
-    public class PeopleDetailsViewPresenter : Presenter<IPeopleDetailsView>
+    public partial class PeopleDetailsViewPresenter : Presenter<IPeopleDetailsView>
     {
     }
 }

@@ -9,7 +9,7 @@ namespace VELBELIO.People.Details
     /// <summary>
     /// This adds nothing of its own. The details view assigns itself as View when injected.
     /// </summary>
-    public class PeopleDetailsViewPresenter : Presenter<IPeopleDetailsView>
+    public partial class PeopleDetailsViewPresenter : Presenter<IPeopleDetailsView>
     {
     }
 }

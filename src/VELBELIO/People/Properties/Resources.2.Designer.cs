@@ -6,46 +6,7 @@ namespace VELBELIO.People.Properties {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
-        
-        private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        
-        /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("VELBELIO.People.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
+    public partial class Resources {
         
         internal static System.Drawing.Bitmap ancestry_leaf {
             get {
@@ -55,119 +16,11 @@ namespace VELBELIO.People.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Collection.
-        /// </summary>
-        internal static string CollectionTabLabel {
-            get {
-                return ResourceManager.GetString("CollectionTabLabel", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to My Bookmarks.
         /// </summary>
         internal static string DefaultSavedListTitle {
             get {
                 return ResourceManager.GetString("DefaultSavedListTitle", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Details.
-        /// </summary>
-        internal static string DetailsTabLabel {
-            get {
-                return ResourceManager.GetString("DetailsTabLabel", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Add Related Person.
-        /// </summary>
-        internal static string FamilySearchAddPersonNoRelativesTitle {
-            get {
-                return ResourceManager.GetString("FamilySearchAddPersonNoRelativesTitle", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Add Relative.
-        /// </summary>
-        internal static string FamilySearchAddPersonTitle {
-            get {
-                return ResourceManager.GetString("FamilySearchAddPersonTitle", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to An error occurred trying to find a connection to the currently selected person.
-        /// </summary>
-        internal static string FamilySearchErrorOccurredMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchErrorOccurredMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to There is not enough information available for the currently selected person to have a true match available on {0}.  Please add more information for the person and try again..
-        /// </summary>
-        internal static string FamilySearchInsufficientDataAddMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchInsufficientDataAddMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to There is not enough information available for the currently selected person to find a better match.   Please add more information for the person to improve results.
-        /// </summary>
-        internal static string FamilySearchInsufficientDataMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchInsufficientDataMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to No relatives to (or from) the current person are connected to {0}..
-        /// </summary>
-        internal static string FamilySearchNoRelativesConnectedMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchNoRelativesConnectedMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to No relatives could be determined with available data.
-        /// </summary>
-        internal static string FamilySearchNoRelativesFoundMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchNoRelativesFoundMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to There is no available match to the currently selected person from {0}..
-        /// </summary>
-        internal static string FamilySearchNotFoundMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchNotFoundMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to You must be signed in to {0} to use this function.
-        /// </summary>
-        internal static string FamilySearchNotSignedInMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchNotSignedInMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to No relatives to (or from) the current person are unconnected to {0} and available to connect..
-        /// </summary>
-        internal static string FamilySearchNoUnconnectedRelativesFoundMessage {
-            get {
-                return ResourceManager.GetString("FamilySearchNoUnconnectedRelativesFoundMessage", resourceCulture);
             }
         }
         
@@ -199,114 +52,6 @@ namespace VELBELIO.People.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Add Relative.
-        /// </summary>
-        internal static string People_FSAddRelativeCommandString {
-            get {
-                return ResourceManager.GetString("People_FSAddRelativeCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Connect to {0}.
-        /// </summary>
-        internal static string People_FSConnectPersonCommandString {
-            get {
-                return ResourceManager.GetString("People_FSConnectPersonCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Disconnect from {0}.
-        /// </summary>
-        internal static string People_FSDisconnectPersonCommandString {
-            get {
-                return ResourceManager.GetString("People_FSDisconnectPersonCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Ordinances.
-        /// </summary>
-        internal static string People_FSUpdateOrdinancesCommandString {
-            get {
-                return ResourceManager.GetString("People_FSUpdateOrdinancesCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Family.
-        /// </summary>
-        internal static string People_ViewFamilyCommandString {
-            get {
-                return ResourceManager.GetString("People_ViewFamilyCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to View Related People &apos;{0}&apos;.
-        /// </summary>
-        internal static string People_ViewMenuItemText {
-            get {
-                return ResourceManager.GetString("People_ViewMenuItemText", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Facts.
-        /// </summary>
-        internal static string People_ViewPerson_FactsCommandString {
-            get {
-                return ResourceManager.GetString("People_ViewPerson_FactsCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Relationships.
-        /// </summary>
-        internal static string People_ViewPerson_RelationshipsCommandString {
-            get {
-                return ResourceManager.GetString("People_ViewPerson_RelationshipsCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Timeline.
-        /// </summary>
-        internal static string People_ViewPerson_TimelineCommandString {
-            get {
-                return ResourceManager.GetString("People_ViewPerson_TimelineCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Info Card.
-        /// </summary>
-        internal static string People_ViewPersonCommandString {
-            get {
-                return ResourceManager.GetString("People_ViewPersonCommandString", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to View.
-        /// </summary>
-        internal static string People_ViewToolStripText {
-            get {
-                return ResourceManager.GetString("People_ViewToolStripText", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to View &apos;{0}&apos;.
-        /// </summary>
-        internal static string People_ViewTooltip {
-            get {
-                return ResourceManager.GetString("People_ViewTooltip", resourceCulture);
-            }
-        }
-
-        /// <summary>
         ///   Looks up a localized string similar to List saved changes.
         /// </summary>
         internal static string SavedListChange {
@@ -321,16 +66,6 @@ namespace VELBELIO.People.Properties {
         internal static string SaveList {
             get {
                 return ResourceManager.GetString("SaveList", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to You are trying to save a large number of people in a single list - it may take some time to save.
-        ///Combine people in smaller sized lists to save time..
-        /// </summary>
-        internal static string SavingPersonListMessage {
-            get {
-                return ResourceManager.GetString("SavingPersonListMessage", resourceCulture);
             }
         }
     }

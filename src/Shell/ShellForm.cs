@@ -1,0 +1,42 @@
+// Stand-in for the host program (not part of this module): the main window and the start of the
+// People module, doing the host's part and no more.
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.WinForms;
+using MyFamily.Shared.Interfaces;
+using VELBELIO.Data.NextDB;
+using VELBELIO.Shared;
+
+namespace VELBELIO.Shell
+{
+  /// <summary>
+  /// The main window: the main menu, the content workspace and the modal-window workspace. It
+  /// creates the root WorkItem with the services the module reads, opens a new, empty tree, then
+  /// builds the People module into the root and loads it.
+  /// </summary>
+  public class ShellForm : Form
+  {
+    public ShellForm()
+    {
+      Text = "VELBELIO";
+      Size = new System.Drawing.Size(1100, 750);
+      var mainWorkspace = new DeckWorkspace { Dock = DockStyle.Fill, Name = "MainWorkspace" };
+      var mainMenu = new MenuStrip { Name = "MainMenu" };
+      Controls.Add(mainWorkspace);
+      Controls.Add(mainMenu);
+      MainMenuStrip = mainMenu;
+
+      RootWorkItem = new WorkItem();
+      RootWorkItem.Services.Add<IWorkItemActivationService>(new WorkItemActivationService());
+      RootWorkItem.Services.Add<IDataService>(new DataManager());
+      RootWorkItem.Services.Add<IVelbelioDatabaseNext>(new VelbelioDatabaseNext());
+      RootWorkItem.Items.Add(mainMenu, "MainMenu");
+      RootWorkItem.Workspaces.Add(mainWorkspace, "MainWorkspace");
+      RootWorkItem.Workspaces.Add(new WindowWorkspace(this), "ModalWindows");
+
+      RootWorkItem.Items.AddNew<People.Module>().Load();
+    }
+
+    public WorkItem RootWorkItem { get; }
+  }
+}

@@ -1,0 +1,119 @@
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.Commands;
+using Microsoft.Practices.SmartClient.Library;
+using MyFamily.Shared.Interfaces;
+using VELBELIO.Data.NextDB;
+using VELBELIO.People.Collection;
+using VELBELIO.People.Details;
+using VELBELIO.People.Properties;
+
+namespace VELBELIO.People
+{
+  /// <summary>
+  /// Starts the People module: puts the People menu into the shell's main menu, shows the People
+  /// workspace with its Family ("Collection") and Person ("Details") layouts, each in its own
+  /// WorkItem, and switches between them.
+  /// </summary>
+  public class PeopleModuleController : WorkItemController
+  {
+    private ModuleComponent _moduleComponent;
+    private TabControl _layouts;
+    private WorkItem _collectionWorkItem;
+    private ControlledWorkItem<DetailsController> _detailsWorkItem;
+    private PeopleCollectionView _collectionView;
+    private bool _switching;
+
+    public override void Run()
+    {
+      IDataService dataService = WorkItem.Services.Get<IDataService>(true);
+      WorkItem.RootWorkItem.State["SelectedPerson"] = dataService.People.Get(dataService.CurrentPerson);
+
+      AddMenu();
+      AddViews();
+
+      string lastUsed = WorkItem.RootWorkItem.Services.Get<IVelbelioDatabaseNext>().DbSettingsManager.LastUsedPeopleSubWorkspace;
+      if (lastUsed == ((int)SubPeopleWorkSpaceState.Person).ToString())
+        ShowLayout(_detailsWorkItem, 1);
+      else
+        ShowLayout(_collectionWorkItem, 0);
+    }
+
+    /// <summary>
+    /// Moves the People menu into the shell's main menu and joins each item that has no sub-menu
+    /// to the command named after it: menuAddFather runs People_AddFather.
+    /// </summary>
+    private void AddMenu()
+    {
+      _moduleComponent = new ModuleComponent();
+      MenuStrip mainMenu = WorkItem.RootWorkItem.Items.Get<MenuStrip>("MainMenu");
+      ToolStripItem[] items = new ToolStripItem[_moduleComponent.menuMain.Items.Count];
+      _moduleComponent.menuMain.Items.CopyTo(items, 0);
+      mainMenu.Items.AddRange(items);
+      foreach (ToolStripItem item in items)
+        AddInvokers(item as ToolStripMenuItem);
+    }
+
+    private void AddInvokers(ToolStripMenuItem menuItem)
+    {
+      if (menuItem == null)
+        return;
+      if (menuItem.DropDownItems.Count == 0)
+        WorkItem.Commands["People_" + menuItem.Name.Substring("menu".Length)].AddInvoker(menuItem, "Click");
+      foreach (ToolStripItem item in menuItem.DropDownItems)
+        AddInvokers(item as ToolStripMenuItem);
+    }
+
+    /// <summary>
+    /// Shows the two layouts as tabs in the shell's content workspace. A tab the user picks is
+    /// reached through the layout's own switch, as the views' own keys and buttons reach it.
+    /// </summary>
+    private void AddViews()
+    {
+      _collectionWorkItem = WorkItem.WorkItems.AddNew<WorkItem>();
+      _collectionView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionView>();
+      _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();
+      _detailsWorkItem.Run();
+
+      _layouts = new TabControl { Dock = DockStyle.Fill, Name = "PeopleLayouts" };
+      _layouts.TabPages.Add(new TabPage(Resources.CollectionTabLabel));
+      _layouts.TabPages.Add(new TabPage(Resources.DetailsTabLabel));
+      _collectionView.Dock = DockStyle.Fill;
+      _layouts.TabPages[0].Controls.Add(_collectionView);
+      _detailsWorkItem.Controller.View.Dock = DockStyle.Fill;
+      _layouts.TabPages[1].Controls.Add(_detailsWorkItem.Controller.View);
+      _layouts.SelectedIndexChanged += Layouts_SelectedIndexChanged;
+      WorkItem.RootWorkItem.Workspaces["MainWorkspace"].Show(_layouts);
+    }
+
+    private void Layouts_SelectedIndexChanged(object sender, System.EventArgs e)
+    {
+      if (_switching)
+        return;
+      if (_layouts.SelectedIndex == 1)
+        _collectionView.ShowDetails();
+      else
+        _detailsWorkItem.Controller.View.ShowCollection();
+    }
+
+    [CommandHandler("People_ViewFamily")]
+    public void OnViewFamily(object sender, System.EventArgs e)
+    {
+      ShowLayout(_collectionWorkItem, 0);
+    }
+
+    [CommandHandler("People_ViewPerson")]
+    public void OnViewPerson(object sender, System.EventArgs e)
+    {
+      ShowLayout(_detailsWorkItem, 1);
+    }
+
+    private void ShowLayout(WorkItem layoutWorkItem, int tabIndex)
+    {
+      _switching = true;
+      _layouts.SelectedIndex = tabIndex;
+      _switching = false;
+      layoutWorkItem.Activate();
+    }
+  }
+}
