@@ -12,7 +12,7 @@ namespace VELBELIO.Shell
   /// <summary>
   /// The main window: the main menu, the content workspace and the modal-window workspace. It
   /// creates the root WorkItem with the services the module reads, opens a new, empty tree, then
-  /// builds the People module into the root and loads it.
+  /// builds the People module into the root and loads it; it saves the module's settings when it closes.
   /// </summary>
   public class ShellForm : Form
   {
@@ -34,7 +34,13 @@ namespace VELBELIO.Shell
       RootWorkItem.Workspaces.Add(mainWorkspace, "MainWorkspace");
       RootWorkItem.Workspaces.Add(new WindowWorkspace(this), "ModalWindows");
 
-      RootWorkItem.Items.AddNew<People.Module>().Load();
+      People.Module module = RootWorkItem.Items.AddNew<People.Module>();
+      module.Load();
+      FormClosed += (sender, e) =>
+      {
+        foreach (System.Configuration.ApplicationSettingsBase settings in module.Settings)
+          settings.Save();
+      };
     }
 
     public WorkItem RootWorkItem { get; }

@@ -128,8 +128,6 @@ namespace Microsoft.Practices.CompositeUI.Collections
       return null;
     }
 
-    public TService AddNew<TService>() => AddNew<TService, TService>();
-
     /// <summary>Builds TService into this WorkItem and registers it here under TRegisterAs.</summary>
     public TRegisterAs AddNew<TService, TRegisterAs>() where TService : TRegisterAs
     {
@@ -143,11 +141,6 @@ namespace Microsoft.Practices.CompositeUI.Collections
     public void Add<T>(T service) => Add(typeof(T), service);
 
     public void Add(Type registerAs, object service) => services.Add(registerAs, service);
-
-    /// <summary>This WorkItem only.</summary>
-    public bool Contains<T>() => services.ContainsKey(typeof(T));
-
-    public void Remove<T>() => services.Remove(typeof(T));
 
     internal void TerminateAll()
     {

@@ -7,7 +7,7 @@ using Microsoft.Practices.CompositeUI.Collections;
 namespace Microsoft.Practices.CompositeUI
 {
   /// <summary>A node of the tree that holds items, smart parts, services, state and child WorkItems.</summary>
-  public class WorkItem : IDisposable
+  public class WorkItem
   {
     public WorkItem()
     {
@@ -46,7 +46,6 @@ namespace Microsoft.Practices.CompositeUI
     public WorkItemStatus Status { get; private set; } = WorkItemStatus.Inactive;
 
     public event EventHandler Activated;
-    public event EventHandler Deactivated;
 
     public void Activate()
     {
@@ -61,7 +60,6 @@ namespace Microsoft.Practices.CompositeUI
       if (Status != WorkItemStatus.Active) return;
       Status = WorkItemStatus.Inactive;
       Services.Get<IWorkItemActivationService>()?.ChangeStatus(this);
-      Deactivated?.Invoke(this, EventArgs.Empty);
     }
 
     public virtual void Run() { }
@@ -77,8 +75,6 @@ namespace Microsoft.Practices.CompositeUI
       Parent?.WorkItems.Remove(this);
       Status = WorkItemStatus.Terminated;
     }
-
-    public void Dispose() => Terminate();
 
     /// <summary>Runs when the WorkItem has been added to its parent (ControlledWorkItem builds its controller here).</summary>
     protected virtual void OnInitialized() { }
@@ -125,7 +121,6 @@ namespace Microsoft.Practices.CompositeUI
   public class ModuleInit
   {
     public virtual void Load() { }
-    public virtual void AddServices() { }
   }
 }
 
