@@ -1,6 +1,5 @@
 // Stand-in for the Composite UI Application Block (not served by any package registry), written from its callers.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.CompositeUI.Commands;
@@ -12,14 +11,12 @@ using Microsoft.Practices.ObjectBuilder;
 namespace Microsoft.Practices.CompositeUI.Collections
 {
   /// <summary>Objects built into a WorkItem, each under an id (a new Guid string when none is given).</summary>
-  public class ManagedObjectCollection<TItem> : IEnumerable<TItem>
+  public class ManagedObjectCollection<TItem>
   {
     private readonly WorkItem workItem;
     private readonly List<KeyValuePair<string, TItem>> entries = new List<KeyValuePair<string, TItem>>();
 
     internal ManagedObjectCollection(WorkItem workItem) { this.workItem = workItem; }
-
-    public int Count => entries.Count;
 
     public TItem this[string id] => entries.FirstOrDefault(e => e.Key == id).Value;
 
@@ -50,9 +47,6 @@ namespace Microsoft.Practices.CompositeUI.Collections
       entries.RemoveAt(index);
       Builder.TearDown(item, workItem);
     }
-
-    public IEnumerator<TItem> GetEnumerator() => entries.Select(e => e.Value).ToList().GetEnumerator();
-    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
     internal TItem AddNew(Type type, string id)
     {

@@ -54,13 +54,9 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
 
     public string Name { get; }
 
-    /// <summary>When false, Fire does nothing.</summary>
-    public bool Enabled { get; set; } = true;
-
     /// <summary>Calls the subscriptions the scope allows, synchronously; the first exception stops the delivery.</summary>
     public void Fire(object sender, EventArgs e, WorkItem workItem, PublicationScope scope)
     {
-      if (!Enabled) return;
       foreach (Subscription subscription in subscriptions.ToList())
         if (subscriptions.Contains(subscription) && InScope(subscription.WorkItem, workItem, scope))
           subscription.Invoke(sender, e);

@@ -43,26 +43,10 @@ namespace Microsoft.Practices.CompositeUI.WinForms
 
     public WindowWorkspace(IWin32Window owner) { this.owner = owner; }
 
-    /// <summary>A Form is shown itself; a Control in a new Form sized to it, which is disposed afterwards (the control is not).</summary>
+    /// <summary>The smart part is a Form (the edit-person dialog); Show returns when it is closed.</summary>
     public void Show(object smartPart)
     {
-      Form form = smartPart as Form;
-      Control control = form == null ? (Control)smartPart : null;
-      if (control != null)
-      {
-        form = new Form { ClientSize = control.Size, Text = control.Text };
-        control.Dock = DockStyle.Fill;
-        form.Controls.Add(control);
-      }
-      try { form.ShowDialog(owner); }
-      finally
-      {
-        if (control != null)
-        {
-          form.Controls.Remove(control);
-          form.Dispose();
-        }
-      }
+      ((Form)smartPart).ShowDialog(owner);
     }
   }
 }
