@@ -28,11 +28,17 @@ namespace VELBELIO.Shell
 
       RootWorkItem = new WorkItem();
       RootWorkItem.Services.Add<IWorkItemActivationService>(new WorkItemActivationService());
-      RootWorkItem.Services.Add<IDataService>(new DataManager());
+      DataManager tree = new DataManager();
+      RootWorkItem.Services.Add<IDataService>(tree);
+      RootWorkItem.Services.Add(tree.CommandManager);
       RootWorkItem.Services.Add<IVelbelioDatabaseNext>(new VelbelioDatabaseNext());
       RootWorkItem.Items.Add(mainMenu, "MainMenu");
       RootWorkItem.Workspaces.Add(mainWorkspace, "MainWorkspace");
       RootWorkItem.Workspaces.Add(new WindowWorkspace(this), "ModalWindows");
+
+      // The Places module's part of Places_View (that module is not here): name the place opened.
+      RootWorkItem.Commands["Places_View"].ExecuteAction += (sender, e) =>
+        MessageBox.Show(this, (RootWorkItem.State["SelectedPlaceByOpen"] as IPlace)?.Name ?? "(no place)", "Places");
 
       People.Module module = RootWorkItem.Items.AddNew<People.Module>();
       module.Load();

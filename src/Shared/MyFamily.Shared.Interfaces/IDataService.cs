@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace MyFamily.Shared.Interfaces
 {
   /// <summary>The open family tree.</summary>
@@ -5,24 +7,46 @@ namespace MyFamily.Shared.Interfaces
   {
     IPersonManager People { get; }
 
+    IFactManager Facts { get; }
+
+    IFactTypeManager FactTypes { get; }
+
     /// <summary>The person the user looked at last.</summary>
-    PersonID CurrentPerson { get; }
+    PersonID CurrentPerson { get; set; }
 
     PersonID HomePerson { get; }
 
     bool IsDisposed { get; }
+
+    bool IsReadOnly { get; }
+
+    /// <summary>A new couple (or single-parent) relationship; either partner may be null.</summary>
+    IRelationship CreateRelationship(IPerson primary, IPerson secondary);
   }
 
   /// <summary>The people of the tree.</summary>
-  public interface IPersonManager
+  public interface IPersonManager : IEnumerable<IPerson>
   {
     /// <summary>The person with this ID, or null.</summary>
     IPerson Get(PersonID id);
+
+    /// <summary>Adds a new person with no facts and no links.</summary>
+    IPerson Create();
   }
 
-  /// <summary>A person of the tree.</summary>
-  public interface IPerson
+  /// <summary>Changes the facts of the tree.</summary>
+  public interface IFactManager
   {
-    PersonID ID { get; }
+    /// <summary>Changes the given member (or all) of the fact to the values of data.</summary>
+    void Change(IFact fact, FactData data, FactMember member);
+
+    /// <summary>Removes the fact from its owner.</summary>
+    void Delete(IFact fact);
+  }
+
+  /// <summary>The fact types of the tree.</summary>
+  public interface IFactTypeManager
+  {
+    IFactType Get(FactTypeID id);
   }
 }

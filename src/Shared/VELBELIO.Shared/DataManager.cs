@@ -1,20 +1,52 @@
+using System.Collections;
 using System.Collections.Generic;
 using MyFamily.Shared.Interfaces;
+using VELBELIO.Data;
+using VELBELIO.Shared.Commands;
 
 namespace VELBELIO.Shared
 {
-  /// <summary>The open family tree, kept in memory. A new DataManager holds a new, empty tree.</summary>
+  /// <summary>
+  /// The open family tree, kept in memory. A new DataManager holds a new, empty tree and its undo
+  /// history, CommandManager, which the host registers as a root service too.
+  /// </summary>
   public class DataManager : IDataService
   {
-    private readonly PersonManager _people = new PersonManager();
+    private readonly PersonManager _people;
+    private readonly VelbelioFactManager _facts;
+
+    public DataManager()
+    {
+      CommandManager = new CommandManager();
+      _facts = new VelbelioFactManager(CommandManager);
+      _people = new PersonManager(this);
+    }
+
+    public CommandManager CommandManager { get; }
 
     public IPersonManager People => _people;
 
-    public PersonID CurrentPerson { get; private set; } = PersonID.None;
+    public IFactManager Facts => _facts;
+
+    public IFactTypeManager FactTypes => _facts;
+
+    public PersonID CurrentPerson { get; set; } = PersonID.None;
 
     public PersonID HomePerson { get; private set; } = PersonID.None;
 
     public bool IsDisposed { get; private set; }
+
+    public bool IsReadOnly => false;
+
+    public IRelationship CreateRelationship(IPerson primary, IPerson secondary)
+    {
+      VelbelioRelationship relationship = new VelbelioRelationship(_facts, null, null);
+      if (primary != null)
+        relationship.AddPartner(primary);
+      if (secondary != null)
+        relationship.AddPartner(secondary);
+      return relationship;
+    }
 
     public void Dispose()
     {
@@ -23,13 +55,32 @@ namespace VELBELIO.Shared
 
     private class PersonManager : IPersonManager
     {
+      private readonly DataManager _tree;
       private readonly Dictionary<PersonID, IPerson> _persons = new Dictionary<PersonID, IPerson>();
+      private int _lastID;
+
+      public PersonManager(DataManager tree)
+      {
+        _tree = tree;
+      }
 
       public IPerson Get(PersonID id)
       {
         IPerson person;
         return _persons.TryGetValue(id, out person) ? person : null;
       }
+
+      public IPerson Create()
+      {
+        VelbelioPerson person = new VelbelioPerson(++_lastID, _tree._facts);
+        _persons.Add(person.ID, person);
+        _tree.CommandManager.Record(() => _persons.Remove(person.ID));
+        return person;
+      }
+
+      public IEnumerator<IPerson> GetEnumerator() => _persons.Values.GetEnumerator();
+
+      IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
   }
 }

@@ -1,12 +1,14 @@
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.Commands;
+using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.SmartClient.Library;
 using MyFamily.Shared.Interfaces;
 using VELBELIO.Data.NextDB;
 using VELBELIO.People.Collection;
 using VELBELIO.People.Details;
 using VELBELIO.People.Properties;
+using VELBELIO.Shared.Commands;
 
 namespace VELBELIO.People
 {
@@ -106,6 +108,98 @@ namespace VELBELIO.People
     public void OnViewPerson(object sender, System.EventArgs e)
     {
       ShowLayout(_detailsWorkItem, 1);
+    }
+
+    [CommandHandler("People_AddFather")]
+    public void OnAddFather(object sender, System.EventArgs e)
+    {
+      AddPerson(Sex.Male, (data, selected, person) =>
+      {
+        IRelationship parents = selected.GetPreferredParents();
+        if (parents != null && parents.Primary == null)
+          parents.AddPartner(person);
+        else
+          data.CreateRelationship(person, null).AddChild(selected);
+      });
+    }
+
+    [CommandHandler("People_AddMother")]
+    public void OnAddMother(object sender, System.EventArgs e)
+    {
+      AddPerson(Sex.Female, (data, selected, person) =>
+      {
+        IRelationship parents = selected.GetPreferredParents();
+        if (parents != null && parents.Secondary == null)
+          parents.AddPartner(person);
+        else
+          data.CreateRelationship(null, person).AddChild(selected);
+      });
+    }
+
+    [CommandHandler("People_AddSpouse")]
+    public void OnAddSpouse(object sender, System.EventArgs e)
+    {
+      IPerson selected = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
+      Sex sex = selected?.Sex == Sex.Male ? Sex.Female : selected?.Sex == Sex.Female ? Sex.Male : Sex.Unknown;
+      AddPerson(sex, (data, spouse, person) =>
+      {
+        if (spouse.Sex == Sex.Female)
+          data.CreateRelationship(person, spouse);
+        else
+          data.CreateRelationship(spouse, person);
+      });
+    }
+
+    [CommandHandler("People_AddChild")]
+    public void OnAddChild(object sender, System.EventArgs e)
+    {
+      AddPerson(Sex.Unknown, (data, parent, person) =>
+      {
+        IRelationship family = parent.GetPreferredRelationship()
+          ?? (parent.Sex == Sex.Female ? data.CreateRelationship(null, parent) : data.CreateRelationship(parent, null));
+        family.AddChild(person);
+      });
+    }
+
+    [CommandHandler("People_AddUnrelated")]
+    public void OnAddUnrelated(object sender, System.EventArgs e)
+    {
+      AddPerson(Sex.Unknown, null);
+    }
+
+    /// <summary>
+    /// Adds a new person, linked to the selected person by link (Unrelated has no link), and opens
+    /// them in the edit-person dialog. OK keeps the person, who becomes the selected person;
+    /// Cancel takes back the whole addition. With nobody selected, a linked kind does nothing.
+    /// </summary>
+    private void AddPerson(Sex sex, System.Action<IDataService, IPerson, IPerson> link)
+    {
+      IPerson selected = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
+      if (link != null && selected == null)
+        return;
+      IDataService data = WorkItem.Services.Get<IDataService>(true);
+      CommandManager commandManager = WorkItem.Services.Get<CommandManager>(true);
+      CommandManager.Bookmark bookmark = commandManager.GetBookmark();
+      IPerson person;
+      using (new CommandBoundary("Add person"))
+      {
+        person = data.People.Create();
+        if (sex != Sex.Unknown)
+          person.Facts.Create(FactTypeID.Sex, new Text(sex.ToString()), null, null);
+        link?.Invoke(data, selected, person);
+      }
+
+      ControlledWorkItem<EditPersonDialogController> dialog = WorkItem.WorkItems.AddNew<ControlledWorkItem<EditPersonDialogController>>();
+      dialog.Controller.FactContainer = person;
+      dialog.Run();
+      if (dialog.Controller.DialogResult != DialogResult.OK)
+      {
+        commandManager.Undo(bookmark, true);
+        return;
+      }
+      data.CurrentPerson = person.ID;
+      WorkItem.RootWorkItem.State["SelectedPerson"] = person;
+      WorkItem.EventTopics["PersonAdded"].Fire(this, new VELBELIO.Shared.EventArgs<IPerson>(person), WorkItem, PublicationScope.Global);
     }
 
     private void ShowLayout(WorkItem layoutWorkItem, int tabIndex)

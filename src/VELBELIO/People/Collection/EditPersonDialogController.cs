@@ -25,6 +25,9 @@ namespace VELBELIO.People.Collection
 
         public IFactContainer FactContainer;
 
+        /// <summary>How the dialog was closed.</summary>
+        public DialogResult DialogResult => _dialog.DialogResult;
+
         #endregion
 
         #region Public Methods
@@ -51,7 +54,7 @@ namespace VELBELIO.People.Collection
             {
                 _dialog = WorkItem.Items.AddNew<EditPersonDialogII>();
                 _dialog.FactContainer = this.FactContainer;
-                _dialog.Size = Settings.Default.EditPersonDialogSize;
+                _dialog.Size = VELBELIO.People.Properties.Settings.Default.EditPersonDialogSize;
             }
 
             CommandManager commandManager = WorkItem.Services.Get<CommandManager>();
@@ -81,7 +84,7 @@ namespace VELBELIO.People.Collection
                 WorkItem.RootWorkItem.State["MediaAllowPublishOverride"] = false;
 
                 //save the resized dialog size
-                Settings.Default.EditPersonDialogSize = _dialog.Size;
+                VELBELIO.People.Properties.Settings.Default.EditPersonDialogSize = _dialog.Size;
 
                 // clean up when we're all done
                 WorkItem.Terminate();
@@ -137,7 +140,7 @@ namespace VELBELIO.People.Collection
             {
                 // Item1 is the container and Item2 the fact type. Item3 becomes the new fact's
                 // text, so the value shown is kept.
-                IFact newFact = e.Data.Item1.Facts.Create(e.Data.Item2.ID, new TaldaTor.Shared.Text(e.Data.Item3), null, null);
+                IFact newFact = e.Data.Item1.Facts.Create(e.Data.Item2.ID, new MyFamily.Shared.Text(e.Data.Item3), null, null);
                 // The fact is created even when nobody subscribes.
                 if (null != AutoRINFactCreated)
                 {

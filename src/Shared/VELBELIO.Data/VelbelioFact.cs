@@ -1,0 +1,112 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using MyFamily.Shared;
+using MyFamily.Shared.Interfaces;
+
+namespace VELBELIO.Data
+{
+  /// <summary>A fact of a person or relationship, kept in memory.</summary>
+  public class VelbelioFact : IPersonName, IOwned
+  {
+    internal VelbelioFact(FactID id, object owner, IFactType type, string text, IDate date, IPlace place)
+    {
+      ID = id;
+      Owner = owner;
+      Type = type;
+      Text = text;
+      Date = date;
+      Place = place;
+    }
+
+    public FactID ID { get; }
+
+    public object Owner { get; }
+
+    public IFactType Type { get; internal set; }
+
+    public string Text { get; internal set; }
+
+    public IDate Date { get; internal set; }
+
+    public IPlace Place { get; internal set; }
+
+    public bool IsPrivate { get; internal set; }
+
+    /// <summary>A name's surname is its last word, or the words between slashes ("Anna /Berg/").</summary>
+    public string Surname
+    {
+      get
+      {
+        string text = Text ?? string.Empty;
+        int slash = text.IndexOf('/');
+        if (slash >= 0)
+          return text.Substring(slash + 1).Split('/')[0].Trim();
+        int space = text.Trim().LastIndexOf(' ');
+        return space < 0 ? string.Empty : text.Trim().Substring(space + 1);
+      }
+    }
+
+    public string GivenNames
+    {
+      get
+      {
+        string text = (Text ?? string.Empty).Trim();
+        int slash = text.IndexOf('/');
+        if (slash >= 0)
+          return text.Substring(0, slash).Trim();
+        int space = text.LastIndexOf(' ');
+        return space < 0 ? text : text.Substring(0, space);
+      }
+    }
+
+    public string ToString(string format) => ToString(format, null);
+
+    public string ToString(string format, IFormatProvider formatProvider)
+    {
+      switch (format)
+      {
+        case "d": return Date?.ToString() ?? string.Empty;
+        case "p": return Place?.Name ?? string.Empty;
+        case "t": return Text ?? string.Empty;
+        default: return ToString();
+      }
+    }
+
+    /// <summary>A name shows as "given names surname"; other facts as their text.</summary>
+    public override string ToString() => Type.ID == FactTypeID.Name ? (GivenNames + " " + Surname).Trim() : Text ?? string.Empty;
+  }
+
+  /// <summary>The facts of one person or relationship.</summary>
+  public class VelbelioFactCollection : IFactCollection
+  {
+    private readonly VelbelioFactManager _manager;
+    private readonly object _owner;
+    internal readonly List<IFact> Facts = new List<IFact>();
+
+    internal VelbelioFactCollection(VelbelioFactManager manager, object owner)
+    {
+      _manager = manager;
+      _owner = owner;
+    }
+
+    public IList<IFact> GetAll() => Facts.ToList();
+
+    public IList<IFact> GetPreferred() => Facts.GroupBy(f => f.Type.ID).Select(g => g.First()).ToList();
+
+    public IFact GetPreferred(FactTypeID id) => Facts.FirstOrDefault(f => f.Type.ID == id);
+
+    public IFact Create(FactTypeID type, Text text, IDate date, IPlace place)
+    {
+      VelbelioFact fact = _manager.NewFact(_owner, type, text?.Value, date, place);
+      Facts.Add(fact);
+      _manager.CommandManager.Record(() => Facts.Remove(fact));
+      return fact;
+    }
+
+    public IEnumerator<IFact> GetEnumerator() => Facts.GetEnumerator();
+
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+  }
+}

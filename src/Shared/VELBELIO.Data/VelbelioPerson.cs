@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MyFamily.Shared.Interfaces;
+using VELBELIO.Shared.Commands;
+
+namespace VELBELIO.Data
+{
+  /// <summary>A person of the tree, kept in memory, with their links.</summary>
+  public class VelbelioPerson : IPerson
+  {
+    internal readonly List<IRelationship> Parents = new List<IRelationship>();
+    internal readonly List<IRelationship> Relationships = new List<IRelationship>();
+
+    internal VelbelioPerson(PersonID id, VelbelioFactManager facts)
+    {
+      ID = id;
+      Facts = new VelbelioFactCollection(facts, this);
+    }
+
+    public PersonID ID { get; }
+
+    public IFactCollection Facts { get; }
+
+    public IPersonName Name => Facts.GetPreferred(FactTypeID.Name) as IPersonName;
+
+    /// <summary>The text of the sex fact: "Male", "Female", or nothing.</summary>
+    public Sex Sex
+    {
+      get
+      {
+        Sex sex;
+        return Enum.TryParse(Facts.GetPreferred(FactTypeID.Sex)?.Text, true, out sex) ? sex : Sex.Unknown;
+      }
+    }
+
+    public IPerson Father => GetPreferredParents()?.Primary;
+
+    public IPerson Mother => GetPreferredParents()?.Secondary;
+
+    public IPerson Spouse
+    {
+      get
+      {
+        IRelationship relationship = GetPreferredRelationship();
+        return relationship == null ? null : relationship.Primary == this ? relationship.Secondary : relationship.Primary;
+      }
+    }
+
+    public IFact Birth => Facts.GetPreferred(FactTypeID.Birth);
+
+    public IFact Death => Facts.GetPreferred(FactTypeID.Death);
+
+    public IList<IRelationship> GetParents() => Parents.ToList();
+
+    public IRelationship GetPreferredParents() => Parents.FirstOrDefault();
+
+    public IList<IRelationship> GetRelationships(bool includeTemporary) => Relationships.ToList();
+
+    public IRelationship GetPreferredRelationship() => Relationships.FirstOrDefault();
+
+    public IList<IChild> GetChildren() => Relationships.SelectMany(r => r.GetChildren(false)).ToList();
+
+    public string GetAutoReferenceNumber() => ((int)ID).ToString();
+
+    public string ToString(string format) => ToString(format, null);
+
+    /// <summary>Every format gives the full name here.</summary>
+    public string ToString(string format, IFormatProvider formatProvider) => ToString();
+
+    public override string ToString() => Name?.ToString() ?? string.Empty;
+  }
+
+  /// <summary>A couple, or a single parent, with their children.</summary>
+  public class VelbelioRelationship : IRelationship
+  {
+    private readonly CommandManager _commandManager;
+    private readonly List<IChild> _children = new List<IChild>();
+    private RelationshipNature _nature = RelationshipNature.Spouse;
+    private RelationshipStatus _status = RelationshipStatus.Unknown;
+
+    internal VelbelioRelationship(VelbelioFactManager facts, VelbelioPerson primary, VelbelioPerson secondary)
+    {
+      _commandManager = facts.CommandManager;
+      Facts = new VelbelioFactCollection(facts, this);
+      Primary = primary;
+      Secondary = secondary;
+    }
+
+    public IPerson Primary { get; private set; }
+
+    public IPerson Secondary { get; private set; }
+
+    public IFactCollection Facts { get; }
+
+    public RelationshipNature Nature
+    {
+      get { return _nature; }
+      set
+      {
+        RelationshipNature old = _nature;
+        _nature = value;
+        _commandManager.Record(() => _nature = old);
+      }
+    }
+
+    public RelationshipStatus Status
+    {
+      get { return _status; }
+      set
+      {
+        RelationshipStatus old = _status;
+        _status = value;
+        _commandManager.Record(() => _status = old);
+      }
+    }
+
+    public IList<IChild> GetChildren(bool includeTemporary) => _children.ToList();
+
+    public void AddPartner(IPerson person)
+    {
+      VelbelioPerson partner = (VelbelioPerson)person;
+      if (Primary == null)
+      {
+        Primary = partner;
+        _commandManager.Record(() => Primary = null);
+      }
+      else if (Secondary == null)
+      {
+        Secondary = partner;
+        _commandManager.Record(() => Secondary = null);
+      }
+      else
+        throw new InvalidOperationException("The relationship has two partners.");
+      partner.Relationships.Add(this);
+      _commandManager.Record(() => partner.Relationships.Remove(this));
+    }
+
+    public IChild AddChild(IPerson person)
+    {
+      VelbelioPerson child = (VelbelioPerson)person;
+      Child link = new Child(child, _commandManager);
+      _children.Add(link);
+      child.Parents.Add(this);
+      _commandManager.Record(() =>
+      {
+        _children.Remove(link);
+        child.Parents.Remove(this);
+      });
+      return link;
+    }
+
+    private class Child : IChild
+    {
+      private readonly CommandManager _commandManager;
+      private RelationshipInfo _withFather = new RelationshipInfo(RelationshipStatus.Unknown, RelationshipNature.Biological);
+      private RelationshipInfo _withMother = new RelationshipInfo(RelationshipStatus.Unknown, RelationshipNature.Biological);
+
+      public Child(IPerson person, CommandManager commandManager)
+      {
+        Person = person;
+        _commandManager = commandManager;
+      }
+
+      public IPerson Person { get; }
+
+      public RelationshipInfo RelationshipWithFather
+      {
+        get { return _withFather; }
+        set
+        {
+          RelationshipInfo old = _withFather;
+          _withFather = value;
+          _commandManager.Record(() => _withFather = old);
+        }
+      }
+
+      public RelationshipInfo RelationshipWithMother
+      {
+        get { return _withMother; }
+        set
+        {
+          RelationshipInfo old = _withMother;
+          _withMother = value;
+          _commandManager.Record(() => _withMother = old);
+        }
+      }
+    }
+  }
+}
