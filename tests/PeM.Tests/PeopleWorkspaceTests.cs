@@ -1,35 +1,24 @@
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Practices.CompositeUI;
-using Microsoft.Practices.CompositeUI.WinForms;
-using MyFamily.Shared.Interfaces;
 using VELBELIO.Data.NextDB;
-using VELBELIO.People;
 using VELBELIO.People.Collection;
 using VELBELIO.People.Details;
 using VELBELIO.People.Properties;
-using VELBELIO.Shared;
 using Xunit;
 
 namespace PeM.Tests
 {
   public class PeopleWorkspaceTests
   {
-    private readonly MenuStrip _mainMenu = new MenuStrip();
-    private readonly DeckWorkspace _mainWorkspace = new DeckWorkspace();
-    private readonly VelbelioDatabaseNext _database = new VelbelioDatabaseNext();
+    private MenuStrip _mainMenu;
+    private VelbelioDatabaseNext _database;
 
-    /// <summary>Joins the module to a root WorkItem as the host does, and loads it.</summary>
-    private TabControl StartModule()
+    private TabControl StartModule(string lastUsedLayout = null)
     {
-      var root = new WorkItem();
-      root.Services.Add<IWorkItemActivationService>(new WorkItemActivationService());
-      root.Services.Add<IDataService>(new DataManager());
-      root.Services.Add<IVelbelioDatabaseNext>(_database);
-      root.Items.Add(_mainMenu, "MainMenu");
-      root.Workspaces.Add(_mainWorkspace, "MainWorkspace");
-      root.Items.AddNew<Module>().Load();
-      return (TabControl)_mainWorkspace.Controls[0];
+      ModuleHarness module = new ModuleHarness(lastUsedLayout);
+      _mainMenu = module.MainMenu;
+      _database = module.Database;
+      return (TabControl)module.MainWorkspace.Controls[0];
     }
 
     [Fact]
@@ -55,9 +44,7 @@ namespace PeM.Tests
     [Fact]
     public void OpensInThePersonLayoutUsedLast()
     {
-      _database.LastUsedPeopleSubWorkspace = "1";
-
-      Assert.Equal(1, StartModule().SelectedIndex);
+      Assert.Equal(1, StartModule("1").SelectedIndex);
     }
   }
 }

@@ -197,9 +197,32 @@ namespace VELBELIO.People
         commandManager.Undo(bookmark, true);
         return;
       }
-      data.CurrentPerson = person.ID;
-      WorkItem.RootWorkItem.State["SelectedPerson"] = person;
+      Select(person);
       WorkItem.EventTopics["PersonAdded"].Fire(this, new VELBELIO.Shared.EventArgs<IPerson>(person), WorkItem, PublicationScope.Global);
+    }
+
+    /// <summary>
+    /// A person picked anywhere (family panel, index, relationships, chart) becomes the selected
+    /// person of both layouts and the tree's current person. The controller subscribes first, so
+    /// the other subscribers read the new selection.
+    /// </summary>
+    [EventSubscription("PersonSelected", ThreadOption.UserInterface)]
+    public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<System.Tuple<IPerson, bool>> e)
+    {
+      Select(e.Data.Item1);
+    }
+
+    [EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
+    public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e)
+    {
+      Select(e.Data.FocusPerson);
+    }
+
+    private void Select(IPerson person)
+    {
+      WorkItem.RootWorkItem.State["SelectedPerson"] = person;
+      if (person != null)
+        WorkItem.Services.Get<IDataService>(true).CurrentPerson = person.ID;
     }
 
     private void ShowLayout(WorkItem layoutWorkItem, int tabIndex)
