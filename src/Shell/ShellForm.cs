@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.WinForms;
 using MyFamily.Shared.Interfaces;
+using MyFamily.Shared.Translators;
 using VELBELIO.Data.NextDB;
 using VELBELIO.Shared;
 
@@ -32,6 +33,7 @@ namespace VELBELIO.Shell
       RootWorkItem.Services.Add<IDataService>(tree);
       RootWorkItem.Services.Add(tree.CommandManager);
       RootWorkItem.Services.Add<IVelbelioDatabaseNext>(new VelbelioDatabaseNext());
+      RootWorkItem.Services.Add<IEntityTranslatorService>(new EntityTranslatorService());
       RootWorkItem.Items.Add(mainMenu, "MainMenu");
       RootWorkItem.Workspaces.Add(mainWorkspace, "MainWorkspace");
       RootWorkItem.Workspaces.Add(new WindowWorkspace(this), "ModalWindows");

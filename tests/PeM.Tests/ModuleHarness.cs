@@ -6,6 +6,7 @@ using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.CompositeUI.WinForms;
 using MyFamily.Shared.Interfaces;
+using MyFamily.Shared.Translators;
 using VELBELIO.Data.NextDB;
 using VELBELIO.People.Collection;
 using VELBELIO.Shared;
@@ -38,6 +39,7 @@ namespace PeM.Tests
       Root.Services.Add<IDataService>(Tree);
       Root.Services.Add(Tree.CommandManager);
       Root.Services.Add<IVelbelioDatabaseNext>(Database);
+      Root.Services.Add<IEntityTranslatorService>(new EntityTranslatorService());
       Root.Items.Add(MainMenu, "MainMenu");
       Root.Workspaces.Add(MainWorkspace, "MainWorkspace");
       Root.Workspaces.Add(this, "ModalWindows");

@@ -38,6 +38,9 @@ namespace MyFamily.Shared.Interfaces
     /// <summary>The child links of all the person's relationships.</summary>
     IList<IChild> GetChildren();
 
+    /// <summary>The child links of one of the person's relationships.</summary>
+    IList<IChild> GetChildren(IRelationship relationship);
+
     /// <summary>The person's automatically made record number.</summary>
     string GetAutoReferenceNumber();
 
@@ -149,12 +152,14 @@ namespace MyFamily.Shared.Interfaces
   public enum FactTypeID
   {
     Name,
+    AlternateName,
     Sex,
     Birth,
     Death,
     Marriage,
     AutomatedRecordIdentifier,
-    AutomatedRecordIdentifierUnion
+    AutomatedRecordIdentifierUnion,
+    FamilySearchRecordId
   }
 
   [Flags]
@@ -178,7 +183,18 @@ namespace MyFamily.Shared.Interfaces
   {
     Unknown,
     Biological,
-    Spouse
+    Adopted,
+    Step,
+    Foster,
+    Spouse,
+    Partners,
+    Friend,
+    Marriage,
+    CommonLaw,
+    Divorced,
+    HintUnmarried,
+    Living,
+    Godparents
   }
 
   public enum RelationshipStatus

@@ -16,6 +16,24 @@ namespace TaldaTor.Shared.Interfaces
   internal static class NamespacePlaceholder { }
 }
 
+namespace TaldaTor.Shared.Data
+{
+  /// <summary>Placeholder: the twin of MyFamily.Shared.Data.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace TaldaTor.Shared.Extensions
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace TaldaTor.Shared.Translators
+{
+  /// <summary>Placeholder: the twin of MyFamily.Shared.Translators, whose types the module imports globally.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
 namespace VELBELIO.UI.Utility
 {
   /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>

@@ -7,7 +7,7 @@ using VELBELIO.Shared.Commands;
 namespace VELBELIO.Data
 {
   /// <summary>A person of the tree, kept in memory, with their links.</summary>
-  public class VelbelioPerson : IPerson
+  public class VelbelioPerson : IPerson, IFamilySearchPerson
   {
     internal readonly List<IRelationship> Parents = new List<IRelationship>();
     internal readonly List<IRelationship> Relationships = new List<IRelationship>();
@@ -60,6 +60,11 @@ namespace VELBELIO.Data
     public IRelationship GetPreferredRelationship() => Relationships.FirstOrDefault();
 
     public IList<IChild> GetChildren() => Relationships.SelectMany(r => r.GetChildren(false)).ToList();
+
+    public IList<IChild> GetChildren(IRelationship relationship) => Relationships.Contains(relationship) ? relationship.GetChildren(false) : new List<IChild>();
+
+    /// <summary>The text of the FamilySearch record id fact.</summary>
+    public string Id => Facts.GetPreferred(FactTypeID.FamilySearchRecordId)?.Text;
 
     public string GetAutoReferenceNumber() => ((int)ID).ToString();
 

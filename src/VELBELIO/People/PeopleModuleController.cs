@@ -8,6 +8,7 @@ using VELBELIO.Data.NextDB;
 using VELBELIO.People.Collection;
 using VELBELIO.People.Details;
 using VELBELIO.People.Properties;
+using VELBELIO.People.Translators;
 using VELBELIO.Shared.Commands;
 
 namespace VELBELIO.People
@@ -33,6 +34,7 @@ namespace VELBELIO.People
 
       AddMenu();
       AddViews();
+      AddTranslators();
 
       string lastUsed = WorkItem.RootWorkItem.Services.Get<IVelbelioDatabaseNext>().DbSettingsManager.LastUsedPeopleSubWorkspace;
       if (lastUsed == ((int)SubPeopleWorkSpaceState.Person).ToString())
@@ -54,6 +56,19 @@ namespace VELBELIO.People
       mainMenu.Items.AddRange(items);
       foreach (ToolStripItem item in items)
         AddInvokers(item as ToolStripMenuItem);
+    }
+
+    /// <summary>
+    /// Registers the module's translators with the root translator service, through which other
+    /// parts of the program turn a tree person into the exchange model the online services send.
+    /// </summary>
+    private void AddTranslators()
+    {
+      IEntityTranslatorService translators = WorkItem.RootWorkItem.Services.Get<IEntityTranslatorService>(true);
+      translators.RegisterEntityTranslator(new PMPersonTranslator());
+      translators.RegisterEntityTranslator(new PMSourceTranslator());
+      translators.RegisterEntityTranslator(new PMRelationNatureTranslator());
+      translators.RegisterEntityTranslator(new PMRoleTranslator());
     }
 
     private void AddInvokers(ToolStripMenuItem menuItem)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Ancestry.PersonModel;
-using RelationshipNature = TaldaTor.Shared.Interfaces.RelationshipNature;
+using RelationshipNature = MyFamily.Shared.Interfaces.RelationshipNature;
 using TaldaTor.Shared.Interfaces;
 using TaldaTor.Shared.Translators;
 

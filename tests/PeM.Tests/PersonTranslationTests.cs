@@ -1,0 +1,102 @@
+using System.Linq;
+using Ancestry.PersonModel;
+using MyFamily.Shared;
+using MyFamily.Shared.Interfaces;
+using MyFamily.Shared.Translators;
+using Xunit;
+
+namespace PeM.Tests
+{
+  /// <summary>A tree person translated into the exchange model through the translators the module registers.</summary>
+  public class PersonTranslationTests
+  {
+    private readonly ModuleHarness _module = new ModuleHarness();
+
+    private IEntityTranslatorService Translators => _module.Root.Services.Get<IEntityTranslatorService>();
+
+    private IPerson AddTo(IPerson selected, string kind, string name)
+    {
+      _module.Root.State["SelectedPerson"] = selected;
+      return _module.Add(kind, name);
+    }
+
+    [Fact]
+    public void APersonTranslatesWithNamesEventsIdentifierAndFamily()
+    {
+      IPerson anna = _module.Add("Unrelated", "Anna Berg");
+      anna.Facts.Create(FactTypeID.Sex, new Text("Female"), null, null);
+      Date.TryParse("3 Mar 1901", out IDate born);
+      anna.Facts.Create(FactTypeID.Birth, null, born, new Place("Oslo"));
+      anna.Facts.Create(FactTypeID.FamilySearchRecordId, new Text("KWCB-123"), null, null);
+      IPerson per = AddTo(anna, "Father", "Per Berg");
+      IPerson eva = AddTo(anna, "Mother", "Eva Berg");
+      anna.GetParents().Single().GetChildren(false).Single().RelationshipWithMother = new RelationshipInfo(RelationshipStatus.Unknown, RelationshipNature.Adopted);
+      IPerson olav = AddTo(anna, "Spouse", "Olav Berg");
+      IPerson kari = AddTo(anna, "Child", "Kari Berg");
+
+      Person person = Translators.Translate<Person>(anna);
+
+      Assert.Equal(anna.ID.ToString(), person.Gid.Value);
+      Assert.Equal("Female", person.Genders.Single().Type);
+      Name name = person.Names.Single();
+      Assert.Equal(("Anna", "Berg", (int?)1), (name.Given, name.Surname, name.Priority));
+      Event birth = person.Events.Single(e => e.Type == "Birth");
+      Assert.Equal(("3 Mar 1901", "Oslo"), (birth.Date, birth.Place));
+      Assert.Equal("KWCB-123", person.Identifiers.Single(i => i.Type == IdentifierType.FamilySearch).Value);
+      Assert.Equal(new[]
+      {
+        (FamilyRelationType.Father, per.ID.ToString(), FamilyRelationModifierType.Biological),
+        (FamilyRelationType.Mother, eva.ID.ToString(), FamilyRelationModifierType.Adopted),
+        (FamilyRelationType.Husband, olav.ID.ToString(), FamilyRelationModifierType.Unknown),
+        (FamilyRelationType.Child, kari.ID.ToString(), FamilyRelationModifierType.Biological),
+      }, person.Family.Select(r => (r.Type, r.TargetGid.Value, r.Modifier)));
+    }
+
+    [Theory]
+    [InlineData("F", FamilyRelationType.Father)]
+    [InlineData("M", FamilyRelationType.Mother)]
+    [InlineData("C", FamilyRelationType.Child)]
+    [InlineData("H", FamilyRelationType.Husband)]
+    [InlineData("W", FamilyRelationType.Wife)]
+    [InlineData("", FamilyRelationType.Unknown)]
+    public void ARoleCodeTranslatesBothWays(string code, FamilyRelationType type)
+    {
+      Assert.Equal(type, Translators.Translate<FamilyRelationType>(code));
+      Assert.Equal(code, Translators.Translate<string>(type));
+    }
+
+    [Fact]
+    public void AnUnknownRoleCodeGivesUnknown()
+    {
+      Assert.Equal(FamilyRelationType.Unknown, Translators.Translate<FamilyRelationType>("E"));
+    }
+
+    [Theory]
+    [InlineData(RelationshipNature.Unknown, FamilyRelationModifierType.Unknown)]
+    [InlineData(RelationshipNature.Biological, FamilyRelationModifierType.Biological)]
+    [InlineData(RelationshipNature.Adopted, FamilyRelationModifierType.Adopted)]
+    [InlineData(RelationshipNature.Step, FamilyRelationModifierType.Step)]
+    [InlineData(RelationshipNature.Foster, FamilyRelationModifierType.Foster)]
+    [InlineData(RelationshipNature.HintUnmarried, FamilyRelationModifierType.Marriage_NotMarried)]
+    [InlineData(RelationshipNature.Partners, FamilyRelationModifierType.Marriage)]
+    [InlineData(RelationshipNature.Marriage, FamilyRelationModifierType.Marriage_Civil)]
+    [InlineData(RelationshipNature.Godparents, FamilyRelationModifierType.Marriage_Rel_Civil)]
+    [InlineData(RelationshipNature.CommonLaw, FamilyRelationModifierType.Marriage_Rel)]
+    [InlineData(RelationshipNature.Living, FamilyRelationModifierType.Marriage_Rel_Living)]
+    [InlineData(RelationshipNature.Friend, FamilyRelationModifierType.Marriage_Rel_Unknown)]
+    [InlineData(RelationshipNature.Divorced, FamilyRelationModifierType.Marriage_NotMarried_Divorced)]
+    public void ARelationNatureTranslatesBothWays(RelationshipNature nature, FamilyRelationModifierType modifier)
+    {
+      Assert.Equal(modifier, Translators.Translate<FamilyRelationModifierType>(nature));
+      Assert.Equal(nature, Translators.Translate<RelationshipNature>(modifier));
+    }
+
+    [Fact]
+    public void ANatureOrModifierWithoutAnEntryGivesUnknown()
+    {
+      Assert.Equal(FamilyRelationModifierType.Unknown, Translators.Translate<FamilyRelationModifierType>(RelationshipNature.Spouse));
+      Assert.Equal(RelationshipNature.Unknown, Translators.Translate<RelationshipNature>(FamilyRelationModifierType.Marriage_Unknown));
+      Assert.Equal(RelationshipNature.Unknown, Translators.Translate<RelationshipNature>(FamilyRelationModifierType.Unmarried));
+    }
+  }
+}
