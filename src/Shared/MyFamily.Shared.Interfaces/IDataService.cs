@@ -16,6 +16,8 @@ namespace MyFamily.Shared.Interfaces
 
     PersonID HomePerson { get; }
 
+    void SetHomePerson(PersonID id);
+
     bool IsDisposed { get; }
 
     bool IsReadOnly { get; }

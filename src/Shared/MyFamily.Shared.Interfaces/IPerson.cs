@@ -25,6 +25,9 @@ namespace MyFamily.Shared.Interfaces
 
     IFact Death { get; }
 
+    /// <summary>The profile picture, or null.</summary>
+    IMedia Photo { get; set; }
+
     /// <summary>The relationships in which this person is a child.</summary>
     IList<IRelationship> GetParents();
 

@@ -21,3 +21,21 @@ namespace VELBELIO.UI.Utility
   /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
   internal static class NamespacePlaceholder { }
 }
+
+namespace InstallerLib
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.UI
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.UI.Popups
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}

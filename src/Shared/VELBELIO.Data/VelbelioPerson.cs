@@ -7,15 +7,20 @@ using VELBELIO.Shared.Commands;
 namespace VELBELIO.Data
 {
   /// <summary>A person of the tree, kept in memory, with their links.</summary>
-  public class VelbelioPerson : IPerson
+  public class VelbelioPerson : IPerson, IMediaContainer
   {
     internal readonly List<IRelationship> Parents = new List<IRelationship>();
     internal readonly List<IRelationship> Relationships = new List<IRelationship>();
+
+    private readonly CommandManager _commandManager;
+    private IMedia _photo;
 
     internal VelbelioPerson(PersonID id, VelbelioFactManager facts)
     {
       ID = id;
       Facts = new VelbelioFactCollection(facts, this);
+      _commandManager = facts.CommandManager;
+      Media = new UndoableCollection<IMedia>(_commandManager);
     }
 
     public PersonID ID { get; }
@@ -50,6 +55,20 @@ namespace VELBELIO.Data
     public IFact Birth => Facts.GetPreferred(FactTypeID.Birth);
 
     public IFact Death => Facts.GetPreferred(FactTypeID.Death);
+
+    public IMedia Photo
+    {
+      get { return _photo; }
+      set
+      {
+        IMedia old = _photo;
+        _photo = value;
+        _commandManager.Record(() => _photo = old);
+      }
+    }
+
+    /// <summary>The media linked to the person.</summary>
+    public ICollection<IMedia> Media { get; }
 
     public IList<IRelationship> GetParents() => Parents.ToList();
 
@@ -185,6 +204,30 @@ namespace VELBELIO.Data
           _commandManager.Record(() => _withMother = old);
         }
       }
+    }
+  }
+
+  /// <summary>A list whose additions and removals can be undone.</summary>
+  internal class UndoableCollection<T> : System.Collections.ObjectModel.Collection<T>
+  {
+    private readonly CommandManager _commandManager;
+
+    public UndoableCollection(CommandManager commandManager)
+    {
+      _commandManager = commandManager;
+    }
+
+    protected override void InsertItem(int index, T item)
+    {
+      base.InsertItem(index, item);
+      _commandManager.Record(() => base.RemoveItem(index));
+    }
+
+    protected override void RemoveItem(int index)
+    {
+      T item = this[index];
+      base.RemoveItem(index);
+      _commandManager.Record(() => base.InsertItem(index, item));
     }
   }
 }

@@ -17,4 +17,9 @@ namespace VELBELIO.Data.Commands.Person
   public class CommandEditPerson
   {
   }
+
+  /// <summary>The command that sets the home person; PersonCommandCreator names its scope.</summary>
+  public class CommandSetHomePerson
+  {
+  }
 }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using MyFamily.Shared.Interfaces;
 using VELBELIO.Data;
 using VELBELIO.Shared.Commands;
@@ -20,6 +21,7 @@ namespace VELBELIO.Shared
       CommandManager = new CommandManager();
       _facts = new VelbelioFactManager(CommandManager);
       _people = new PersonManager(this);
+      Kinship = new KinshipCalculator(this);
     }
 
     public CommandManager CommandManager { get; }
@@ -32,11 +34,32 @@ namespace VELBELIO.Shared
 
     public PersonID CurrentPerson { get; set; } = PersonID.None;
 
-    public PersonID HomePerson { get; private set; } = PersonID.None;
+    /// <summary>The person set as home person; while none is set (or they left the tree), the tree's first person.</summary>
+    public PersonID HomePerson
+    {
+      get
+      {
+        if (_people.Get(_homePerson) != null)
+          return _homePerson;
+        return _people.Any() ? _people.Min(p => (int)p.ID) : PersonID.None;
+      }
+    }
+
+    private PersonID _homePerson = PersonID.None;
+
+    /// <summary>Finds how the tree's people are related.</summary>
+    public KinshipCalculator Kinship { get; }
 
     public bool IsDisposed { get; private set; }
 
     public bool IsReadOnly => false;
+
+    public void SetHomePerson(PersonID id)
+    {
+      PersonID old = _homePerson;
+      _homePerson = id;
+      CommandManager.Record(() => _homePerson = old);
+    }
 
     public IRelationship CreateRelationship(IPerson primary, IPerson secondary)
     {

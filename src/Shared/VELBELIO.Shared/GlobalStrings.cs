@@ -15,7 +15,17 @@ namespace VELBELIO.Shared
 
     public static string EditReferenceNumber => ResourceManager.GetString("EditReferenceNumber");
 
+    public static string FamilyMemberRelationship => ResourceManager.GetString("FamilyMemberRelationship");
+
+    public static string FindPerson => ResourceManager.GetString("FindPerson");
+
+    public static string HomePerson => ResourceManager.GetString("HomePerson");
+
     public static string LabelFormat => ResourceManager.GetString("LabelFormat");
+
+    public static string NameFilter => ResourceManager.GetString("NameFilter");
+
+    public static string NoRelationship => ResourceManager.GetString("NoRelationship");
 
     public static string Value => ResourceManager.GetString("Value");
   }

@@ -1,0 +1,14 @@
+using System;
+
+namespace VELBELIO.UI.Common
+{
+  /// <summary>What the user changed in the program's settings (payload of ProgramSettingsChanged).</summary>
+  public class ProgramSettingsInfoChanged
+  {
+    [Flags]
+    public enum SettingsChanged
+    {
+      None = 0
+    }
+  }
+}
