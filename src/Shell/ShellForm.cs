@@ -32,6 +32,7 @@ namespace VELBELIO.Shell
       RootWorkItem.Services.Add<IDataService>(tree);
       RootWorkItem.Services.Add(tree.CommandManager);
       RootWorkItem.Services.Add<IVelbelioDatabaseNext>(new VelbelioDatabaseNext());
+      RootWorkItem.Services.Add<VELBELIO.Shared.Services.IHintService>(new VELBELIO.Services.Hints.HintService());
       RootWorkItem.Items.Add(mainMenu, "MainMenu");
       RootWorkItem.Workspaces.Add(mainWorkspace, "MainWorkspace");
       RootWorkItem.Workspaces.Add(new WindowWorkspace(this), "ModalWindows");
@@ -39,6 +40,8 @@ namespace VELBELIO.Shell
       // The Places module's part of Places_View (that module is not here): name the place opened.
       RootWorkItem.Commands["Places_View"].ExecuteAction += (sender, e) =>
         MessageBox.Show(this, (RootWorkItem.State["SelectedPlaceByOpen"] as IPlace)?.Name ?? "(no place)", "Places");
+
+      MediaCommands.Add(RootWorkItem, this);
 
       People.Module module = RootWorkItem.Items.AddNew<People.Module>();
       module.Load();

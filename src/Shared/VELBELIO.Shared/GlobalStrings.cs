@@ -27,6 +27,12 @@ namespace VELBELIO.Shared
 
     public static string NoRelationship => ResourceManager.GetString("NoRelationship");
 
+    public static string PersonInfoBorn => ResourceManager.GetString("PersonInfoBorn");
+
+    public static string PersonInfoDied => ResourceManager.GetString("PersonInfoDied");
+
+    public static string SetHomePersonLink => ResourceManager.GetString("SetHomePersonLink");
+
     public static string Value => ResourceManager.GetString("Value");
   }
 }

@@ -25,6 +25,7 @@ namespace VELBELIO.People
     private ControlledWorkItem<DetailsController> _detailsWorkItem;
     private PeopleCollectionView _collectionView;
     private bool _switching;
+    private bool _collectionKeys;
 
     public override void Run()
     {
@@ -74,6 +75,7 @@ namespace VELBELIO.People
     {
       _collectionWorkItem = WorkItem.WorkItems.AddNew<WorkItem>();
       _collectionView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionView>();
+      AddPersonPanel();
       _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();
       _detailsWorkItem.Run();
 
@@ -86,6 +88,18 @@ namespace VELBELIO.People
       _layouts.TabPages[1].Controls.Add(_detailsWorkItem.Controller.View);
       _layouts.SelectedIndexChanged += Layouts_SelectedIndexChanged;
       WorkItem.RootWorkItem.Workspaces["MainWorkspace"].Show(_layouts);
+    }
+
+    /// <summary>
+    /// The person panel in the Family layout's right-hand pane; Ctrl+Enter and Ctrl+Shift+Enter
+    /// cycle its panels.
+    /// </summary>
+    private void AddPersonPanel()
+    {
+      PeopleCollectionEditNavView navView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionEditNavView>();
+      _collectionWorkItem.Workspaces["DeckWorkspaceRight"].Show(navView);
+      _collectionView.PersonNavEvent += (sender, e) => navView.PersonNavEvent();
+      _collectionView.PersonNavReverseEvent += (sender, e) => navView.PersonNavReverseEvent();
     }
 
     private void Layouts_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -230,6 +244,11 @@ namespace VELBELIO.People
       _switching = true;
       _layouts.SelectedIndex = tabIndex;
       _switching = false;
+      if (layoutWorkItem == _collectionWorkItem && !_collectionKeys)
+        _collectionView.SubscribeToUnhandledUserKeystrokes(WorkItem.RootWorkItem);
+      else if (layoutWorkItem != _collectionWorkItem && _collectionKeys)
+        _collectionView.UnsubscribeToUnhandledUserKeystrokes(WorkItem.RootWorkItem);
+      _collectionKeys = layoutWorkItem == _collectionWorkItem;
       layoutWorkItem.Activate();
     }
   }

@@ -20,5 +20,7 @@ namespace VELBELIO.People.Collection
     System.Windows.Forms.Control GetAncestryHintsInvoker();
     System.Windows.Forms.Control GetFamilySearchHintsInvoker();
     void HideAncestryHints();
+    void CheckHint(VELBELIO.Shared.Services.HintProvider provider);
+    System.Windows.Forms.Control GetHintsInvoker(VELBELIO.Shared.Services.HintProvider provider);
   }
 }
