@@ -77,7 +77,10 @@ namespace VELBELIO.Shell
         return;
       using (Form window = new Form { Text = media.ToString(), Size = new System.Drawing.Size(420, 420), StartPosition = FormStartPosition.CenterParent })
       {
+        Button close = new Button { Text = "Close", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
         window.Controls.Add(new PictureBox { Dock = DockStyle.Fill, Image = media.Thumbnail, SizeMode = PictureBoxSizeMode.Zoom });
+        window.Controls.Add(close);
+        window.CancelButton = close;
         window.ShowDialog(owner);
       }
     }

@@ -33,7 +33,7 @@ namespace VELBELIO.People.Collection
 		private readonly Label _birth = new Label { Name = "birthLabel", AutoSize = true, Location = new Point(108, 32) };
 		private readonly Label _death = new Label { Name = "deathLabel", AutoSize = true, Location = new Point(108, 52) };
 		private readonly Label _relationship = new Label { Name = "relationshipLabel", AutoSize = true, Location = new Point(6, 110) };
-		private readonly LinkLabel _homePerson = new LinkLabel { Name = "homePersonLink", AutoSize = true, Location = new Point(6, 150) };
+		private readonly LinkLabel _homePerson = new LinkLabel { Name = "homePersonLink", AutoSize = true, Location = new Point(6, 150), Visible = false };
 		private readonly Dictionary<HintProvider, LinkLabel> _hints = new Dictionary<HintProvider, LinkLabel>();
 		private readonly Dictionary<HintProvider, Tuple<int, int>> _hintCounts = new Dictionary<HintProvider, Tuple<int, int>>();
 
