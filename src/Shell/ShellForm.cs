@@ -34,6 +34,7 @@ namespace VELBELIO.Shell
       RootWorkItem.Services.Add(tree.CommandManager);
       RootWorkItem.Services.Add<IVelbelioDatabaseNext>(new VelbelioDatabaseNext());
       RootWorkItem.Services.Add<IEntityTranslatorService>(new EntityTranslatorService());
+      RootWorkItem.Services.Add<VELBELIO.Shared.Services.IHintService>(new VELBELIO.Services.Hints.HintService());
       RootWorkItem.Items.Add(mainMenu, "MainMenu");
       RootWorkItem.Workspaces.Add(mainWorkspace, "MainWorkspace");
       RootWorkItem.Workspaces.Add(new WindowWorkspace(this), "ModalWindows");
@@ -41,6 +42,8 @@ namespace VELBELIO.Shell
       // The Places module's part of Places_View (that module is not here): name the place opened.
       RootWorkItem.Commands["Places_View"].ExecuteAction += (sender, e) =>
         MessageBox.Show(this, (RootWorkItem.State["SelectedPlaceByOpen"] as IPlace)?.Name ?? "(no place)", "Places");
+
+      MediaCommands.Add(RootWorkItem, this);
 
       People.Module module = RootWorkItem.Items.AddNew<People.Module>();
       module.Load();
