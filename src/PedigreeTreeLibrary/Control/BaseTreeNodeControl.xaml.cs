@@ -245,7 +245,7 @@ namespace PedigreeTreeLibrary.Control
 
 		#region Sticky Notes Popup
 
-		private Popup _stickyNotesPopup;
+		private System.Windows.Controls.Primitives.Popup _stickyNotesPopup;
 
 		private void StickyImage_PreviewMouseDown(object sender, MouseButtonEventArgs e)
 		{
@@ -282,7 +282,7 @@ namespace PedigreeTreeLibrary.Control
 
 			if (DataContext is Person person)
 			{
-				_stickyNotesPopup = new Popup
+				_stickyNotesPopup = new System.Windows.Controls.Primitives.Popup
 				{
 					PlacementRectangle = new Rect(stickyPosition, new Size(ActualWidth, 24)),
 					Width = ActualWidth + 2,

@@ -21,3 +21,15 @@ namespace VELBELIO.UI.Utility
   /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
   internal static class NamespacePlaceholder { }
 }
+
+namespace VELBELIO.Media
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.Shared.Model
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}

@@ -17,6 +17,10 @@ namespace VELBELIO.Shared
 
     public static string LabelFormat => ResourceManager.GetString("LabelFormat");
 
+    public static string StickyNotesReceivedToolTipPlural => ResourceManager.GetString("StickyNotesReceivedToolTipPlural");
+
+    public static string StickyNotesReceivedToolTipSingular => ResourceManager.GetString("StickyNotesReceivedToolTipSingular");
+
     public static string Value => ResourceManager.GetString("Value");
   }
 }

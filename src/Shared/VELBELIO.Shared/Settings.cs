@@ -7,6 +7,51 @@ namespace VELBELIO.Shared
   {
     public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+    /// <summary>The colour scheme: 0 is the program's own, other values follow the colours below.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("0")]
+    public int ColorScheme
+    {
+      get { return (int)this["ColorScheme"]; }
+      set { this["ColorScheme"] = value; }
+    }
+
+    /// <summary>Colour of hovered controls.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("224, 221, 196")]
+    public System.Drawing.Color ControlDarkColor
+    {
+      get { return (System.Drawing.Color)this["ControlDarkColor"]; }
+      set { this["ControlDarkColor"] = value; }
+    }
+
+    /// <summary>Colour of selected controls, borders and lines.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("136, 142, 80")]
+    public System.Drawing.Color ControlDarkDarkColor
+    {
+      get { return (System.Drawing.Color)this["ControlDarkDarkColor"]; }
+      set { this["ControlDarkDarkColor"] = value; }
+    }
+
+    /// <summary>Background of controls.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("231, 230, 206")]
+    public System.Drawing.Color ControlLightColor
+    {
+      get { return (System.Drawing.Color)this["ControlLightColor"]; }
+      set { this["ControlLightColor"] = value; }
+    }
+
+    /// <summary>Background of tooltips.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("244, 244, 244")]
+    public System.Drawing.Color ControlLightLightColor
+    {
+      get { return (System.Drawing.Color)this["ControlLightLightColor"]; }
+      set { this["ControlLightLightColor"] = value; }
+    }
+
     /// <summary>Description boxes suggest the descriptions the tree already holds.</summary>
     [UserScopedSetting]
     [DefaultSettingValue("True")]
@@ -14,6 +59,15 @@ namespace VELBELIO.Shared
     {
       get { return (bool)this["DisplayFastFieldsForDescriptions"]; }
       set { this["DisplayFastFieldsForDescriptions"] = value; }
+    }
+
+    /// <summary>Colour of secondary text.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("128, 128, 128")]
+    public System.Drawing.Color GrayTextColor
+    {
+      get { return (System.Drawing.Color)this["GrayTextColor"]; }
+      set { this["GrayTextColor"] = value; }
     }
   }
 }

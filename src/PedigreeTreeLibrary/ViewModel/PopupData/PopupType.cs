@@ -8,6 +8,7 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
     /// <summary>
     /// Appended last, so it is 3 and the earlier values keep their numbers.
     /// </summary>
-    FamilySearch
+    FamilySearch,
+    Findmypast
 	}
 }

@@ -1,0 +1,69 @@
+using System;
+using MyFamily.Shared.Interfaces;
+using VELBELIO.Shared.ViewModels;
+
+namespace PedigreeTreeLibrary.ViewModel
+{
+    /// <summary>
+    /// One node of the chart: a slot for a person in a generation. A slot in generation g > 0 is
+    /// the father or mother slot of a node of generation g - 1 (its Child); it is empty when that
+    /// parent is not in the tree.
+    /// </summary>
+    public class Person : ViewModelBase
+    {
+        public Person(IPerson person, int generationIndex, Person child, Sex parentSex)
+        {
+            VELBELIOPerson = person;
+            GenerationIndex = generationIndex;
+            Child = child;
+            ParentSex = parentSex;
+        }
+
+        /// <summary>The person of the tree, or null for an empty slot.</summary>
+        public IPerson VELBELIOPerson { get; }
+
+        public int GenerationIndex { get; }
+
+        /// <summary>The node whose parent this slot holds; null for the root.</summary>
+        public Person Child { get; }
+
+        /// <summary>Male for a father slot, Female for a mother slot, Unknown for the root.</summary>
+        public Sex ParentSex { get; }
+
+        /// <summary>
+        /// An empty slot whose child is a person shows "+": that parent can be added.
+        /// </summary>
+        public bool CanAdd => VELBELIOPerson == null && Child?.VELBELIOPerson != null;
+
+        public string Name => VELBELIOPerson?.ToString("ls");
+
+        public Sex Sex => VELBELIOPerson?.Sex ?? ParentSex;
+
+        public int StickyNoteCount
+        {
+            get => Get<int>();
+            set => Set(value);
+        }
+
+        public int UnreadStickyNoteCount
+        {
+            get => Get<int>();
+            set => Set(value);
+        }
+
+        public double Height
+        {
+            get => Get<double>();
+            set => Set(value);
+        }
+
+        public bool IsSelected
+        {
+            get => Get<bool>();
+            set => Set(value);
+        }
+
+        /// <summary>Set by the node control showing this slot: runs its "+".</summary>
+        public Action AddPerson { get; set; }
+    }
+}
