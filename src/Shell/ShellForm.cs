@@ -40,6 +40,8 @@ namespace VELBELIO.Shell
       RootWorkItem.Commands["Places_View"].ExecuteAction += (sender, e) =>
         MessageBox.Show(this, (RootWorkItem.State["SelectedPlaceByOpen"] as IPlace)?.Name ?? "(no place)", "Places");
 
+      TreeSharingCommands.Add(RootWorkItem, this);
+
       People.Module module = RootWorkItem.Items.AddNew<People.Module>();
       module.Load();
       FormClosed += (sender, e) =>

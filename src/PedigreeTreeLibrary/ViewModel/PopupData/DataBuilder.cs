@@ -22,10 +22,7 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
                 case PopupType.Info:
                     return new PopupInfoData(type, person?.ToString("ls"), FactLines(person));
                 case PopupType.Group:
-                    return new PopupGroupData(type, person?.ToString("ls"), new List<string>())
-                    {
-                        SelectedColor = args != null && args.Length > 0 ? args[0] as PersonGroupItem : null
-                    };
+                    return new PopupGroupData(type, person?.ToString("ls"), new List<string>(), args);
                 case PopupType.FamilySearch:
                     return new PopupFamilySearchData(type, type.ToString(), new List<string>()) { Person = person };
                 default:
@@ -65,7 +62,16 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
         public string Header { get; }
         public List<string> TextLines { get; }
         public bool IsUserFeedback { get; }
-        public PersonGroupItem SelectedColor { get; set; }
+        /// <summary>
+        /// Kept as an object, so that the popup data classes load where WPF does not.
+        /// </summary>
+        private object _selectedColor;
+
+        public PersonGroupItem SelectedColor
+        {
+            get => _selectedColor as PersonGroupItem;
+            set => _selectedColor = value;
+        }
     }
 
     /// <summary>The person's info, with the "select person" and "move root" links.</summary>
@@ -83,7 +89,10 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
     /// <summary>The colour group under the pointer.</summary>
     public class PopupGroupData : PopupData
     {
-        public PopupGroupData(PopupType type, string header, List<string> textLines) : base(type, header, textLines, false) { }
+        public PopupGroupData(PopupType type, string header, List<string> textLines, object[] args) : base(type, header, textLines, false)
+        {
+            SelectedColor = args != null && args.Length > 0 ? args[0] as PersonGroupItem : null;
+        }
     }
 
     /// <summary>The FamilySearch hints of a linked person, asked of the hint service when the popup opens.</summary>

@@ -28,6 +28,7 @@ namespace VELBELIO.People.Collection
 		public void OnPersonAdded(object sender, EventArgs<IPerson> e)
 		{
 			View.PreferredParentsChanged();
+			View.PersonSelected(e.Data);
 		}
 
 		[EventSubscription("PreferredSpouseChanged", ThreadOption.UserInterface)]
