@@ -12,6 +12,12 @@ namespace PedigreeTreeLibrary.ViewModel
     /// </summary>
     public class Generation : ViewModelBase
     {
+        public Generation()
+        {
+            // Sized by the layout once the chart knows its own size.
+            Width = double.NaN;
+        }
+
         public static Thickness kDefaultMargin => new Thickness(0, 0, 40, 0);
 
         public IList<Person> Persons { get; } = new ObservableCollection<Person>();

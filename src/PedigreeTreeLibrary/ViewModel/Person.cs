@@ -17,6 +17,8 @@ namespace PedigreeTreeLibrary.ViewModel
             GenerationIndex = generationIndex;
             Child = child;
             ParentSex = parentSex;
+            // Sized by the layout once the chart knows its own size.
+            Height = double.NaN;
         }
 
         /// <summary>The person of the tree, or null for an empty slot.</summary>
