@@ -44,6 +44,7 @@ namespace VELBELIO.Shell
         MessageBox.Show(this, (RootWorkItem.State["SelectedPlaceByOpen"] as IPlace)?.Name ?? "(no place)", "Places");
 
       MediaCommands.Add(RootWorkItem, this);
+      TreeSharingCommands.Add(RootWorkItem, this);
 
       People.Module module = RootWorkItem.Items.AddNew<People.Module>();
       module.Load();

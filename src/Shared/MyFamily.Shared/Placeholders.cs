@@ -57,3 +57,15 @@ namespace VELBELIO.UI.Popups
   /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
   internal static class NamespacePlaceholder { }
 }
+
+namespace VELBELIO.Media
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.Shared.Model
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}

@@ -10,6 +10,7 @@ namespace VELBELIO.Shared.Services
   {
     None,
     TreeHints,
+    Ancestry,
     FamilySearch,
     Findmypast
   }

@@ -33,6 +33,10 @@ namespace VELBELIO.Shared
 
     public static string SetHomePersonLink => ResourceManager.GetString("SetHomePersonLink");
 
+    public static string StickyNotesReceivedToolTipPlural => ResourceManager.GetString("StickyNotesReceivedToolTipPlural");
+
+    public static string StickyNotesReceivedToolTipSingular => ResourceManager.GetString("StickyNotesReceivedToolTipSingular");
+
     public static string Value => ResourceManager.GetString("Value");
   }
 }
