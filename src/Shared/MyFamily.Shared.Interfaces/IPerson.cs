@@ -63,6 +63,9 @@ namespace MyFamily.Shared.Interfaces
     void AddPartner(IPerson person);
 
     IChild AddChild(IPerson person);
+
+    /// <summary>The couple's automatically made record number.</summary>
+    string GetAutoReferenceNumber();
   }
 
   /// <summary>A child's link to the relationship of its parents.</summary>
@@ -154,7 +157,12 @@ namespace MyFamily.Shared.Interfaces
     Death,
     Marriage,
     AutomatedRecordIdentifier,
-    AutomatedRecordIdentifierUnion
+    AutomatedRecordIdentifierUnion,
+    FirstName,
+    FirstNameUnion,
+    FamilySearchRecordId,
+    Residence,
+    Occupation
   }
 
   [Flags]

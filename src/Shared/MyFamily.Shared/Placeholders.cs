@@ -21,3 +21,33 @@ namespace VELBELIO.UI.Utility
   /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
   internal static class NamespacePlaceholder { }
 }
+
+namespace FamilyTreeMerge.ReM
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.People.Data.Import
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.Services.Contracts
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.UI.Extra
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace WebService.Proxies.Client
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}

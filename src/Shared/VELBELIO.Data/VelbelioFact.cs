@@ -8,7 +8,7 @@ using MyFamily.Shared.Interfaces;
 namespace VELBELIO.Data
 {
   /// <summary>A fact of a person or relationship, kept in memory.</summary>
-  public class VelbelioFact : IPersonName, IOwned
+  public class VelbelioFact : IPersonName, IOwned, ICitationContainer, INoteContainer, IMediaContainer
   {
     internal VelbelioFact(FactID id, object owner, IFactType type, string text, IDate date, IPlace place)
     {
@@ -22,7 +22,7 @@ namespace VELBELIO.Data
 
     public FactID ID { get; }
 
-    public object Owner { get; }
+    public object Owner { get; internal set; }
 
     public IFactType Type { get; internal set; }
 
@@ -33,6 +33,12 @@ namespace VELBELIO.Data
     public IPlace Place { get; internal set; }
 
     public bool IsPrivate { get; internal set; }
+
+    public ICollection<object> Citations { get; } = new List<object>();
+
+    public ICollection<IMedia> Media { get; } = new List<IMedia>();
+
+    public INoteCollection Notes { get; } = new VelbelioNoteCollection();
 
     /// <summary>A name's surname is its last word, or the words between slashes ("Anna /Berg/").</summary>
     public string Surname

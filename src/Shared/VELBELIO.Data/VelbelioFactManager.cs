@@ -56,13 +56,63 @@ namespace VELBELIO.Data
 
     public void Delete(IFact fact)
     {
-      List<IFact> facts = ((VelbelioFactCollection)((IFactContainer)((IOwned)fact).Owner).Facts).Facts;
+      List<IFact> facts = ContainerFacts(fact);
       int index = facts.IndexOf(fact);
       if (index < 0)
         return;
       facts.RemoveAt(index);
       CommandManager.Record(() => facts.Insert(index, fact));
     }
+
+    /// <summary>Makes the fact the first, preferred one of its type in its container.</summary>
+    public void SetPreferred(IFact fact)
+    {
+      List<IFact> facts = ContainerFacts(fact);
+      int index = facts.IndexOf(fact);
+      int first = facts.FindIndex(f => f.Type.ID == fact.Type.ID);
+      if (index <= first)
+        return;
+      facts.RemoveAt(index);
+      facts.Insert(first, fact);
+      CommandManager.Record(() =>
+      {
+        facts.Remove(fact);
+        facts.Insert(index, fact);
+      });
+    }
+
+    public void SetPrivate(IFact fact, bool isPrivate)
+    {
+      VelbelioFact f = (VelbelioFact)fact;
+      bool old = f.IsPrivate;
+      f.IsPrivate = isPrivate;
+      CommandManager.Record(() => f.IsPrivate = old);
+    }
+
+    /// <summary>Moves a fact to another container, e.g. a couple's fact to another relationship of the person.</summary>
+    public void Move(IFact fact, IFactContainer container)
+    {
+      VelbelioFact f = (VelbelioFact)fact;
+      object owner = f.Owner;
+      Delete(fact);
+      f.Owner = container;
+      ((VelbelioFactCollection)container.Facts).Facts.Add(f);
+      CommandManager.Record(() =>
+      {
+        ((VelbelioFactCollection)container.Facts).Facts.Remove(f);
+        f.Owner = owner;
+      });
+    }
+
+    /// <summary>Cites a master source for the fact.</summary>
+    public void AddCitation(IFact fact, IMasterSource source)
+    {
+      ICollection<object> citations = ((ICitationContainer)fact).Citations;
+      citations.Add(source);
+      CommandManager.Record(() => citations.Remove(source));
+    }
+
+    private static List<IFact> ContainerFacts(IFact fact) => ((VelbelioFactCollection)((IFactContainer)((IOwned)fact).Owner).Facts).Facts;
 
     internal VelbelioFact NewFact(object owner, FactTypeID type, string text, IDate date, IPlace place)
     {
@@ -78,6 +128,8 @@ namespace VELBELIO.Data
         ID = id;
         Info = id == FactTypeID.Birth || id == FactTypeID.Death || id == FactTypeID.Marriage
           ? FactTypeBehaviors.Date | FactTypeBehaviors.Place
+          : id == FactTypeID.Residence || id == FactTypeID.Occupation
+          ? FactTypeBehaviors.Date | FactTypeBehaviors.Place | FactTypeBehaviors.Value
           : FactTypeBehaviors.Value;
         if (id == FactTypeID.Marriage || id == FactTypeID.AutomatedRecordIdentifierUnion)
           Info |= FactTypeBehaviors.Union;

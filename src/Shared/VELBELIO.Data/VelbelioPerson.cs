@@ -63,6 +63,9 @@ namespace VELBELIO.Data
 
     public string GetAutoReferenceNumber() => ((int)ID).ToString();
 
+    /// <summary>The person's couples, the preferred one first, for the spouse choice of a couple's fact.</summary>
+    public IList<IRelationship> GetSortedRelationships() => Relationships.ToList();
+
     public string ToString(string format) => ToString(format, null);
 
     /// <summary>Every format gives the full name here.</summary>
@@ -75,6 +78,8 @@ namespace VELBELIO.Data
   public class VelbelioRelationship : IRelationship
   {
     private readonly CommandManager _commandManager;
+    private static int _lastNumber;
+    private readonly int _number = ++_lastNumber;
     private readonly List<IChild> _children = new List<IChild>();
     private RelationshipNature _nature = RelationshipNature.Spouse;
     private RelationshipStatus _status = RelationshipStatus.Unknown;
@@ -135,6 +140,8 @@ namespace VELBELIO.Data
       partner.Relationships.Add(this);
       _commandManager.Record(() => partner.Relationships.Remove(this));
     }
+
+    public string GetAutoReferenceNumber() => _number.ToString();
 
     public IChild AddChild(IPerson person)
     {

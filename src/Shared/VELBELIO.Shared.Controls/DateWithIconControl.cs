@@ -58,6 +58,18 @@ namespace VELBELIO.Shared.Controls
 
     public bool AlwaysShowIcon { get; set; }
 
+    /// <summary>A warning about a date that reads but is unlikely, shown on the icon; null hides it.</summary>
+    public string Warning
+    {
+      get { return _icon.Visible && NonCriticalParseError == null ? _toolTip.GetToolTip(_icon) : null; }
+      set
+      {
+        _icon.Visible = AlwaysShowIcon || value != null;
+        _icon.BackColor = Color.Gold;
+        _toolTip.SetToolTip(_icon, value);
+      }
+    }
+
     public bool ReplaceNewLineWithSpaceOnPaste { get; set; }
 
     public void Clear()
@@ -89,6 +101,7 @@ namespace VELBELIO.Shared.Controls
     {
       NonCriticalParseError = error == DateParseError.None ? (DateParseError?)null : error;
       _icon.Visible = AlwaysShowIcon || error != DateParseError.None;
+      _icon.BackColor = Color.Firebrick;
       _toolTip.SetToolTip(_icon, error == DateParseError.None ? null : "\"" + _textBox.Text + "\" is not a date. Write it as 3 Mar 1901, Mar 1901 or 1901.");
     }
   }

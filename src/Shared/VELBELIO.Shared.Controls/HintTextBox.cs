@@ -48,6 +48,9 @@ namespace VELBELIO.Shared.Controls
 
     public FastFillMode FastFillMode { get; set; }
 
+    /// <summary>Raised when the box gets the focus, so that its owner can hand it suggestions.</summary>
+    public event EventHandler<EventArgs<FastFillInfo>> ReadyForFastFill;
+
     public override string Text
     {
       get { return _showingHint ? string.Empty : base.Text; }
@@ -87,6 +90,7 @@ namespace VELBELIO.Shared.Controls
       HideHint();
       _textOnEnter = base.Text;
       base.OnGotFocus(e);
+      ReadyForFastFill?.Invoke(this, new EventArgs<FastFillInfo>(new FastFillInfo(base.Text)));
     }
 
     protected override void OnLostFocus(EventArgs e)

@@ -20,7 +20,7 @@ namespace VELBELIO.People.Details
 
         protected bool _unloadable = false;
 
-        private TaldaTor.Shared.Interfaces.IFact _fact = null;
+        private MyFamily.Shared.Interfaces.IFact _fact = null;
 
         private string _attributeString = string.Empty;
 
@@ -50,6 +50,13 @@ namespace VELBELIO.People.Details
             }
         }
 
+        /// <summary>A value the user may read but not change (an online record id).</summary>
+        public bool IsReadOnly
+        {
+            get { return textBox.ReadOnly; }
+            set { textBox.ReadOnly = value; }
+        }
+
         #region Constructors
 
         /// <summary>
@@ -72,7 +79,7 @@ namespace VELBELIO.People.Details
         /// Initializes a new instance of the <see cref="AttributeFactControl"/> class.
         /// </summary>
         /// <param name="fact">The fact.</param>
-        public AttributeFactControl(TaldaTor.Shared.Interfaces.IFact fact)
+        public AttributeFactControl(MyFamily.Shared.Interfaces.IFact fact)
         {
             InitializeComponent();
             _fact = fact;
@@ -95,7 +102,7 @@ namespace VELBELIO.People.Details
         /// </summary>
         /// <param name="fact">The fact.</param>
         /// <param name="presenter">The presenter.</param>
-        public AttributeFactControl(TaldaTor.Shared.Interfaces.IFact fact, PeopleDetailsEditViewPresenter presenter)
+        public AttributeFactControl(MyFamily.Shared.Interfaces.IFact fact, PeopleDetailsEditViewPresenter presenter)
         {
             InitializeComponent();
             _presenter = presenter;
@@ -192,8 +199,8 @@ namespace VELBELIO.People.Details
                 TextString = currentText;
 
                 _presenter.ChangeFact(_fact, 
-                    new TaldaTor.Shared.Interfaces.FactData() { Text = new TaldaTor.Shared.Text(_attributeString) },
-                    TaldaTor.Shared.Interfaces.FactMember.ALL);
+                    new MyFamily.Shared.Interfaces.FactData() { Text = new MyFamily.Shared.Text(_attributeString) },
+                    MyFamily.Shared.Interfaces.FactMember.ALL);
             }
             else if (string.IsNullOrEmpty(currentText) &&
                      _fact != null &&
@@ -201,16 +208,16 @@ namespace VELBELIO.People.Details
             {
                 // With automatic numbering on, an emptied first name for a person or union removes
                 // the whole fact instead of leaving it blank.
-                if ((_fact.Type.ID == TaldaTor.Shared.Interfaces.FactTypeID.FirstName && VELBELIO.Shared.Settings.Default.AutoRINPersonEnabled) ||
-                    (_fact.Type.ID == TaldaTor.Shared.Interfaces.FactTypeID.FirstNameUnion && VELBELIO.Shared.Settings.Default.AutoRINUnionEnabled))
+                if ((_fact.Type.ID == MyFamily.Shared.Interfaces.FactTypeID.FirstName && VELBELIO.Shared.Settings.Default.AutoRINPersonEnabled) ||
+                    (_fact.Type.ID == MyFamily.Shared.Interfaces.FactTypeID.FirstNameUnion && VELBELIO.Shared.Settings.Default.AutoRINUnionEnabled))
                 {
                     _presenter.DeleteFact();
                 }
                 else
                 {
                     _presenter.ChangeFact(_fact,
-                                          new TaldaTor.Shared.Interfaces.FactData() { Text = null },
-                                          TaldaTor.Shared.Interfaces.FactMember.ALL);
+                                          new MyFamily.Shared.Interfaces.FactData() { Text = null },
+                                          MyFamily.Shared.Interfaces.FactMember.ALL);
                     // Resets the cached value so typing the same text back later counts as a
                     // change.
                     _attributeString = string.Empty;

@@ -225,7 +225,7 @@ namespace VELBELIO.People.Details
 			{
 				this._presenter.ChangeFact(this._fact, new FactData
 				{
-					Text = new TaldaTor.Shared.Text(this.eventText.Text)
+					Text = new MyFamily.Shared.Text(this.eventText.Text)
 				}, FactMember.Text);
 				this._textString = this.eventText.Text;
 				return;

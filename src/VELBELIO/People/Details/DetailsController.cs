@@ -1,4 +1,5 @@
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.SmartClient.Library;
 
 namespace VELBELIO.People.Details
@@ -8,12 +9,64 @@ namespace VELBELIO.People.Details
 	/// </summary>
 	public class DetailsController : WorkItemController
 	{
+		/// <summary>The name of the edit-fact pane the Facts and Timeline views share.</summary>
+		public const string editFactViewName = "PeopleDetailsEditFactView";
+
+		private PeopleDetailsButtonSubViewPanel _buttonPanel;
+		private WorkItem _eventGridWorkItem;
+		/// <summary>The sub-view shown; null for a view whose controller is not here yet.</summary>
+		private WorkItem _activeSubView;
+		private readonly System.Windows.Forms.Panel _emptyCenter = new System.Windows.Forms.Panel();
+		private readonly System.Windows.Forms.Panel _emptyRightBottom = new System.Windows.Forms.Panel();
+
 		/// <summary>The person layout, with the deck workspaces the person panels are shown in.</summary>
 		public PeopleDetailsView View { get; private set; }
 
 		public override void Run()
 		{
 			View = WorkItem.SmartParts.AddNew<PeopleDetailsView>();
+			WorkItem.Items.AddNew<PeopleDetailsEditFactView>(editFactViewName);
+			_buttonPanel = WorkItem.SmartParts.AddNew<PeopleDetailsButtonSubViewPanel>();
+			WorkItem.Workspaces["DeckWorkspaceTopCenter"].Show(_buttonPanel);
+			_eventGridWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<EventGridController>>();
+			_eventGridWorkItem.Run();
+			_activeSubView = _eventGridWorkItem;
+			// The layout shows its sub-view each time it comes to the front.
+			WorkItem.Activated += (sender, e) => _activeSubView?.Activate();
+		}
+
+		[CommandHandler("People_ViewPerson_Facts")]
+		public void OnViewFacts(object sender, System.EventArgs e)
+		{
+			ShowSubView(_eventGridWorkItem, ActiveButton.EventGrid);
+		}
+
+		/// <summary>The Timeline view comes with its own controller; until then the centre stays empty.</summary>
+		[CommandHandler("People_ViewPerson_Timeline")]
+		public void OnViewTimeline(object sender, System.EventArgs e)
+		{
+			ShowSubView(null, ActiveButton.Timeline);
+		}
+
+		/// <summary>The Relationships view comes with its own controller; until then the centre stays empty.</summary>
+		[CommandHandler("People_ViewPerson_Relationships")]
+		public void OnViewRelationships(object sender, System.EventArgs e)
+		{
+			ShowSubView(null, ActiveButton.Relationship);
+		}
+
+		private void ShowSubView(WorkItem subView, ActiveButton button)
+		{
+			_activeSubView = subView;
+			_buttonPanel.SetActiveButton(button);
+			if (subView == null)
+			{
+				WorkItem.Workspaces["DeckWorkspaceCenter"].Show(_emptyCenter);
+				WorkItem.Workspaces["DeckWorkspaceRightBottom"].Show(_emptyRightBottom);
+				return;
+			}
+			subView.Deactivate();
+			subView.Activate();
 		}
 	}
 }

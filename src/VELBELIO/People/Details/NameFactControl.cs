@@ -12,8 +12,8 @@ namespace VELBELIO.People.Details
         protected bool _unloadable;
 
         private PeopleDetailsEditViewPresenter _presenter = null;
-        private TaldaTor.Shared.Interfaces.IFact _fact = null;
-        private TaldaTor.Shared.Interfaces.IPersonName _personName = null;
+        private MyFamily.Shared.Interfaces.IFact _fact = null;
+        private MyFamily.Shared.Interfaces.IPersonName _personName = null;
         private AutoCompleteStringCollection _data = null;
         private Timer _timer;
         private int _timerInterval = 0;
@@ -29,7 +29,7 @@ namespace VELBELIO.People.Details
 
         #region Constructor
 
-        public NameFactControl(TaldaTor.Shared.Interfaces.IFact fact,
+        public NameFactControl(MyFamily.Shared.Interfaces.IFact fact,
             PeopleDetailsEditViewPresenter presenter)
         {
             InitializeComponent();
@@ -43,12 +43,12 @@ namespace VELBELIO.People.Details
             // A fact with empty text leaves PersonName unset, which also leaves Text empty.
             if (_fact != null && !string.IsNullOrEmpty(_fact.Text))
             {
-                PersonName = new TaldaTor.Shared.PersonName(_fact.Text);
+                PersonName = new MyFamily.Shared.PersonName(_fact.Text);
             }
 
             if (_presenter != null && _presenter.SelectedPerson != null)
             {
-                TaldaTor.Shared.Interfaces.IFact prefName = _presenter.SelectedPerson.Facts.GetPreferred(TaldaTor.Shared.Interfaces.FactTypeID.Name);
+                MyFamily.Shared.Interfaces.IFact prefName = _presenter.SelectedPerson.Facts.GetPreferred(MyFamily.Shared.Interfaces.FactTypeID.Name);
                 // Empty names are allowed only when another fact is the preferred name or this
                 // control is adding a new fact. The preferred name itself keeps the default, which
                 // disallows empty names.
@@ -91,7 +91,7 @@ namespace VELBELIO.People.Details
             }
         }
 
-        public TaldaTor.Shared.Interfaces.IPersonName PersonName
+        public MyFamily.Shared.Interfaces.IPersonName PersonName
         {
             get { return _personName; }
             // Keeps the field and the text box showing the same name. Primary_NameChanged compares
@@ -186,7 +186,7 @@ namespace VELBELIO.People.Details
         /// </remarks>
         private void Primary_NameChanged(object sender, System.EventArgs e)
         {
-            TaldaTor.Shared.Interfaces.IPersonName storedPersonName = textBox.PersonName;
+            MyFamily.Shared.Interfaces.IPersonName storedPersonName = textBox.PersonName;
             // A non-empty name that differs from the stored one is saved, shown again, checked for
             // improbability, and then the method returns. In that case the delete and autofix
             // steps below are skipped.

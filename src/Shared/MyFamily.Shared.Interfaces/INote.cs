@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+
+namespace MyFamily.Shared.Interfaces
+{
+  /// <summary>A note of a person, relationship or fact.</summary>
+  public interface INote
+  {
+    NoteID ID { get; }
+
+    string Text { get; set; }
+
+    NoteType Type { get; }
+
+    object Owner { get; }
+  }
+
+  /// <summary>Anything that holds notes.</summary>
+  public interface INoteContainer
+  {
+    INoteCollection Notes { get; }
+  }
+
+  /// <summary>The notes of one container.</summary>
+  public interface INoteCollection : ICollection<INote>
+  {
+    void Delete(INote n);
+  }
+
+  public enum NoteType
+  {
+    General,
+    Biography
+  }
+
+  public class NoteID
+  {
+    public NoteID(int value)
+    {
+      Value = value;
+    }
+
+    public int Value { get; }
+  }
+}

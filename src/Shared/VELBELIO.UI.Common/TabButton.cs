@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+
+namespace VELBELIO.UI.Common
+{
+  /// <summary>A flat button drawn as a tab; the pressed one is the active tab.</summary>
+  public class TabButton : Button
+  {
+    private PushButtonState _state = PushButtonState.Normal;
+
+    public TabButton()
+    {
+      FlatStyle = FlatStyle.Flat;
+      FlatAppearance.BorderColor = SystemColors.ControlDark;
+    }
+
+    public PushButtonState State
+    {
+      get { return _state; }
+      set
+      {
+        _state = value;
+        BackColor = value == PushButtonState.Pressed ? Color.FromArgb(242, 245, 249) : SystemColors.Control;
+        Font = new Font(Font, value == PushButtonState.Pressed ? FontStyle.Bold : FontStyle.Regular);
+      }
+    }
+
+    /// <summary>Widens the tab to fit its caption.</summary>
+    public void UpdateTabSize(List<TabButton> all)
+    {
+      Width = TextRenderer.MeasureText(Text, new Font(Font, FontStyle.Bold)).Width + 16;
+    }
+  }
+
+  /// <summary>A tab that shows a count after its caption, e.g. "Sources (2)".</summary>
+  public class TabButtonWithCount : TabButton
+  {
+    private string _caption;
+    private int _count;
+
+    public int Count
+    {
+      get { return _count; }
+      set
+      {
+        _count = value;
+        base.Text = value > 0 ? _caption + " (" + value + ")" : _caption;
+      }
+    }
+
+    public override string Text
+    {
+      get { return base.Text; }
+      set
+      {
+        _caption = value;
+        Count = _count;
+      }
+    }
+  }
+}

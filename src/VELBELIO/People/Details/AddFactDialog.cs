@@ -1,0 +1,39 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VELBELIO.People.Details
+{
+  /// <summary>Asks for the type of a fact: for a new fact (F4), or to change or move a fact's data.</summary>
+  public class AddFactDialog : Form
+  {
+    private readonly ListBox _types = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+
+    public AddFactDialog(IFactTypeManager factTypes)
+    {
+      Text = "Fact type";
+      Size = new System.Drawing.Size(240, 300);
+      StartPosition = FormStartPosition.CenterParent;
+      FormBorderStyle = FormBorderStyle.FixedDialog;
+      foreach (FactTypeID id in Enum.GetValues(typeof(FactTypeID)))
+      {
+        IFactType type = factTypes.Get(id);
+        if ((type.Info & FactTypeBehaviors.Union) == 0 && id != FactTypeID.AutomatedRecordIdentifier && id != FactTypeID.FamilySearchRecordId)
+          _types.Items.Add(type);
+      }
+      _types.SelectedIndex = 0;
+      Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+      Controls.Add(_types);
+      Controls.Add(ok);
+      AcceptButton = ok;
+      _types.DoubleClick += (sender, e) => DialogResult = DialogResult.OK;
+    }
+
+    /// <summary>The type picked.</summary>
+    public IFactType FactType
+    {
+      get { return _types.SelectedItem as IFactType; }
+      set { _types.SelectedItem = _types.Items.Cast<IFactType>().FirstOrDefault(t => t.ID == value.ID); }
+    }
+  }
+}

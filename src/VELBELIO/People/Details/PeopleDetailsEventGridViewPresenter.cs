@@ -1,0 +1,69 @@
+using System;
+using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Microsoft.Practices.SmartClient.Library;
+using VELBELIO.Shared.Commands;
+
+namespace VELBELIO.People.Details
+{
+  /// <summary>
+  /// Keeps the fact grid on the selected person's facts, tells the fact the user picks
+  /// (PersonFactSelected, AutoRINSelected), and adds or deletes a fact as one undoable change.
+  /// </summary>
+  public class PeopleDetailsEventGridViewPresenter : Presenter<IPeopleDetailsEventGridView>
+  {
+    [ServiceDependency]
+    public IDataService DBManager { get; set; }
+
+    public IPerson Person => WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson;
+
+    public void SelectFact(IFact fact) => Fire("PersonFactSelected", new VELBELIO.Shared.EventArgs<IFact>(fact));
+
+    public void SelectAutoRIN() => Fire("AutoRINSelected", new VELBELIO.Shared.EventArgs<IFactContainer>(Person));
+
+    /// <summary>Asks for a type; the person gets a new, empty fact of it.</summary>
+    public void AddFact()
+    {
+      if (Person == null || DBManager.IsReadOnly)
+        return;
+      AddFactDialog dialog = new AddFactDialog(DBManager.FactTypes);
+      WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(dialog);
+      if (dialog.DialogResult != System.Windows.Forms.DialogResult.OK || dialog.FactType == null)
+        return;
+      IFact fact;
+      using (new CommandBoundary("Add fact"))
+        fact = Person.Facts.Create(dialog.FactType.ID, null, null, null);
+      Fire("PersonFactAdded", new VELBELIO.Shared.EventArgs<IFact>(fact));
+    }
+
+    public void DeleteFact(IFact fact)
+    {
+      using (new CommandBoundary("Delete fact"))
+        DBManager.Facts.Delete(fact);
+      Fire("PersonFactDeleted", new VELBELIO.Shared.EventArgs<IFact>(fact));
+    }
+
+    [EventSubscription("PersonSelected", ThreadOption.UserInterface)]
+    public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e) => View.PersonSelected();
+
+    [EventSubscription("PersonAdded", ThreadOption.UserInterface)]
+    [EventSubscription("PersonNameChanged", ThreadOption.UserInterface)]
+    public void OnPersonChanged(object sender, VELBELIO.Shared.EventArgs<IPerson> e) => View.PersonSelected();
+
+    [EventSubscription("FactChanged", ThreadOption.UserInterface)]
+    [EventSubscription("PersonFactDeleted", ThreadOption.UserInterface)]
+    public void OnFactChanged(object sender, VELBELIO.Shared.EventArgs<IFact> e) => View.RefreshEventList();
+
+    [EventSubscription("PersonFactAdded", ThreadOption.UserInterface)]
+    public void OnFactAdded(object sender, VELBELIO.Shared.EventArgs<IFact> e)
+    {
+      View.RefreshEventList();
+      View.SelectFact(e.Data);
+    }
+
+    [EventSubscription("PersonAddFact", ThreadOption.UserInterface)]
+    public void OnPersonAddFact(object sender, EventArgs e) => View.PersonAddFact();
+
+    private void Fire(string topic, EventArgs e) => WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+  }
+}

@@ -1,0 +1,27 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace VELBELIO.People.Details
+{
+  /// <summary>The Media tab of the edit-fact pane: the thumbnails of the fact's media.</summary>
+  [ToolboxItem(false)]
+  public class PeopleDetailsFactMediaView : UserControl, IPeopleDetailsFactMediaView
+  {
+    private readonly FlowLayoutPanel _thumbnails = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
+
+    public PeopleDetailsFactMediaView()
+    {
+      Controls.Add(_thumbnails);
+    }
+
+    public bool IsViewActive => Visible && Parent != null;
+
+    public void DisplayMedia(IFact fact)
+    {
+      _thumbnails.Controls.Clear();
+      if (fact is IMediaContainer container)
+        foreach (IMedia media in container.Media)
+          _thumbnails.Controls.Add(new PictureBox { Image = media.Thumbnail, Size = new System.Drawing.Size(64, 64), SizeMode = PictureBoxSizeMode.Zoom });
+    }
+  }
+}
