@@ -131,7 +131,7 @@ namespace VELBELIO.Data
           : id == FactTypeID.Residence || id == FactTypeID.Occupation
           ? FactTypeBehaviors.Date | FactTypeBehaviors.Place | FactTypeBehaviors.Value
           : FactTypeBehaviors.Value;
-        if (id == FactTypeID.Marriage || id == FactTypeID.AutomatedRecordIdentifierUnion)
+        if (id == FactTypeID.Marriage || id == FactTypeID.AutomatedRecordIdentifierUnion || id == FactTypeID.FirstNameUnion)
           Info |= FactTypeBehaviors.Union;
       }
 

@@ -17,6 +17,7 @@ namespace VELBELIO.Shared.Controls
     private readonly Label _icon = new Label { Text = "!", ForeColor = Color.White, BackColor = Color.Firebrick, TextAlign = ContentAlignment.MiddleCenter, Width = 16, Dock = DockStyle.Right, Visible = false };
     private readonly ToolTip _toolTip = new ToolTip();
     private IDate _date;
+    private string _warning;
 
     public DateWithIconControl()
     {
@@ -61,9 +62,10 @@ namespace VELBELIO.Shared.Controls
     /// <summary>A warning about a date that reads but is unlikely, shown on the icon; null hides it.</summary>
     public string Warning
     {
-      get { return _icon.Visible && NonCriticalParseError == null ? _toolTip.GetToolTip(_icon) : null; }
+      get { return _warning; }
       set
       {
+        _warning = value;
         _icon.Visible = AlwaysShowIcon || value != null;
         _icon.BackColor = Color.Gold;
         _toolTip.SetToolTip(_icon, value);
@@ -100,6 +102,7 @@ namespace VELBELIO.Shared.Controls
     private void ShowError(DateParseError error)
     {
       NonCriticalParseError = error == DateParseError.None ? (DateParseError?)null : error;
+      _warning = null;
       _icon.Visible = AlwaysShowIcon || error != DateParseError.None;
       _icon.BackColor = Color.Firebrick;
       _toolTip.SetToolTip(_icon, error == DateParseError.None ? null : "\"" + _textBox.Text + "\" is not a date. Write it as 3 Mar 1901, Mar 1901 or 1901.");

@@ -58,7 +58,7 @@ namespace VELBELIO.Shared.Controls
       {
         HideHint();
         base.Text = value;
-        if (!Focused && string.IsNullOrEmpty(value))
+        if (!Focused && (string.IsNullOrEmpty(value) || value == HintText))
           DisplayHint();
       }
     }

@@ -16,6 +16,7 @@ namespace VELBELIO.UI.Common
     private readonly Label _icon = new Label { Text = "!", ForeColor = Color.Black, BackColor = Color.Gold, TextAlign = ContentAlignment.MiddleCenter, Width = 16, Dock = DockStyle.Right, Visible = false };
     private readonly ToolTip _toolTip = new ToolTip();
     private IPersonName _personName;
+    private string _warning;
 
     public PersonNameWithIconControl()
     {
@@ -68,9 +69,10 @@ namespace VELBELIO.UI.Common
     /// <summary>A warning about the name, shown on the icon; null hides it.</summary>
     public string Warning
     {
-      get { return _icon.Visible ? _toolTip.GetToolTip(_icon) : null; }
+      get { return _warning; }
       set
       {
+        _warning = value;
         _icon.Visible = AlwaysShowIcon || value != null;
         _toolTip.SetToolTip(_icon, value);
       }

@@ -233,16 +233,30 @@ namespace VELBELIO.People.Details
     }
 
     [EventSubscription("PersonFactSelected", ThreadOption.UserInterface)]
+    public void OnFactSelected(object sender, VELBELIO.Shared.EventArgs<IFact> e) => Display(e.Data, false);
+
+    /// <summary>A new fact is shown ready for input.</summary>
     [EventSubscription("PersonFactAdded", ThreadOption.UserInterface)]
-    public void OnFactSelected(object sender, VELBELIO.Shared.EventArgs<IFact> e)
-    {
-      View.DisplaySelectedFact(e.Data, sender is PeopleDetailsEventGridViewPresenter);
-    }
+    public void OnFactAdded(object sender, VELBELIO.Shared.EventArgs<IFact> e) => Display(e.Data, true);
+
+    [EventSubscription("FactChanged", ThreadOption.UserInterface)]
+    public void OnFactChanged(object sender, VELBELIO.Shared.EventArgs<IFact> e) => (View as PeopleDetailsEditFactView)?.UpdateTabTitlesAsync();
 
     [EventSubscription("AutoRINSelected", ThreadOption.UserInterface)]
     public void OnAutoRINSelected(object sender, VELBELIO.Shared.EventArgs<IFactContainer> e)
     {
       View.DisplayAutoRIN(e.Data);
+    }
+
+    private void Display(IFact fact, bool focus)
+    {
+      View.DisplaySelectedFact(fact, focus);
+      SourcesView.DisplayFactSources(Fact, Person, true);
+      if ((View as PeopleDetailsEditFactView)?.ActiveFactTabView == ActiveFactTabView.Note)
+        NoteView.DisplayNote(Fact, false);
+      else if ((View as PeopleDetailsEditFactView)?.ActiveFactTabView == ActiveFactTabView.Media)
+        MediaView.DisplayMedia(Fact);
+      (View as PeopleDetailsEditFactView)?.UpdateTabTitlesAsync();
     }
 
     private VelbelioFactManager Manager => (VelbelioFactManager)DBManager.Facts;
