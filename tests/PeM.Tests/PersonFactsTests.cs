@@ -107,6 +107,17 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void TheSourcesTabCitesANewSourceForTheFact()
+    {
+      SelectRow("Birth");
+      All(Pane).OfType<VELBELIO.Sources.Views.SourcesTabView>().Single().AddSource("Census 1910");
+
+      Assert.Equal("Census 1910", ((ICitationContainer)_anna.Birth).Citations.Single().ToString());
+      Assert.Equal(new[] { "Birth" }, _told);
+      Assert.Equal("1", Grid.Rows[1].Cells[4].Value.ToString());
+    }
+
+    [Fact]
     public void AnImprobableDateIsSavedWithAWarningAndAnUnreadableOneChangesNothing()
     {
       SelectRow("Birth");

@@ -47,6 +47,7 @@ namespace VELBELIO.UI.Common
       {
         _count = value;
         base.Text = value > 0 ? _caption + " (" + value + ")" : _caption;
+        Invalidate();
       }
     }
 
