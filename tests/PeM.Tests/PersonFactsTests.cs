@@ -115,6 +115,7 @@ namespace PeM.Tests
       Assert.Equal("Census 1910", ((ICitationContainer)_anna.Birth).Citations.Single().ToString());
       Assert.Equal(new[] { "Birth" }, _told);
       Assert.Equal("1", Grid.Rows[1].Cells[4].Value.ToString());
+      Assert.Equal("Sources (1)", All(Pane).OfType<TabButtonWithCount>().First().Text);
     }
 
     [Fact]

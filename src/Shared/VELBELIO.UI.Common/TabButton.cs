@@ -27,10 +27,19 @@ namespace VELBELIO.UI.Common
       }
     }
 
-    /// <summary>Widens the tab to fit its caption.</summary>
+    /// <summary>Widens the tab to fit its caption, and lines the visible tabs of its row up again, each overlapping the last by a pixel.</summary>
     public void UpdateTabSize(List<TabButton> all)
     {
       Width = TextRenderer.MeasureText(Text, new Font(Font, FontStyle.Bold)).Width + 16;
+      TabButton previous = null;
+      foreach (TabButton tab in all ?? new List<TabButton>())
+      {
+        if (!tab.Visible)
+          continue;
+        if (previous != null)
+          tab.Left = previous.Right - 1;
+        previous = tab;
+      }
     }
   }
 
