@@ -69,6 +69,9 @@ namespace MyFamily.Shared.Interfaces
     void AddPartner(IPerson person);
 
     IChild AddChild(IPerson person);
+
+    /// <summary>The couple's automatically made record number.</summary>
+    string GetAutoReferenceNumber();
   }
 
   /// <summary>A child's link to the relationship of its parents.</summary>
@@ -162,7 +165,11 @@ namespace MyFamily.Shared.Interfaces
     Marriage,
     AutomatedRecordIdentifier,
     AutomatedRecordIdentifierUnion,
-    FamilySearchRecordId
+    FirstName,
+    FirstNameUnion,
+    FamilySearchRecordId,
+    Residence,
+    Occupation
   }
 
   [Flags]

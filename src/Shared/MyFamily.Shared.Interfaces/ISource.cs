@@ -1,6 +1,14 @@
+using System.Collections.Generic;
+
 namespace MyFamily.Shared.Interfaces
 {
-  /// <summary>A master source record.</summary>
+  /// <summary>Anything that cites sources: a fact.</summary>
+  public interface ICitationContainer
+  {
+    ICollection<object> Citations { get; }
+  }
+
+  /// <summary>A master source of the tree.</summary>
   public interface IMasterSource
   {
     SourceID ID { get; }

@@ -7,6 +7,24 @@ namespace VELBELIO.Shared
   {
     public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+    /// <summary>People get an automatic record number.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("True")]
+    public bool AutoRINPersonEnabled
+    {
+      get { return (bool)this["AutoRINPersonEnabled"]; }
+      set { this["AutoRINPersonEnabled"] = value; }
+    }
+
+    /// <summary>Couples get an automatic record number.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("True")]
+    public bool AutoRINUnionEnabled
+    {
+      get { return (bool)this["AutoRINUnionEnabled"]; }
+      set { this["AutoRINUnionEnabled"] = value; }
+    }
+
     /// <summary>The colour scheme: 0 is the program's own, other values follow the colours below.</summary>
     [UserScopedSetting]
     [DefaultSettingValue("0")]
@@ -52,6 +70,24 @@ namespace VELBELIO.Shared
       set { this["ControlLightLightColor"] = value; }
     }
 
+    /// <summary>The edit-fact pane shows the media tab.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("True")]
+    public bool DisplayFactMedia
+    {
+      get { return (bool)this["DisplayFactMedia"]; }
+      set { this["DisplayFactMedia"] = value; }
+    }
+
+    /// <summary>The edit-fact pane shows the notes tab.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("True")]
+    public bool DisplayFactNotes
+    {
+      get { return (bool)this["DisplayFactNotes"]; }
+      set { this["DisplayFactNotes"] = value; }
+    }
+
     /// <summary>Description boxes suggest the descriptions the tree already holds.</summary>
     [UserScopedSetting]
     [DefaultSettingValue("True")]
@@ -59,6 +95,15 @@ namespace VELBELIO.Shared
     {
       get { return (bool)this["DisplayFastFieldsForDescriptions"]; }
       set { this["DisplayFastFieldsForDescriptions"] = value; }
+    }
+
+    /// <summary>Name boxes suggest the surnames the tree already holds.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("True")]
+    public bool DisplayFastFieldsForNames
+    {
+      get { return (bool)this["DisplayFastFieldsForNames"]; }
+      set { this["DisplayFastFieldsForNames"] = value; }
     }
 
     /// <summary>Colour of secondary text.</summary>

@@ -8,7 +8,9 @@ namespace VELBELIO.UI.Common
     [Flags]
     public enum SettingsChanged
     {
-      None = 0
+      None = 0,
+      DisplaySettings = 1,
+      FactSettings = 2
     }
   }
 }
