@@ -22,6 +22,9 @@ namespace MyFamily.Shared.Interfaces
 
     /// <summary>A new couple (or single-parent) relationship; either partner may be null.</summary>
     IRelationship CreateRelationship(IPerson primary, IPerson secondary);
+
+    /// <summary>Writes the tree to a new backup file; returns the file's path.</summary>
+    string Backup();
   }
 
   /// <summary>The people of the tree.</summary>

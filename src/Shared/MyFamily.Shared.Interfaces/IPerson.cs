@@ -63,6 +63,9 @@ namespace MyFamily.Shared.Interfaces
     void AddPartner(IPerson person);
 
     IChild AddChild(IPerson person);
+
+    /// <summary>Moves the child link to the given place in the order of the children.</summary>
+    void MoveChild(IChild child, int index);
   }
 
   /// <summary>A child's link to the relationship of its parents.</summary>

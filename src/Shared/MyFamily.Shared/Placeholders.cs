@@ -21,3 +21,33 @@ namespace VELBELIO.UI.Utility
   /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
   internal static class NamespacePlaceholder { }
 }
+
+namespace NCSharp.Tree
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.Services.Client
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.Shared.Controls.Controllers
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.Shared.Global
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}
+
+namespace VELBELIO.People.BlendedFamilies
+{
+  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
+  internal static class NamespacePlaceholder { }
+}

@@ -150,6 +150,21 @@ namespace VELBELIO.Data
       return link;
     }
 
+    /// <summary>The partners' names, "Olav Berg &amp; Anna Berg".</summary>
+    public override string ToString() => string.Join(" & ", new[] { Primary, Secondary }.Where(p => p != null));
+
+    public void MoveChild(IChild child, int index)
+    {
+      int old = _children.IndexOf(child);
+      _children.RemoveAt(old);
+      _children.Insert(index, child);
+      _commandManager.Record(() =>
+      {
+        _children.Remove(child);
+        _children.Insert(old, child);
+      });
+    }
+
     private class Child : IChild
     {
       private readonly CommandManager _commandManager;

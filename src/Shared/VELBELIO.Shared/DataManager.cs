@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using MyFamily.Shared.Interfaces;
 using VELBELIO.Data;
 using VELBELIO.Shared.Commands;
@@ -47,6 +48,33 @@ namespace VELBELIO.Shared
         relationship.AddPartner(secondary);
       return relationship;
     }
+
+    /// <summary>The folder the backups are written to.</summary>
+    public static string BackupFolder => System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "VELBELIO", "Backups");
+
+    /// <summary>
+    /// Writes the tree in its plainest form, a line for each person (ID, name, sex, birth, death)
+    /// and for each family (partners' IDs, marriage, children's IDs), to a new file.
+    /// </summary>
+    public string Backup()
+    {
+      System.IO.Directory.CreateDirectory(BackupFolder);
+      string path = System.IO.Path.Combine(BackupFolder, "Backup " + System.DateTime.Now.ToString("yyyy-MM-dd HHmmss.fff") + ".txt");
+      List<string> lines = new List<string>();
+      HashSet<IRelationship> families = new HashSet<IRelationship>();
+      foreach (IPerson person in _people)
+      {
+        lines.Add(string.Join("\t", "Person", (int)person.ID, person, person.Sex, Event(person.Birth), Event(person.Death)));
+        families.UnionWith(person.GetRelationships(false));
+      }
+      foreach (IRelationship family in families)
+        lines.Add(string.Join("\t", "Family", (int?)family.Primary?.ID, (int?)family.Secondary?.ID, Event(family.Facts.GetPreferred(FactTypeID.Marriage)),
+          string.Join(",", family.GetChildren(false).Select(c => (int)c.Person.ID))));
+      System.IO.File.WriteAllLines(path, lines);
+      return path;
+    }
+
+    private static string Event(IFact fact) => fact == null ? string.Empty : (fact.ToString("d") + " " + fact.ToString("p")).Trim();
 
     public void Dispose()
     {

@@ -17,6 +17,8 @@ namespace VELBELIO.Shared
 
     public static string LabelFormat => ResourceManager.GetString("LabelFormat");
 
+    public static string UnknownSpouseLabel => ResourceManager.GetString("UnknownSpouseLabel");
+
     public static string Value => ResourceManager.GetString("Value");
   }
 }

@@ -26,9 +26,9 @@ namespace VELBELIO.UI.Common
 
     protected CollectionView()
     {
-      splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, Name = "splitContainer1" };
-      splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "splitContainer2" };
-      splitContainer3 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "splitContainer3", Panel2Collapsed = true };
+      splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Orientation = System.Windows.Forms.Orientation.Vertical, Name = "splitContainer1" };
+      splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = System.Windows.Forms.Orientation.Horizontal, Name = "splitContainer2" };
+      splitContainer3 = new SplitContainer { Dock = DockStyle.Fill, Orientation = System.Windows.Forms.Orientation.Horizontal, Name = "splitContainer3", Panel2Collapsed = true };
       deckWorkspaceCenter = new DeckWorkspace { Dock = DockStyle.Fill, Name = "DeckWorkspaceCenter" };
       deckWorkspaceCenterBottom = new DeckWorkspace { Dock = DockStyle.Fill, Name = "DeckWorkspaceCenterBottom" };
       deckWorkspaceRight = new DeckWorkspace { Dock = DockStyle.Fill, Name = "DeckWorkspaceRight" };

@@ -22,9 +22,9 @@ namespace VELBELIO.UI.Common
 
     protected DetailsView()
     {
-      splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, Name = "splitContainer1" };
-      splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "splitContainer2" };
-      splitContainer3 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "splitContainer3" };
+      splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Orientation = System.Windows.Forms.Orientation.Vertical, Name = "splitContainer1" };
+      splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = System.Windows.Forms.Orientation.Horizontal, Name = "splitContainer2" };
+      splitContainer3 = new SplitContainer { Dock = DockStyle.Fill, Orientation = System.Windows.Forms.Orientation.Horizontal, Name = "splitContainer3" };
       deckWorkspaceTopCenter = new DeckWorkspace { Dock = DockStyle.Top, Height = 32, Name = "DeckWorkspaceTopCenter" };
       deckWorkspaceCenter = new DeckWorkspace { Dock = DockStyle.Fill, Name = "DeckWorkspaceCenter" };
       deckWorkspaceBottom = new DeckWorkspace { Dock = DockStyle.Fill, Name = "DeckWorkspaceBottom" };

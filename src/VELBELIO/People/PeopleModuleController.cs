@@ -74,6 +74,7 @@ namespace VELBELIO.People
     {
       _collectionWorkItem = WorkItem.WorkItems.AddNew<WorkItem>();
       _collectionView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionView>();
+      _collectionWorkItem.Workspaces["DeckWorkspaceCenterBottom"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionFamilyPanel>());
       _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();
       _detailsWorkItem.Run();
 

@@ -31,7 +31,7 @@ namespace VELBELIO.People.Collection
     [ServiceDependency]
     public WorkItem WorkItem { get; set; }
 
-    /// <summary>The person whose facts the dialog edits.</summary>
+    /// <summary>The person (or couple) whose facts the dialog edits.</summary>
     public IFactContainer FactContainer
     {
       get { return _factContainer; }
@@ -45,7 +45,7 @@ namespace VELBELIO.People.Collection
           Controls.Add(_factsView);
           _factsView.BringToFront();
         }
-        _factsView.DisplaySelectedPerson((IPerson)value);
+        _factsView.DisplayFactContainer(value);
         Text = value.ToString();
       }
     }

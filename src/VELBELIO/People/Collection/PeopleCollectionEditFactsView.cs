@@ -11,7 +11,8 @@ namespace VELBELIO.People.Collection
 {
   /// <summary>
   /// The facts editor of the edit-person dialog: a row each for the name, sex, birth and death
-  /// (date, description and place) and the record number. Leaving a changed row saves it.
+  /// (date, description and place) and the record number; for a couple, the marriage row.
+  /// Leaving a changed row saves it.
   /// </summary>
   public class PeopleCollectionEditFactsView : UserControl, IPeopleCollectionEditFactsView
   {
@@ -49,11 +50,16 @@ namespace VELBELIO.People.Collection
 
     public int ContainerHeight => Height;
 
-    /// <summary>Builds the rows once.</summary>
+    /// <summary>Builds the rows once: a person's, or a couple's marriage row.</summary>
     public void LoadCustomizeControls()
     {
       if (_rows.Count > 0)
         return;
+      if (!(_presenter.FactContainer is IPerson))
+      {
+        AddEventRow(FactTypeID.Marriage, 0);
+        return;
+      }
       AttributeFactControl name = new AttributeFactControl(_presenter) { FactTypeID = FactTypeID.Name };
       name.DataChanged += (sender, e) => Save(name, new FactData { Text = new Text(name.TextField.Text) }, FactMember.Text);
       AddRow(name);
@@ -72,16 +78,20 @@ namespace VELBELIO.People.Collection
       AddRow(rin, 4);
     }
 
-    public void DisplaySelectedPerson(IPerson person)
+    public void DisplaySelectedPerson(IPerson person) => DisplayFactContainer(person);
+
+    /// <summary>Shows the facts of a person, or the marriage of a couple.</summary>
+    public void DisplayFactContainer(IFactContainer container)
     {
+      IPerson person = container as IPerson;
       _person = person;
-      _presenter.FactContainer = person;
+      _presenter.FactContainer = container;
       LoadCustomizeControls();
       ClearEditFields();
       foreach (EditFactControl row in _rows)
       {
         row.FactName = _presenter.DBManager.FactTypes.Get(row.FactTypeID).ToString();
-        IFact fact = person.Facts.GetPreferred(row.FactTypeID);
+        IFact fact = container.Facts.GetPreferred(row.FactTypeID);
         if (row is RINFactControl && fact == null)
           ((RINFactControl)row).LoadAutoRIN(person, _presenter.DBManager.FactTypes.Get(row.FactTypeID), person.GetAutoReferenceNumber());
         else
@@ -91,6 +101,8 @@ namespace VELBELIO.People.Collection
         if (row is DateTextFactControl && fact?.Place != null)
           _places[(DateTextFactControl)row].PlaceNameString = fact.Place.Name;
       }
+      if (person == null)
+        return;
       _sexFact = person.Facts.GetPreferred(FactTypeID.Sex);
       _sexBox.SelectedItem = person.Sex;
     }

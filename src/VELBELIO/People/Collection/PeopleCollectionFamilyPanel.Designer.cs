@@ -545,9 +545,7 @@ namespace VELBELIO.People.Collection
             // 
             // imageListFamilyPanel
             // 
-            this.imageListFamilyPanel.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListFamilyPanel.ImageStream")));
             this.imageListFamilyPanel.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListFamilyPanel.Images.SetKeyName(0, "NavStackBackButton.png");
             // 
             // contextMenuStripSpouse1Spouses
             // 
