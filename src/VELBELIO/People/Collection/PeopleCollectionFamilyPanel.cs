@@ -262,7 +262,7 @@ namespace VELBELIO.People.Collection
             deathPlace.Text = person?.Death?.ToString("p") ?? string.Empty;
             int otherCount = OtherRelationships(person).Count;
             count.Text = otherCount > 0 ? otherCount.ToString() : string.Empty;
-            others.Enabled = otherCount > 0;
+            others.Visible = otherCount > 0;
         }
 
         private void ShowParents(GradientImageButton button, IPerson person)
@@ -323,10 +323,12 @@ namespace VELBELIO.People.Collection
         /// <summary>The arrow of a child who has a family of their own to go to.</summary>
         private void SetChildArrow(IPerson person, DataGridViewImageCell cell)
         {
-            bool hasFamily = person.GetRelationships(false).Count > 0;
-            cell.Value = hasFamily ? Glyph(Color.SteelBlue, NavigateColumn.Width, true) : null;
+            bool hasFamily = HasFamily(person);
+            cell.Value = hasFamily ? Glyph(Color.SteelBlue, NavigateColumn.Width, true) : new Bitmap(1, 1);
             cell.ToolTipText = hasFamily ? person.ToString() : string.Empty;
         }
+
+        private static bool HasFamily(IPerson person) => person.GetRelationships(false).Count > 0;
 
         /// <summary>Marks a child his (blue), hers (red) or ours (green).</summary>
         private void SetBlendedFamilyImage(BlendedFamilyType type, DataGridViewImageCell cell)
@@ -471,6 +473,7 @@ namespace VELBELIO.People.Collection
         /// <summary>The menu of the person's other couples; picking one shows it.</summary>
         private void ShowOtherSpouses(IPerson person, ContextMenuStrip menu, Control button)
         {
+            _toolTip.Hide(button);
             ShowCoupleMenu(menu, button, new Point(0, button.Height), OtherRelationships(person), r => CoupleText(r, person), person);
         }
 
@@ -584,7 +587,7 @@ namespace VELBELIO.People.Collection
             if (e.Button == MouseButtons.Right)
                 ShowCoupleMenu(contextMenuStripChildParents, dataGridViewChildren, e.Location, child.Person.GetParents().ToList(),
                     r => string.Join(" & ", new[] { r.Primary, r.Secondary }.Where(p => p != null)), null);
-            else if (hit.ColumnIndex == NavigateColumn.Index && dataGridViewChildren.Rows[hit.RowIndex].Cells[hit.ColumnIndex].Value != null)
+            else if (hit.ColumnIndex == NavigateColumn.Index && HasFamily(child.Person))
                 _presenter.Select(child.Person);
         }
 
@@ -599,7 +602,7 @@ namespace VELBELIO.People.Collection
 
         private void dataGridViewChildren_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex == NavigateColumn.Index && dataGridViewChildren.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
+            if (e.RowIndex >= 0 && e.ColumnIndex == NavigateColumn.Index && HasFamily(((IChild)dataGridViewChildren.Rows[e.RowIndex].Tag).Person))
                 dataGridViewChildren.Cursor = Cursors.Hand;
         }
 
