@@ -72,6 +72,8 @@ namespace MyFamily.Shared.Interfaces
 
     /// <summary>The couple's automatically made record number.</summary>
     string GetAutoReferenceNumber();
+    /// <summary>Moves the child link to the given place in the order of the children.</summary>
+    void MoveChild(IChild child, int index);
   }
 
   /// <summary>A child's link to the relationship of its parents.</summary>

@@ -10,5 +10,15 @@ namespace VELBELIO.Shared
     public static Bitmap notes_lock_enabled => new Bitmap(16, 16);
 
     public static Bitmap arrow_down => new Bitmap(16, 16);
+
+    public static Bitmap arrow_dn_middle => new Bitmap(24, 24);
+
+    public static Bitmap arrow_up_middle => new Bitmap(24, 24);
+
+    public static Bitmap blended_weave_middle => new Bitmap(24, 24);
+
+    public static Bitmap couple_sm_middle => new Bitmap(24, 24);
+
+    public static Bitmap parentArrow_middle => new Bitmap(24, 24);
   }
 }

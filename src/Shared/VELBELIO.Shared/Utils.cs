@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
 using MyFamily.Shared.Interfaces;
 
 namespace VELBELIO.Shared
@@ -16,6 +18,15 @@ namespace VELBELIO.Shared
       CultureInfo culture = CultureInfo.CurrentUICulture;
       return culture.Equals(CultureInfo.InvariantCulture) || string.Equals(culture.TwoLetterISOLanguageName, language, StringComparison.OrdinalIgnoreCase);
     }
+
+    /// <summary>The program's help file, beside the program (none ships).</summary>
+    public static string GetHelpFilePath() => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help.chm");
+  }
+
+  /// <summary>Opens the program's help.</summary>
+  public static class HelpUtility
+  {
+    public static void ShowHelp(string helpFile, HelpNavigator navigator, object keyword) => Help.ShowHelp(null, helpFile, navigator, keyword);
   }
 
   /// <summary>Raises an event that may have no handlers.</summary>

@@ -10,7 +10,8 @@ namespace VELBELIO.UI.Common
     {
       None = 0,
       DisplaySettings = 1,
-      FactSettings = 2
+      FactSettings = 2,
+      Appearance = 4
     }
   }
 }

@@ -92,6 +92,7 @@ namespace VELBELIO.People
       _collectionView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionView>();
       AddPersonPanel();
       _collectionWorkItem.Workspaces["DeckWorkspaceCenter"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionPedigreeView>());
+      _collectionWorkItem.Workspaces["DeckWorkspaceCenterBottom"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionFamilyPanel>());
       _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();
       _detailsWorkItem.Run();
 
