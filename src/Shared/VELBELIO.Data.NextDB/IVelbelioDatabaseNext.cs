@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using MyFamily.Shared.Interfaces;
+
 namespace VELBELIO.Data.NextDB
 {
   /// <summary>The open tree's database: here, the settings it keeps for the tree.</summary>
@@ -11,6 +14,9 @@ namespace VELBELIO.Data.NextDB
   {
     /// <summary>The People layout last used, as the integer of a <see cref="SubPeopleWorkSpaceState"/> in text.</summary>
     string LastUsedPeopleSubWorkspace { get; set; }
+
+    /// <summary>The people bookmarked in the tree, in the order they were marked.</summary>
+    List<PersonID> Bookmarks { get; }
   }
 
   /// <summary>The layouts of the People workspace.</summary>
@@ -26,5 +32,7 @@ namespace VELBELIO.Data.NextDB
     public IDbSettingsManager DbSettingsManager => this;
 
     public string LastUsedPeopleSubWorkspace { get; set; }
+
+    public List<PersonID> Bookmarks { get; } = new List<PersonID>();
   }
 }

@@ -21,6 +21,14 @@ namespace VELBELIO.Shared
 
     public static string HomePerson => ResourceManager.GetString("HomePerson");
 
+    public static string IndexBorn => ResourceManager.GetString("IndexBorn");
+
+    public static string IndexDied => ResourceManager.GetString("IndexDied");
+
+    public static string IndexOfIndividuals => ResourceManager.GetString("IndexOfIndividuals");
+
+    public static string IndexUnknownName => ResourceManager.GetString("IndexUnknownName");
+
     public static string LabelFormat => ResourceManager.GetString("LabelFormat");
 
     public static string NameFilter => ResourceManager.GetString("NameFilter");

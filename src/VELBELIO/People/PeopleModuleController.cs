@@ -91,6 +91,8 @@ namespace VELBELIO.People
       _collectionWorkItem = WorkItem.WorkItems.AddNew<WorkItem>();
       _collectionView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionView>();
       AddPersonPanel();
+      // The index of individuals: People > Index of Individuals shows it; it keeps the history.
+      _collectionWorkItem.SmartParts.AddNew<PeopleCollectionListView>();
       _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();
       _detailsWorkItem.Run();
 

@@ -14,7 +14,7 @@ namespace VELBELIO.People.Collection
 		public override void Run()
 		{
 			FindPersonDialog dialog = WorkItem.Items.AddNew<FindPersonDialog>();
-			dialog.PersonList.People = WorkItem.Services.Get<IDataService>(true).People;
+			dialog.PersonList.People = PersonListControl.Sort(WorkItem.Services.Get<IDataService>(true).People, PersonSortOrder.FamilyName);
 			dialog.PersonList.SelectedPerson = Person;
 			WorkItem.Workspaces["ModalWindows"].Show(dialog);
 			if (dialog.DialogResult == DialogResult.OK && dialog.PersonList.SelectedPerson != null)

@@ -7,7 +7,7 @@ namespace VELBELIO.People.Collection
     /// </summary>
     public class PersonInfo
     {
-        public TaldaTor.Shared.Interfaces.IPerson Person;
+        public MyFamily.Shared.Interfaces.IPerson Person;
         public string NameFormat;
         public bool IsHomePerson;
         public bool IsBookmarked;

@@ -7,8 +7,9 @@ using VELBELIO.Shared;
 namespace VELBELIO.People.Collection
 {
 	/// <summary>
-	/// The tree's people in a list sorted by name, with a box that filters them by name. Double-click
-	/// or Enter on a person raises PersonActivated.
+	/// A list of the tree's people, each row as RowText writes it, with a name box above it that
+	/// filters the rows (or, without FilterByName, raises NameTyped). Double-click or Enter on a
+	/// person raises PersonActivated. The find-person dialog and the index of individuals show it.
 	/// </summary>
 	public class PersonListControl : UserControl
 	{
@@ -22,23 +23,39 @@ namespace VELBELIO.People.Collection
 			Controls.Add(_list);
 			Controls.Add(_filter);
 			Controls.Add(label);
-			_filter.TextChanged += (sender, e) => Fill();
+			_filter.TextChanged += (sender, e) =>
+			{
+				if (FilterByName)
+					Fill();
+				else
+					NameTyped?.Invoke(this, EventArgs.Empty);
+			};
 			_list.DoubleClick += (sender, e) => OnPersonActivated();
 			_list.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Enter) OnPersonActivated(); };
 		}
 
 		public event EventHandler PersonActivated;
 
+		/// <summary>The name box changed while FilterByName is off.</summary>
+		public event EventHandler NameTyped;
+
+		/// <summary>The people, in the order given.</summary>
 		public IEnumerable<IPerson> People
 		{
 			set
 			{
-				_people = value.OrderBy(p => p.ToString("ls"), StringComparer.CurrentCultureIgnoreCase).ToList();
+				_people = value.ToList();
 				Fill();
 			}
 		}
 
-		/// <summary>The name part the list is filtered by.</summary>
+		/// <summary>Typing in the name box filters the rows; otherwise it raises NameTyped.</summary>
+		public bool FilterByName { get; set; } = true;
+
+		/// <summary>The text of a person's row; by default their name as NameText writes it.</summary>
+		public Func<IPerson, string> RowText { get; set; } = NameText;
+
+		/// <summary>The text of the name box.</summary>
 		public string Filter
 		{
 			get { return _filter.Text; }
@@ -47,8 +64,33 @@ namespace VELBELIO.People.Collection
 
 		public IPerson SelectedPerson
 		{
-			get { return _list.SelectedItem as IPerson; }
-			set { _list.SelectedItem = value; }
+			get { return (_list.SelectedItem as Row)?.Person; }
+			set { _list.SelectedItem = _list.Items.Cast<Row>().FirstOrDefault(row => row.Person == value); }
+		}
+
+		public int SelectedIndex
+		{
+			set { _list.SelectedIndex = value; }
+		}
+
+		/// <summary>"Surname, Given names"; one part alone when the other is missing.</summary>
+		public static string NameText(IPerson person)
+		{
+			string name = string.Join(", ", new[] { person.Name?.Surname, person.Name?.GivenNames }.Where(part => !string.IsNullOrEmpty(part)));
+			return name.Length > 0 ? name : GlobalStrings.IndexUnknownName;
+		}
+
+		/// <summary>
+		/// The people in name order: by surname, then given names (or the other way round for
+		/// GivenName), ignoring case; a missing part comes after the people who have it.
+		/// </summary>
+		public static IEnumerable<IPerson> Sort(IEnumerable<IPerson> people, PersonSortOrder order)
+		{
+			Func<IPerson, string> first = p => order == PersonSortOrder.GivenName ? p.Name?.GivenNames : p.Name?.Surname;
+			Func<IPerson, string> second = p => order == PersonSortOrder.GivenName ? p.Name?.Surname : p.Name?.GivenNames;
+			return people.OrderBy(p => string.IsNullOrEmpty(first(p))).ThenBy(first, StringComparer.CurrentCultureIgnoreCase)
+				.ThenBy(p => string.IsNullOrEmpty(second(p))).ThenBy(second, StringComparer.CurrentCultureIgnoreCase)
+				.ThenBy(p => (int)p.ID);
 		}
 
 		private void Fill()
@@ -56,12 +98,16 @@ namespace VELBELIO.People.Collection
 			IPerson selected = SelectedPerson;
 			_list.BeginUpdate();
 			_list.Items.Clear();
-			foreach (IPerson person in _people.Where(p => p.ToString("ls").IndexOf(_filter.Text, StringComparison.CurrentCultureIgnoreCase) >= 0))
-				_list.Items.Add(person);
+			foreach (IPerson person in _people)
+			{
+				Row row = new Row { Person = person, Text = RowText(person) };
+				if (!FilterByName || row.Text.IndexOf(_filter.Text, StringComparison.CurrentCultureIgnoreCase) >= 0)
+					_list.Items.Add(row);
+			}
 			_list.EndUpdate();
-			if (selected != null && _list.Items.Contains(selected))
-				_list.SelectedItem = selected;
-			else if (_list.Items.Count > 0)
+			if (selected != null && _people.Contains(selected))
+				SelectedPerson = selected;
+			if (_list.SelectedIndex < 0 && _list.Items.Count > 0)
 				_list.SelectedIndex = 0;
 		}
 
@@ -69,6 +115,14 @@ namespace VELBELIO.People.Collection
 		{
 			if (SelectedPerson != null)
 				PersonActivated?.Invoke(this, EventArgs.Empty);
+		}
+
+		private class Row
+		{
+			public IPerson Person;
+			public string Text;
+
+			public override string ToString() => Text;
 		}
 	}
 }
