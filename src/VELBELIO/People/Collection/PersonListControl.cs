@@ -86,10 +86,10 @@ namespace VELBELIO.People.Collection
 		/// </summary>
 		public static IEnumerable<IPerson> Sort(IEnumerable<IPerson> people, PersonSortOrder order)
 		{
-			Func<IPerson, string> first = p => order == PersonSortOrder.GivenName ? p.Name?.GivenNames : p.Name?.Surname;
-			Func<IPerson, string> second = p => order == PersonSortOrder.GivenName ? p.Name?.Surname : p.Name?.GivenNames;
-			return people.OrderBy(p => string.IsNullOrEmpty(first(p))).ThenBy(first, StringComparer.CurrentCultureIgnoreCase)
-				.ThenBy(p => string.IsNullOrEmpty(second(p))).ThenBy(second, StringComparer.CurrentCultureIgnoreCase)
+			Func<IPerson, string> first = p => (order == PersonSortOrder.GivenName ? p.Name?.GivenNames : p.Name?.Surname) ?? string.Empty;
+			Func<IPerson, string> second = p => (order == PersonSortOrder.GivenName ? p.Name?.Surname : p.Name?.GivenNames) ?? string.Empty;
+			return people.OrderBy(p => first(p).Length == 0).ThenBy(first, StringComparer.CurrentCultureIgnoreCase)
+				.ThenBy(p => second(p).Length == 0).ThenBy(second, StringComparer.CurrentCultureIgnoreCase)
 				.ThenBy(p => (int)p.ID);
 		}
 
