@@ -36,7 +36,8 @@ namespace PeM.Tests
     public void TheIndexListsEveryoneByNameAndPickingSelects()
     {
       IPerson olav = _module.Add("Unrelated", "Olav Berg");
-      olav.Facts.Create(FactTypeID.Birth, null, Date.TryParse("1901", out IDate born) == DateParseError.None ? born : null, new Place("Oslo"));
+      Date.TryParse("1901", out IDate born);
+      olav.Facts.Create(FactTypeID.Birth, null, born, new Place("Oslo"));
       _module.Add("Unrelated", "Kari Dahl");
       _module.Add("Unrelated", "Per Aas");
 
