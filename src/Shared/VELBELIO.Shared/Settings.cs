@@ -25,6 +25,42 @@ namespace VELBELIO.Shared
       set { this["AutoRINUnionEnabled"] = value; }
     }
 
+    /// <summary>The checked or pressed button's gradient, bottom.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("240, 150, 50")]
+    public System.Drawing.Color ButtonOrangeDarkDark
+    {
+      get { return (System.Drawing.Color)this["ButtonOrangeDarkDark"]; }
+      set { this["ButtonOrangeDarkDark"] = value; }
+    }
+
+    /// <summary>The checked or pressed button's gradient, top.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("255, 205, 130")]
+    public System.Drawing.Color ButtonOrangeDarkLight
+    {
+      get { return (System.Drawing.Color)this["ButtonOrangeDarkLight"]; }
+      set { this["ButtonOrangeDarkLight"] = value; }
+    }
+
+    /// <summary>The gradient of the button under the pointer, bottom.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("255, 215, 160")]
+    public System.Drawing.Color ButtonOrangeLightDark
+    {
+      get { return (System.Drawing.Color)this["ButtonOrangeLightDark"]; }
+      set { this["ButtonOrangeLightDark"] = value; }
+    }
+
+    /// <summary>The gradient of the button under the pointer, top.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("255, 240, 215")]
+    public System.Drawing.Color ButtonOrangeLightLight
+    {
+      get { return (System.Drawing.Color)this["ButtonOrangeLightLight"]; }
+      set { this["ButtonOrangeLightLight"] = value; }
+    }
+
     /// <summary>The colour scheme: 0 is the program's own, other values follow the colours below.</summary>
     [UserScopedSetting]
     [DefaultSettingValue("0")]
@@ -32,6 +68,15 @@ namespace VELBELIO.Shared
     {
       get { return (int)this["ColorScheme"]; }
       set { this["ColorScheme"] = value; }
+    }
+
+    /// <summary>The face of a control; the lower end of a button's gradient.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("225, 225, 225")]
+    public System.Drawing.Color ControlColor
+    {
+      get { return (System.Drawing.Color)this["ControlColor"]; }
+      set { this["ControlColor"] = value; }
     }
 
     /// <summary>Colour of hovered controls.</summary>
@@ -68,6 +113,15 @@ namespace VELBELIO.Shared
     {
       get { return (System.Drawing.Color)this["ControlLightLightColor"]; }
       set { this["ControlLightLightColor"] = value; }
+    }
+
+    /// <summary>The text of a control.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("Black")]
+    public System.Drawing.Color ControlTextColor
+    {
+      get { return (System.Drawing.Color)this["ControlTextColor"]; }
+      set { this["ControlTextColor"] = value; }
     }
 
     /// <summary>The edit-fact pane shows the media tab.</summary>

@@ -93,6 +93,8 @@ namespace VELBELIO.People
       AddPersonPanel();
       _collectionWorkItem.Workspaces["DeckWorkspaceCenter"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionPedigreeView>());
       _collectionWorkItem.Workspaces["DeckWorkspaceCenterBottom"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionFamilyPanel>());
+      // The index of individuals: People > Index of Individuals shows it; it keeps the history.
+      _collectionWorkItem.SmartParts.AddNew<PeopleCollectionListView>();
       _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();
       _detailsWorkItem.Run();
 
