@@ -6,6 +6,7 @@ using Microsoft.Practices.SmartClient.Library;
 using MyFamily.Shared.Interfaces;
 using VELBELIO.Data.NextDB;
 using VELBELIO.People.Collection;
+using VELBELIO.People.Collection.Views.ExportBranch;
 using VELBELIO.People.Details;
 using VELBELIO.People.Properties;
 using VELBELIO.Shared.Commands;
@@ -165,6 +166,16 @@ namespace VELBELIO.People
     public void OnAddUnrelated(object sender, System.EventArgs e)
     {
       AddPerson(Sex.Unknown, null);
+    }
+
+    /// <summary>People > Export Branch: the wizard writes the selected person's branch to a file.</summary>
+    [CommandHandler("People_ExportBranch")]
+    public void OnExportBranch(object sender, System.EventArgs e)
+    {
+      ExportBranchWizard wizard = WorkItem.Items.AddNew<ExportBranchWizard>();
+      WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(wizard);
+      WorkItem.Items.Remove(wizard);
+      wizard.Dispose();
     }
 
     /// <summary>
