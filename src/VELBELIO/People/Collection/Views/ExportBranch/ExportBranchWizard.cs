@@ -22,6 +22,7 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
     private ExportBranchPresenter _presenter;
     private bool _paging;
     private string _fileName;
+    private IPerson _root;
 
     private HelpProvider helpProvider;
     private Panel panel1;
@@ -95,7 +96,8 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
         item.Tag = person;
         item.Selected = person == selected;
       }
-      if (lstPerson.SelectedItems.Count == 0 && lstPerson.Items.Count > 0)
+      _root = selected ?? DataService.People.OrderBy(p => p.ToString()).FirstOrDefault();
+      if (selected == null && lstPerson.Items.Count > 0)
         lstPerson.Items[0].Selected = true;
       ShowPage(0);
     }
@@ -104,7 +106,8 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
     {
     }
 
-    private IPerson RootPerson => lstPerson.SelectedItems.Count == 0 ? null : (IPerson)lstPerson.SelectedItems[0].Tag;
+    /// <summary>The person picked in the list (kept here: a list with no window yet tells no selection).</summary>
+    private IPerson RootPerson => _root;
 
     private void ShowPage(int index)
     {
@@ -336,7 +339,11 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
       lstPerson.MultiSelect = false;
       lstPerson.HideSelection = false;
       lstPerson.Columns.AddRange(new[] { colNameAll, colBirthDateAll });
-      lstPerson.SelectedIndexChanged += (sender, e) => buttonNext.Enabled = RootPerson != null;
+      lstPerson.SelectedIndexChanged += (sender, e) =>
+      {
+        _root = lstPerson.SelectedItems.Count == 0 ? null : (IPerson)lstPerson.SelectedItems[0].Tag;
+        buttonNext.Enabled = _root != null;
+      };
       colNameAll.Text = ExportBranch.colNameAll_Text;
       colNameAll.Width = ExportBranch.colNameAll_Width;
       colBirthDateAll.Text = ExportBranch.colBirthDateAll_Text;
