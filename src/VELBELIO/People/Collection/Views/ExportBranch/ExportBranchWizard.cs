@@ -217,14 +217,19 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
     private void Find(int step)
     {
       int count = lstPerson.Items.Count;
-      int start = lstPerson.SelectedIndices.Count == 0 ? (step > 0 ? -1 : 0) : lstPerson.SelectedIndices[0];
+      int start = lstPerson.Items.Cast<ListViewItem>().ToList().FindIndex(item => item.Tag == _root);
+      if (start < 0 && step < 0)
+        start = 0;
       for (int i = 1; i <= count; i++)
       {
-        ListViewItem item = lstPerson.Items[((start + i * step) % count + count) % count];
-        if (item.Text.IndexOf(txtName.Text.Trim(), StringComparison.CurrentCultureIgnoreCase) >= 0)
+        ListViewItem found = lstPerson.Items[((start + i * step) % count + count) % count];
+        if (found.Text.IndexOf(txtName.Text.Trim(), StringComparison.CurrentCultureIgnoreCase) >= 0)
         {
-          item.Selected = true;
-          item.EnsureVisible();
+          foreach (ListViewItem item in lstPerson.Items)
+            item.Selected = item == found;
+          found.EnsureVisible();
+          _root = (IPerson)found.Tag;
+          buttonNext.Enabled = true;
           return;
         }
       }
