@@ -21,7 +21,6 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
   {
     private ExportBranchPresenter _presenter;
     private bool _paging;
-    private string _fileName;
     private IPerson _root;
 
     private HelpProvider helpProvider;
@@ -82,9 +81,6 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
       }
     }
 
-    /// <summary>The file the branch was written to, once Finish has written it.</summary>
-    public string FileName => _fileName;
-
     /// <summary>Lists the tree's people by name and picks the selected person as the root.</summary>
     void IBuilderAware.OnBuiltUp(string id)
     {
@@ -144,21 +140,22 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
         textBoxExportedBranchName.Focus();
         return false;
       }
-      ExportGedcomOptionsDialog optionsDialog = new ExportGedcomOptionsDialog();
-      WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(optionsDialog);
-      if (optionsDialog.DialogResult != DialogResult.OK)
-        return false;
-
       GedcomOptions options = new GedcomOptions
       {
-        CharSet = optionsDialog.CharSet,
-        Dest = optionsDialog.Dest,
         IncludeMedia = checkBoxIncludeMedia.Checked,
         IncludePrivateFacts = checkBoxIncludePrivateFacts.Checked,
         IncludePrivateNotes = checkBoxIncludePrivateNotes.Checked,
         IncludePrivateMedia = checkBoxIncludePrivateMedia.Checked,
         Privatize = checkBoxPrivatize.Checked
       };
+      using (ExportGedcomOptionsDialog optionsDialog = new ExportGedcomOptionsDialog())
+      {
+        WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(optionsDialog);
+        if (optionsDialog.DialogResult != DialogResult.OK)
+          return false;
+        options.CharSet = optionsDialog.CharSet;
+        options.Dest = optionsDialog.Dest;
+      }
       string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), name);
       if (!Path.HasExtension(fileName))
         fileName += ".ged";
@@ -166,7 +163,6 @@ namespace VELBELIO.People.Collection.Views.ExportBranch
       _presenter.DbManager = DataService;
       _presenter.RootPerson = RootPerson;
       new GedcomWriter(options).Write(fileName, _presenter.GetAncestors());
-      _fileName = fileName;
       labelSuccess.Text = ExportBranch.labelSuccess_Text + Environment.NewLine + fileName;
 
       if (checkBoxOpenBranchLocation.Checked)
