@@ -15,6 +15,8 @@ namespace VELBELIO.Shared
 
     public static string Assertions => ResourceManager.GetString("Assertions");
 
+    public static string Close => ResourceManager.GetString("Close");
+
     public static string DateIsBeforeBirth => ResourceManager.GetString("DateIsBeforeBirth");
 
     public static string DateIsInTheFuture => ResourceManager.GetString("DateIsInTheFuture");
@@ -27,6 +29,10 @@ namespace VELBELIO.Shared
 
     public static string EditReferenceNumber => ResourceManager.GetString("EditReferenceNumber");
 
+    public static string ExportBranch => ResourceManager.GetString("ExportBranch");
+
+    public static string ExportBranchNoFileName => ResourceManager.GetString("ExportBranchNoFileName");
+
     public static string FactIsPreferredToolTip => ResourceManager.GetString("FactIsPreferredToolTip");
 
     public static string FactIsPrivateToolTip => ResourceManager.GetString("FactIsPrivateToolTip");
@@ -34,6 +40,24 @@ namespace VELBELIO.Shared
     public static string FamilyMemberRelationship => ResourceManager.GetString("FamilyMemberRelationship");
 
     public static string FindPerson => ResourceManager.GetString("FindPerson");
+
+    public static string Finish => ResourceManager.GetString("Finish");
+
+    public static string GedcomFormat => ResourceManager.GetString("GedcomFormat");
+
+    public static string GedcomOther => ResourceManager.GetString("GedcomOther");
+
+    public static string GedcomVELBELIO16 => ResourceManager.GetString("GedcomVELBELIO16");
+
+    public static string GedcomVELBELIO2008 => ResourceManager.GetString("GedcomVELBELIO2008");
+
+    public static string GedcomVELBELIO2009 => ResourceManager.GetString("GedcomVELBELIO2009");
+
+    public static string GedcomVELBELIO2010 => ResourceManager.GetString("GedcomVELBELIO2010");
+
+    public static string GedcomVELBELIO2011 => ResourceManager.GetString("GedcomVELBELIO2011");
+
+    public static string GedcomVELBELIO2012 => ResourceManager.GetString("GedcomVELBELIO2012");
 
     public static string HomePerson => ResourceManager.GetString("HomePerson");
 
@@ -50,6 +74,8 @@ namespace VELBELIO.Shared
     public static string NameFilter => ResourceManager.GetString("NameFilter");
 
     public static string NameHasDigits => ResourceManager.GetString("NameHasDigits");
+
+    public static string NoProgramToOpen => ResourceManager.GetString("NoProgramToOpen");
 
     public static string NoRelationship => ResourceManager.GetString("NoRelationship");
 
