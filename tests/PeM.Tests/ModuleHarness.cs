@@ -28,6 +28,7 @@ namespace PeM.Tests
     public readonly MenuStrip MainMenu = new MenuStrip();
     public readonly DeckWorkspace MainWorkspace = new DeckWorkspace();
     public readonly VelbelioDatabaseNext Database = new VelbelioDatabaseNext();
+    public readonly VELBELIO.Services.Hints.HintService Hints = new VELBELIO.Services.Hints.HintService();
 
     /// <summary>Answers the next dialog shown in the modal windows workspace.</summary>
     public Action<Form> Answer;
@@ -40,6 +41,7 @@ namespace PeM.Tests
       Root.Services.Add(Tree.CommandManager);
       Root.Services.Add<IVelbelioDatabaseNext>(Database);
       Root.Services.Add<IEntityTranslatorService>(new EntityTranslatorService());
+      Root.Services.Add<VELBELIO.Shared.Services.IHintService>(Hints);
       Root.Items.Add(MainMenu, "MainMenu");
       Root.Workspaces.Add(MainWorkspace, "MainWorkspace");
       Root.Workspaces.Add(this, "ModalWindows");

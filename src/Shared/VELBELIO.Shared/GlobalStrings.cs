@@ -35,6 +35,10 @@ namespace VELBELIO.Shared
 
     public static string FindPerson => ResourceManager.GetString("FindPerson");
 
+    public static string HintRecordsCount => ResourceManager.GetString("HintRecordsCount");
+
+    public static string HintTreesCount => ResourceManager.GetString("HintTreesCount");
+
     public static string HomePerson => ResourceManager.GetString("HomePerson");
 
     public static string IndexBorn => ResourceManager.GetString("IndexBorn");

@@ -46,13 +46,13 @@ namespace VELBELIO.People.Collection
 			_homePerson.LinkClicked += (sender, e) => _presenter.SetHomePerson();
 			Controls.AddRange(new Control[] { _picture, _name, _birth, _death, _relationship, _homePerson });
 			int x = 108;
-			foreach (HintProvider provider in new[] { HintProvider.TreeHints, HintProvider.FamilySearch })
+			foreach (HintProvider provider in new[] { HintProvider.TreeHints, HintProvider.FamilySearch, HintProvider.Findmypast })
 			{
 				LinkLabel badge = new LinkLabel { Name = provider + "HintsBadge", AutoSize = true, Location = new Point(x, 76), Visible = false };
 				x += 60;
 				badge.MouseEnter += (sender, e) => ShowHoverPanel(provider);
 				badge.MouseLeave += (sender, e) => HideHoverPanel(provider);
-				badge.LinkClicked += (sender, e) => _presenter.SelectHint(_person.ID, provider);
+				badge.LinkClicked += (sender, e) => SelectHint(_person.ID, provider);
 				_hints.Add(provider, badge);
 				Controls.Add(badge);
 			}
@@ -187,6 +187,8 @@ namespace VELBELIO.People.Collection
 				person.Photo = null;
 			PersonProfilePictureChanged?.Invoke(this, new EventArgs<IList<int>>(new List<int> { person.ID }));
 		}
+
+		internal void SelectHint(PersonID id, HintProvider provider) => _presenter.SelectHint(id, provider);
 
 		private void ShowCounts(HintProvider provider, int records, int trees)
 		{
