@@ -23,26 +23,4 @@ namespace PedigreeTreeLibrary.ViewModel
 
         public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
-
-    /// <summary>
-    /// A command that runs an action with its parameter; a parameter of another type is passed as
-    /// default(T).
-    /// </summary>
-    public class RelayCommand<T> : ICommand
-    {
-        private readonly Action<T> _execute;
-
-        public RelayCommand(Action<T> execute)
-        {
-            _execute = execute;
-        }
-
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanExecute(object parameter) => true;
-
-        public void Execute(object parameter) => _execute(parameter is T value ? value : default(T));
-
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-    }
 }

@@ -27,6 +27,19 @@ namespace MyFamily.Shared.Interfaces
 
     /// <summary>Writes the tree to a new backup file; returns the file's path.</summary>
     string Backup();
+
+    /// <summary>The tree's groups of people (saved lists).</summary>
+    IEnumerable<IPersonGroupInfo> GetGroups(bool withCounts);
+
+    /// <summary>The IDs of the group's people.</summary>
+    IEnumerable<long> GetPersonsForGroup(long groupId);
+
+    /// <summary>Adds a saved list of these people; returns its group ID.</summary>
+    long SaveCustomGroup(List<long> personIds, int? color, string title);
+
+    void UpdateCustomGroup(long groupId, int? color, string title);
+
+    void DeleteGroup(long groupId);
   }
 
   /// <summary>The people of the tree.</summary>

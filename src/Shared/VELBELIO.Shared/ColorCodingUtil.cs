@@ -1,3 +1,5 @@
+using MyFamily.Shared.Interfaces;
+
 namespace VELBELIO.Shared
 {
   /// <summary>Colour helpers shared by the WinForms and WPF parts.</summary>
@@ -7,5 +9,18 @@ namespace VELBELIO.Shared
     {
       return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
     }
+
+    public static System.Windows.Media.Color ColorCast(this System.Drawing.Color color) => ToMediaColor(color);
+
+    public static string GetGroupName(IPersonGroupInfo group) => group.Name;
+
+    /// <summary>A group's stored colour (a SingleColors value, or null) as a SingleColors.</summary>
+    public static SingleColors GetSingleColor(int? color) => color.HasValue ? (SingleColors)color.Value : SingleColors.None;
+
+    /// <summary>The colour as it is stored with a group: null for None.</summary>
+    public static int? GetSingleColorNullableValue(SingleColors color) => color == SingleColors.None ? (int?)null : (int)color;
+
+    public static System.Drawing.Color GetSingleColorValue(SingleColors color) =>
+      color == SingleColors.None ? System.Drawing.Color.Empty : System.Drawing.Color.FromName(color.ToString());
   }
 }

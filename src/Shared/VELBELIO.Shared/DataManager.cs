@@ -98,6 +98,40 @@ namespace VELBELIO.Shared
 
     private static string Event(IFact fact) => fact == null ? string.Empty : (fact.ToString("d") + " " + fact.ToString("p")).Trim();
 
+    private readonly List<VelbelioPersonGroup> _groups = new List<VelbelioPersonGroup>();
+    private long _lastGroupID;
+
+    public IEnumerable<IPersonGroupInfo> GetGroups(bool withCounts) => _groups.ToList();
+
+    public IEnumerable<long> GetPersonsForGroup(long groupId) => _groups.FirstOrDefault(g => g.GroupID == groupId)?.Persons.ToList() ?? new List<long>();
+
+    public long SaveCustomGroup(List<long> personIds, int? color, string title)
+    {
+      VelbelioPersonGroup group = new VelbelioPersonGroup { GroupID = ++_lastGroupID, Name = title, GroupColor = color };
+      group.Persons.AddRange(personIds);
+      _groups.Add(group);
+      CommandManager.Record(() => _groups.Remove(group));
+      return group.GroupID;
+    }
+
+    public void UpdateCustomGroup(long groupId, int? color, string title)
+    {
+      VelbelioPersonGroup group = _groups.First(g => g.GroupID == groupId);
+      int? oldColor = group.GroupColor;
+      string oldName = group.Name;
+      group.GroupColor = color;
+      group.Name = title;
+      CommandManager.Record(() => { group.GroupColor = oldColor; group.Name = oldName; });
+    }
+
+    public void DeleteGroup(long groupId)
+    {
+      int index = _groups.FindIndex(g => g.GroupID == groupId);
+      VelbelioPersonGroup group = _groups[index];
+      _groups.RemoveAt(index);
+      CommandManager.Record(() => _groups.Insert(index, group));
+    }
+
     public void Dispose()
     {
       IsDisposed = true;

@@ -65,6 +65,8 @@ namespace VELBELIO.Shared
 
     public static string RemoveLinkToFamilySearchPerson => ResourceManager.GetString("RemoveLinkToFamilySearchPerson");
 
+    public static string SavedLists => ResourceManager.GetString("SavedLists");
+
     public static string SetHomePersonLink => ResourceManager.GetString("SetHomePersonLink");
 
     public static string StickyNotesReceivedToolTipPlural => ResourceManager.GetString("StickyNotesReceivedToolTipPlural");

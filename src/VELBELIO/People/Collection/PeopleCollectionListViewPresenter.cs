@@ -37,9 +37,14 @@ namespace VELBELIO.People.Collection
 					? _history.Select(id => Data.People.Get(id)).Where(p => p != null)
 					: PersonListControl.Sort(Data.People, SortOrder);
 				IEnumerable<PersonInfo> rows = people.Select(p => new PersonInfo { Person = p, IsBookmarked = Bookmarks.Contains(p.ID) });
+				if (DisplayType == PersonListDisplayType.Filter)
+					return rows.Where(row => FilteredPeople?.Contains(row.Person.ID) == true).ToList();
 				return (DisplayType == PersonListDisplayType.Bookmark ? rows.Where(row => row.IsBookmarked) : rows).ToList();
 			}
 		}
+
+		/// <summary>The people of the saved list chosen for the Filter list type; null when none is chosen.</summary>
+		public IList<int> FilteredPeople { get; set; }
 
 		public void ShowList(PersonListDisplayType type)
 		{
