@@ -8,6 +8,7 @@ using MyFamily.Shared.Interfaces;
 using VELBELIO.People.Collection;
 using VELBELIO.Services.Research;
 using VELBELIO.Shared;
+using VELBELIO.Shared.Commands;
 using VELBELIO.Shared.Services;
 using Xunit;
 
@@ -87,5 +88,89 @@ namespace PeM.Tests
       _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(_anna, false)), _module.Root, PublicationScope.Global);
       Assert.True(Badge(HintProvider.TreeHints).Visible);
     }
+
+    /// <summary>People > Index of Individuals > Saved Lists, with the list chosen in the picker given as its people; returns the rows and the bar's text.</summary>
+    private (string[] Rows, string Bar) SavedListRows(IList<int> chosen)
+    {
+      (string[], string) shown = default;
+      _module.Answer = form =>
+      {
+        PeopleCollectionListView index = (PeopleCollectionListView)form.Controls.Find("PeopleCollectionListView", true).Single();
+        ((PeopleCollectionListViewPresenter)typeof(PeopleCollectionListView).GetField("_presenter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(index)).FilteredPeople = chosen;
+        ((ToolStrip)form.Controls.Find("stackStrip", true).Single()).Items["savedLists"].PerformClick();
+        shown = (((ListBox)form.Controls.Find("personListBox", true).Single()).Items.Cast<object>().Select(row => row.ToString()).ToArray(),
+          form.Controls.Find("savedListsBar", true).Single().Controls[0].Text);
+        form.DialogResult = DialogResult.Cancel;
+      };
+      _module.Root.Commands["People_PersonIndex"].Execute();
+      return shown;
+    }
+
+    [Fact]
+    public void TheSavedListsTypeShowsOnlyTheChosenListsPeople()
+    {
+      IPerson olav = _module.Add("Unrelated", "Olav Dahl");
+      _module.Add("Unrelated", "Kari Aas");
+
+      (string[] rows, string bar) = SavedListRows(null);
+      Assert.Empty(rows);
+      Assert.Equal("Saved lists need WPF.", bar);
+      Assert.Equal(new[] { "Berg, Anna", "Dahl, Olav" }, SavedListRows(new List<int> { olav.ID, _anna.ID }).Rows);
+    }
+
+    [Fact]
+    public void AddedRenamedAndDeletedListsChangeTheTreesGroupsAndUndoRestoresThem()
+    {
+      IPerson olav = _module.Add("Unrelated", "Olav Dahl");
+      long kept = _module.Tree.SaveCustomGroup(new List<long> { olav.ID }, null, "Dahls");
+      CommandManager.Bookmark before = _module.Tree.CommandManager.GetBookmark();
+
+      Assert.Null(Ticked(DialogResult.Cancel, "Dahl, Olav"));
+      List<int> ticked = Ticked(DialogResult.OK, "Berg, Anna");
+      using (new CommandBoundary("List saved changes"))
+      {
+        _module.Tree.SaveCustomGroup(ticked.Select(id => (long)id).ToList(), ColorCodingUtil.GetSingleColorNullableValue(SingleColors.Green), "Bergs");
+        _module.Tree.UpdateCustomGroup(kept, ColorCodingUtil.GetSingleColorNullableValue(SingleColors.Blue), "Dahl family");
+      }
+      Assert.Equal(new[] { "Dahl family Blue 1", "Bergs Green 1" }, Groups());
+      Assert.Equal(new long[] { _anna.ID }, _module.Tree.GetPersonsForGroup(kept + 1));
+      _module.Tree.DeleteGroup(kept);
+      Assert.Equal(new[] { "Bergs Green 1" }, Groups());
+
+      _module.Tree.CommandManager.Undo(before, true);
+      Assert.Equal(new[] { "Dahls None 1" }, Groups());
+    }
+
+    /// <summary>Manage Lists > Add: the index's dialog of the tree's people, with these ticked.</summary>
+    private List<int> Ticked(DialogResult result, params string[] names)
+    {
+      List<int> ticked = null;
+      _module.Answer = form =>
+      {
+        PeopleCollectionListView index = (PeopleCollectionListView)form.Controls.Find("PeopleCollectionListView", true).Single();
+        _module.Answer = dialog =>
+        {
+          CheckedListBox people = (CheckedListBox)dialog.Controls["people"];
+          foreach (string name in names)
+            people.SetItemChecked(people.Items.IndexOf(name), true);
+          dialog.DialogResult = result;
+        };
+        ticked = index.ShowPeopleFilterDialog(null, out bool cancelled);
+        Assert.Equal(result == DialogResult.Cancel, cancelled);
+        form.DialogResult = DialogResult.Cancel;
+      };
+      _module.Root.Commands["People_PersonIndex"].Execute();
+      return ticked;
+    }
+
+    private string[] Groups() => _module.Tree.GetGroups(true).Select(g => $"{ColorCodingUtil.GetGroupName(g)} {ColorCodingUtil.GetSingleColor(g.GroupColor)} {g.PersonsCount}").ToArray();
+
+    [Theory]
+    [InlineData(null, new string[0], "My Bookmarks")]
+    [InlineData("Bergs", new[] { "Bergs" }, "Bergs (1)")]
+    [InlineData("Bergs (1)", new[] { "Bergs", "Bergs (1)" }, "Bergs (2)")]
+    [InlineData("Dahls", new[] { "Bergs" }, "Dahls")]
+    public void ANewListsTitleIsMadeUnique(string suggested, string[] taken, string title) =>
+      Assert.Equal(title, SavedListsVM.GetSuggestedTitleForNewFilter(suggested, taken));
   }
 }
