@@ -59,6 +59,10 @@ namespace VELBELIO.Shared
 
     public static string GedcomVELBELIO2012 => ResourceManager.GetString("GedcomVELBELIO2012");
 
+    public static string HintRecordsCount => ResourceManager.GetString("HintRecordsCount");
+
+    public static string HintTreesCount => ResourceManager.GetString("HintTreesCount");
+
     public static string HomePerson => ResourceManager.GetString("HomePerson");
 
     public static string IndexBorn => ResourceManager.GetString("IndexBorn");
@@ -86,6 +90,8 @@ namespace VELBELIO.Shared
     public static string PersonInfoDied => ResourceManager.GetString("PersonInfoDied");
 
     public static string RemoveLinkToFamilySearchPerson => ResourceManager.GetString("RemoveLinkToFamilySearchPerson");
+
+    public static string SavedLists => ResourceManager.GetString("SavedLists");
 
     public static string SetHomePersonLink => ResourceManager.GetString("SetHomePersonLink");
 
