@@ -37,6 +37,12 @@ namespace MyFamily.Shared.Interfaces
 
     /// <summary>Adds a new person with no facts and no links.</summary>
     IPerson Create();
+
+    /// <summary>Takes the person, their facts and their links out of the tree.</summary>
+    void Delete(IPerson person);
+
+    /// <summary>Moves the person's links, as partner and as child, to another person.</summary>
+    void MoveRelationships(IPerson from, IPerson to);
   }
 
   /// <summary>Changes the facts of the tree.</summary>

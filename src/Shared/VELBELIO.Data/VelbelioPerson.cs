@@ -196,6 +196,51 @@ namespace VELBELIO.Data
       });
     }
 
+    /// <summary>Puts by in the person's place, as partner and as child; with no by (or by already there), takes the person out.</summary>
+    internal void ReplacePerson(VelbelioPerson person, VelbelioPerson by)
+    {
+      if (Primary == person || Secondary == person)
+      {
+        bool primary = Primary == person;
+        VelbelioPerson partner = Primary == by || Secondary == by ? null : by;
+        int index = person.Relationships.IndexOf(this);
+        person.Relationships.RemoveAt(index);
+        partner?.Relationships.Add(this);
+        if (primary) Primary = partner; else Secondary = partner;
+        _commandManager.Record(() =>
+        {
+          if (primary) Primary = person; else Secondary = person;
+          partner?.Relationships.Remove(this);
+          person.Relationships.Insert(index, this);
+        });
+      }
+      Child link = _children.Cast<Child>().FirstOrDefault(c => c.Person == person);
+      if (link == null)
+        return;
+      int childIndex = _children.IndexOf(link);
+      int parentsIndex = person.Parents.IndexOf(this);
+      VelbelioPerson child = _children.Any(c => c.Person == by) ? null : by;
+      person.Parents.RemoveAt(parentsIndex);
+      if (child == null)
+        _children.RemoveAt(childIndex);
+      else
+      {
+        link.Person = child;
+        child.Parents.Add(this);
+      }
+      _commandManager.Record(() =>
+      {
+        if (child == null)
+          _children.Insert(childIndex, link);
+        else
+        {
+          child.Parents.Remove(this);
+          link.Person = person;
+        }
+        person.Parents.Insert(parentsIndex, this);
+      });
+    }
+
     private class Child : IChild
     {
       private readonly CommandManager _commandManager;
@@ -208,7 +253,7 @@ namespace VELBELIO.Data
         _commandManager = commandManager;
       }
 
-      public IPerson Person { get; }
+      public IPerson Person { get; set; }
 
       public RelationshipInfo RelationshipWithFather
       {

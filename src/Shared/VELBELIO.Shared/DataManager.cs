@@ -128,6 +128,28 @@ namespace VELBELIO.Shared
         return person;
       }
 
+      public void Delete(IPerson person)
+      {
+        VelbelioPerson p = (VelbelioPerson)person;
+        List<IRelationship> families = p.Relationships.ToList();
+        MoveRelationships(p, null);
+        // A family left with neither partner holds no links: its children leave it too.
+        foreach (VelbelioRelationship family in families.Where(f => f.Primary == null && f.Secondary == null))
+          foreach (IChild child in family.GetChildren(false))
+            family.ReplacePerson((VelbelioPerson)child.Person, null);
+        foreach (IFact fact in p.Facts.ToList())
+          _tree._facts.Delete(fact);
+        _persons.Remove(p.ID);
+        _tree.CommandManager.Record(() => _persons.Add(p.ID, p));
+      }
+
+      public void MoveRelationships(IPerson from, IPerson to)
+      {
+        VelbelioPerson p = (VelbelioPerson)from;
+        foreach (VelbelioRelationship relationship in p.Relationships.Concat(p.Parents).ToList())
+          relationship.ReplacePerson(p, (VelbelioPerson)to);
+      }
+
       public IEnumerator<IPerson> GetEnumerator() => _persons.Values.GetEnumerator();
 
       IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -21,6 +21,10 @@ namespace VELBELIO.Shared
 
     public static string DeleteNameFact => ResourceManager.GetString("DeleteNameFact");
 
+    public static string DeletePerson => ResourceManager.GetString("DeletePerson");
+
+    public static string DeletePersonQuestion => ResourceManager.GetString("DeletePersonQuestion");
+
     public static string DeletingPreferredAssertionWarning => ResourceManager.GetString("DeletingPreferredAssertionWarning");
 
     public static string Description => ResourceManager.GetString("Description");
@@ -46,6 +50,10 @@ namespace VELBELIO.Shared
     public static string IndexUnknownName => ResourceManager.GetString("IndexUnknownName");
 
     public static string LabelFormat => ResourceManager.GetString("LabelFormat");
+
+    public static string MergePeople => ResourceManager.GetString("MergePeople");
+
+    public static string MergeWithSelf => ResourceManager.GetString("MergeWithSelf");
 
     public static string NameFilter => ResourceManager.GetString("NameFilter");
 

@@ -200,6 +200,31 @@ namespace VELBELIO.People
       AddPerson(Sex.Unknown, null);
     }
 
+    /// <summary>People > Delete Person: asks Yes/No naming the selected person; Yes deletes them.</summary>
+    [CommandHandler("People_DeletePerson")]
+    public void OnDeletePerson(object sender, System.EventArgs e)
+    {
+      IPerson selected = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
+      if (selected == null || MessageBox.Show(string.Format(VELBELIO.Shared.GlobalStrings.DeletePersonQuestion, selected),
+        VELBELIO.Shared.GlobalStrings.DeletePerson, MessageBoxButtons.YesNo) != DialogResult.Yes)
+        return;
+      ControlledWorkItem<DeletePersonController> delete = WorkItem.WorkItems.AddNew<ControlledWorkItem<DeletePersonController>>();
+      delete.Controller.Person = selected;
+      delete.Run();
+    }
+
+    /// <summary>People > Merge People: merges a person picked in the find-person dialog into the selected person.</summary>
+    [CommandHandler("People_MergePeople")]
+    public void OnMergePeople(object sender, System.EventArgs e)
+    {
+      IPerson selected = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
+      if (selected == null)
+        return;
+      ControlledWorkItem<MergePeopleController> merge = WorkItem.WorkItems.AddNew<ControlledWorkItem<MergePeopleController>>();
+      merge.Controller.Destination = selected;
+      merge.Run();
+    }
+
     /// <summary>
     /// Adds a new person, linked to the selected person by link (Unrelated has no link), and opens
     /// them in the edit-person dialog. OK keeps the person, who becomes the selected person;

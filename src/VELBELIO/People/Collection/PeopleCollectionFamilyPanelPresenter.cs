@@ -45,6 +45,12 @@ namespace VELBELIO.People.Collection
             View.UpdatePerson(new FamilyInfo { FocusPerson = e.Data });
         }
 
+        [EventSubscription("PersonDeleted", ThreadOption.UserInterface)]
+        public void OnPersonDeleted(object sender, EventArgs<IPerson> e)
+        {
+            View.PersonDeleted();
+        }
+
         [EventSubscription("GlobalRefresh", ThreadOption.UserInterface)]
         public void OnGlobalRefresh(object sender, System.EventArgs e)
         {
