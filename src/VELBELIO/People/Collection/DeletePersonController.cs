@@ -21,7 +21,8 @@ namespace VELBELIO.People.Collection
         {
             IDataService data = WorkItem.Services.Get<IDataService>(true);
             bool home = data.HomePerson == Person.ID;
-            IPerson next = new[] { Person.Mother, Person.Father, Person.Spouse }
+            IPerson next = new[] { Person.Father, Person.Mother }.OrderByDescending(p => p?.Sex == Sex.Female)
+                .Concat(new[] { Person.Spouse })
                 .Concat(Person.GetRelationships(false).SelectMany(r => new[] { r.Primary, r.Secondary }))
                 .Concat(Person.GetChildren().Select(c => c.Person))
                 .Concat(Person.GetParents().SelectMany(r => new[] { r.Primary, r.Secondary }))

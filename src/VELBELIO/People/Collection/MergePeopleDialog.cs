@@ -29,7 +29,7 @@ namespace VELBELIO.People.Collection
                 int row = gridFacts.Rows.Add(fact.Type.ToString(), Value(kept), Value(fact));
                 gridFacts.Rows[row].Tag = fact;
                 if (kept == null)
-                    gridFacts.Rows[row].Cells[columnAction.Index].ReadOnly = true;
+                    NoAction(gridFacts.Rows[row]);
                 else
                 {
                     gridFacts.Rows[row].Cells[columnAction.Index].Value = MergeAction.Alternate.ToString();
@@ -37,7 +37,14 @@ namespace VELBELIO.People.Collection
                 }
             }
             foreach (IFact fact in destination.Facts.Except(paired))
-                gridFacts.Rows[gridFacts.Rows.Add(fact.Type.ToString(), Value(fact), string.Empty)].Cells[columnAction.Index].ReadOnly = true;
+                NoAction(gridFacts.Rows[gridFacts.Rows.Add(fact.Type.ToString(), Value(fact), string.Empty)]);
+        }
+
+        private void NoAction(DataGridViewRow row)
+        {
+            DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)row.Cells[columnAction.Index];
+            cell.ReadOnly = true;
+            cell.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
         }
 
         /// <summary>The action chosen for each fact of the source that the destination also has.</summary>
