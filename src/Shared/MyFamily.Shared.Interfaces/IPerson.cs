@@ -33,10 +33,16 @@ namespace MyFamily.Shared.Interfaces
 
     IRelationship GetPreferredParents();
 
+    /// <summary>Makes the parent couple the preferred one.</summary>
+    void SetPreferredParents(IRelationship relationship);
+
     /// <summary>The relationships in which this person is a partner.</summary>
     IList<IRelationship> GetRelationships(bool includeTemporary);
 
     IRelationship GetPreferredRelationship();
+
+    /// <summary>Makes the couple the preferred one: it comes first among the person's couples.</summary>
+    void SetPreferredRelationship(IRelationship relationship);
 
     /// <summary>The child links of all the person's relationships.</summary>
     IList<IChild> GetChildren();
@@ -206,13 +212,31 @@ namespace MyFamily.Shared.Interfaces
     Divorced,
     HintUnmarried,
     Living,
-    Godparents
+    Godparents,
+    Undefined,
+    Guardian,
+    SociologicalFather,
+    SociologicalMother,
+    Surrogate,
+    WardOfCourt,
+    Adulterous,
+    Cohabiting,
+    Commonlaw,
+    PartnerNotMarried
   }
 
   public enum RelationshipStatus
   {
     Unknown,
-    Married
+    Married,
+    Biological,
+    Annulled,
+    Divorced,
+    MarriageContract,
+    Separated,
+    Unmarried,
+    Private,
+    Unrelated
   }
 
   /// <summary>Which part of a fact a change sets.</summary>

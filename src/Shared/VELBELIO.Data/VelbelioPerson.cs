@@ -74,9 +74,35 @@ namespace VELBELIO.Data
 
     public IRelationship GetPreferredParents() => Parents.FirstOrDefault();
 
+    public void SetPreferredParents(IRelationship relationship) => Move(Parents, relationship, 0);
+
     public IList<IRelationship> GetRelationships(bool includeTemporary) => Relationships.ToList();
 
     public IRelationship GetPreferredRelationship() => Relationships.FirstOrDefault();
+
+    public void SetPreferredRelationship(IRelationship relationship) => Move(Relationships, relationship, 0);
+
+    /// <summary>Puts the person's couples in the given order (one undoable change).</summary>
+    public void SetRelationshipOrder(IList<IRelationship> order)
+    {
+      for (int i = 0; i < order.Count; i++)
+        Move(Relationships, order[i], i);
+    }
+
+    /// <summary>Moves a link to the given place in the list; undoable.</summary>
+    private void Move(List<IRelationship> list, IRelationship relationship, int index)
+    {
+      int old = list.IndexOf(relationship);
+      if (old < 0 || old == index)
+        return;
+      list.RemoveAt(old);
+      list.Insert(index, relationship);
+      _commandManager.Record(() =>
+      {
+        list.Remove(relationship);
+        list.Insert(old, relationship);
+      });
+    }
 
     public IList<IChild> GetChildren() => Relationships.SelectMany(r => r.GetChildren(false)).ToList();
 
@@ -166,6 +192,46 @@ namespace VELBELIO.Data
     }
 
     public string GetAutoReferenceNumber() => _number.ToString();
+
+    /// <summary>Takes the person off the couple; the person stays in the tree.</summary>
+    public void RemovePartner(IPerson person)
+    {
+      VelbelioPerson partner = (VelbelioPerson)person;
+      bool primary = Primary == person;
+      if (primary)
+        Primary = null;
+      else if (Secondary == person)
+        Secondary = null;
+      else
+        return;
+      int index = partner.Relationships.IndexOf(this);
+      partner.Relationships.Remove(this);
+      _commandManager.Record(() =>
+      {
+        partner.Relationships.Insert(index, this);
+        if (primary)
+          Primary = partner;
+        else
+          Secondary = partner;
+      });
+    }
+
+    /// <summary>Takes the child link of the person out of the family; the person stays in the tree.</summary>
+    public void RemoveChild(IPerson person)
+    {
+      IChild link = _children.FirstOrDefault(c => c.Person == person);
+      if (link == null)
+        return;
+      VelbelioPerson child = (VelbelioPerson)person;
+      int index = _children.IndexOf(link), parentIndex = child.Parents.IndexOf(this);
+      _children.Remove(link);
+      child.Parents.Remove(this);
+      _commandManager.Record(() =>
+      {
+        _children.Insert(index, link);
+        child.Parents.Insert(parentIndex, this);
+      });
+    }
 
     public IChild AddChild(IPerson person)
     {

@@ -23,3 +23,15 @@ namespace VELBELIO.Data.Commands.Person
   {
   }
 }
+
+namespace VELBELIO.Data.Commands.Relationship
+{
+  /// <summary>The scope of making a couple the person's preferred one; its changes undo together.</summary>
+  public class CommandSetPreferredRelationship : VELBELIO.Shared.Commands.CommandBoundary
+  {
+    public CommandSetPreferredRelationship()
+      : base("Set preferred relationship")
+    {
+    }
+  }
+}

@@ -26,5 +26,11 @@ namespace VELBELIO.Shared
     public static Bitmap notes_lock_enabled => new Bitmap(16, 16);
 
     public static Bitmap parentArrow_middle => new Bitmap(24, 24);
+
+    public static Bitmap silhouette_female => new Bitmap(60, 72);
+
+    public static Bitmap silhouette_male => new Bitmap(60, 72);
+
+    public static Bitmap silhouette_unknown => new Bitmap(60, 72);
   }
 }

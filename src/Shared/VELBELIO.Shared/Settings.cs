@@ -169,6 +169,15 @@ namespace VELBELIO.Shared
       set { this["GrayTextColor"] = value; }
     }
 
+    /// <summary>Dark grey text: the caption of a framed panel.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("32, 64, 96")]
+    public System.Drawing.Color GrayTextColorDark
+    {
+      get { return (System.Drawing.Color)this["GrayTextColorDark"]; }
+      set { this["GrayTextColorDark"] = value; }
+    }
+
     /// <summary>The program shows its texts in large fonts.</summary>
     [UserScopedSetting]
     [DefaultSettingValue("False")]

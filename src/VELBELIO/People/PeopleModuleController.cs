@@ -92,7 +92,8 @@ namespace VELBELIO.People
       _collectionView = _collectionWorkItem.SmartParts.AddNew<PeopleCollectionView>();
       AddPersonPanel();
       _collectionWorkItem.Workspaces["DeckWorkspaceCenter"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionPedigreeView>());
-      _collectionWorkItem.Workspaces["DeckWorkspaceCenterBottom"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionFamilyPanel>());
+      _collectionWorkItem.Workspaces["DeckWorkspaceCenterBottom"].Show(_collectionWorkItem.SmartParts.AddNew<PeopleCollectionFamilyPanel>(RelationshipCommands.FamilyPanelId));
+      _collectionWorkItem.Items.AddNew<RelationshipCommands>();
       // The index of individuals: People > Index of Individuals shows it; it keeps the history.
       _collectionWorkItem.SmartParts.AddNew<PeopleCollectionListView>();
       _detailsWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<DetailsController>>();

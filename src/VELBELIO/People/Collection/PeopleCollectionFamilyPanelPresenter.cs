@@ -45,6 +45,13 @@ namespace VELBELIO.People.Collection
             View.UpdatePerson(new FamilyInfo { FocusPerson = e.Data });
         }
 
+        /// <summary>The new preferred spouse's couple comes first: the panel shows it.</summary>
+        [EventSubscription("PreferredSpouseChanged", ThreadOption.UserInterface)]
+        public void OnPreferredSpouseChanged(object sender, EventArgs<IPerson> e)
+        {
+            View.UpdatePerson(new FamilyInfo { FocusPerson = e.Data });
+        }
+
         [EventSubscription("GlobalRefresh", ThreadOption.UserInterface)]
         public void OnGlobalRefresh(object sender, System.EventArgs e)
         {

@@ -14,6 +14,7 @@ namespace VELBELIO.People.Details
 
 		private PeopleDetailsButtonSubViewPanel _buttonPanel;
 		private WorkItem _eventGridWorkItem;
+		private WorkItem _relationshipWorkItem;
 		/// <summary>The sub-view shown; null for a view whose controller is not here yet.</summary>
 		private WorkItem _activeSubView;
 		private readonly System.Windows.Forms.Panel _emptyCenter = new System.Windows.Forms.Panel();
@@ -30,6 +31,8 @@ namespace VELBELIO.People.Details
 			WorkItem.Workspaces["DeckWorkspaceTopCenter"].Show(_buttonPanel);
 			_eventGridWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<EventGridController>>();
 			_eventGridWorkItem.Run();
+			_relationshipWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<RelationshipController>>();
+			_relationshipWorkItem.Run();
 			_activeSubView = _eventGridWorkItem;
 			// The layout shows its sub-view each time it comes to the front.
 			WorkItem.Activated += (sender, e) => _activeSubView?.Activate();
@@ -48,11 +51,10 @@ namespace VELBELIO.People.Details
 			ShowSubView(null, ActiveButton.Timeline);
 		}
 
-		/// <summary>The Relationships view comes with its own controller; until then the centre stays empty.</summary>
 		[CommandHandler("People_ViewPerson_Relationships")]
 		public void OnViewRelationships(object sender, System.EventArgs e)
 		{
-			ShowSubView(null, ActiveButton.Relationship);
+			ShowSubView(_relationshipWorkItem, ActiveButton.Relationship);
 		}
 
 		private void ShowSubView(WorkItem subView, ActiveButton button)

@@ -19,6 +19,8 @@ using System.Windows.Forms;
 
 namespace VELBELIO.People.Details
 {
+    using TaldaTor = MyFamily;
+
     [ToolboxItem(false)]
     [SmartPart]
     public partial class PeopleDetailsEditRelationshipView : UserControl, IPeopleDetailsEditRelationshipView

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using VELBELIO.Shared;
-using VELBELIO.UI.Common.ProgramSettingsInfoChanged;
+using static VELBELIO.UI.Common.ProgramSettingsInfoChanged;
 using VELBELIO.UI.PeM.Details;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using MyFamily.Shared;

@@ -48,11 +48,29 @@ namespace VELBELIO.People.Properties {
         }
 
         /// <summary>
+        /// Looks up a localized string similar to A person cannot be attached to themselves..
+        /// </summary>
+        public static string AttachPersonToSelf {
+            get {
+                return ResourceManager.GetString("AttachPersonToSelf", resourceCulture);
+            }
+        }
+
+        /// <summary>
         /// Looks up a localized string similar to Collection.
         /// </summary>
         public static string CollectionTabLabel {
             get {
                 return ResourceManager.GetString("CollectionTabLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        /// Looks up a localized string similar to Detach {0} from the family of {1}? The person stays in the tree..
+        /// </summary>
+        public static string DetachPersonQuestion {
+            get {
+                return ResourceManager.GetString("DetachPersonQuestion", resourceCulture);
             }
         }
 
