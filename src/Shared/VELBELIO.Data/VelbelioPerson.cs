@@ -172,10 +172,13 @@ namespace VELBELIO.Data
 
     public IList<IChild> GetChildren(bool includeTemporary) => _children.ToList();
 
-    public void AddPartner(IPerson person)
+    public void AddPartner(IPerson person) => AddPartner(person, Primary != null);
+
+    /// <summary>Puts the person on the given side of the couple (the secondary one for a mother or wife).</summary>
+    internal void AddPartner(IPerson person, bool secondary)
     {
       VelbelioPerson partner = (VelbelioPerson)person;
-      if (Primary == null)
+      if (Primary == null && !secondary)
       {
         Primary = partner;
         _commandManager.Record(() => Primary = null);

@@ -67,7 +67,7 @@ namespace VELBELIO.Shared
       if (primary != null)
         relationship.AddPartner(primary);
       if (secondary != null)
-        relationship.AddPartner(secondary);
+        relationship.AddPartner(secondary, true);
       return relationship;
     }
 

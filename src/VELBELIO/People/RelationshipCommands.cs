@@ -106,7 +106,7 @@ namespace VELBELIO.People
     /// Links the person to the selected person through link (one undoable change) and returns the
     /// couple linked; a person cannot be linked to themselves (null, nothing changes).
     /// </summary>
-    internal IRelationship Link(IPerson selected, IPerson person, Func<IDataService, IPerson, IPerson, IRelationship> link)
+    public IRelationship Link(IPerson selected, IPerson person, Func<IDataService, IPerson, IPerson, IRelationship> link)
     {
       if (person.ID == selected.ID)
         return null;
@@ -119,7 +119,7 @@ namespace VELBELIO.People
     }
 
     /// <summary>Takes the person out of the family (as partner or child) as one undoable change; the person stays in the tree.</summary>
-    internal void Detach(IPerson person, IRelationship family)
+    public void Detach(IPerson person, IRelationship family)
     {
       VelbelioRelationship couple = (VelbelioRelationship)family;
       using (PersonCommandCreator.Create<CommandEditPerson>(person.ToString(), (int)person.ID))
@@ -135,7 +135,7 @@ namespace VELBELIO.People
     }
 
     /// <summary>The family the panel shows the person in: the couple picked with them, else their own preferred couple.</summary>
-    internal IRelationship FamilyOf(IPerson person)
+    public IRelationship FamilyOf(IPerson person)
     {
       IRelationship picked = _picked?.FocusPerson == person ? _picked.Union : null;
       if (picked != null && (picked.Primary == person || picked.Secondary == person || picked.GetChildren(false).Any(c => c.Person == person)))

@@ -92,7 +92,7 @@ namespace VELBELIO.People.Details
     [EventSubscription("PersonAdded", ThreadOption.UserInterface)]
     public void OnPersonSelected(object sender, EventArgs e)
     {
-      if (Visible && Parent != null)
+      if (WorkItem.Status == WorkItemStatus.Active)
         RefreshRelationshipList(SelectedPerson);
     }
 
