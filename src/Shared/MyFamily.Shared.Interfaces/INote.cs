@@ -29,7 +29,31 @@ namespace MyFamily.Shared.Interfaces
   public enum NoteType
   {
     General,
-    Biography
+    Biography,
+    Research
+  }
+
+  /// <summary>Who a notes editor edits notes for.</summary>
+  public enum NoteOwner
+  {
+    Person
+  }
+
+  /// <summary>What stays of a deleted note: its ID, type and text (the payload of PersonNotesDeleted).</summary>
+  public class NoteData
+  {
+    public NoteData(INote note)
+    {
+      ID = note.ID;
+      Type = note.Type;
+      Text = note.Text;
+    }
+
+    public NoteID ID { get; }
+
+    public NoteType Type { get; }
+
+    public string Text { get; }
   }
 
   public class NoteID

@@ -17,11 +17,16 @@ namespace VELBELIO.Data
       _text = text;
     }
 
+    public VelbelioNote(object owner, string text, NoteType type) : this(owner, text)
+    {
+      Type = type;
+    }
+
     public NoteID ID { get; }
 
     public object Owner { get; }
 
-    public NoteType Type => NoteType.General;
+    public NoteType Type { get; } = NoteType.General;
 
     public string Text
     {

@@ -7,7 +7,7 @@ using VELBELIO.Shared.Commands;
 namespace VELBELIO.Data
 {
   /// <summary>A person of the tree, kept in memory, with their links.</summary>
-  public class VelbelioPerson : IPerson, IFamilySearchPerson, IMediaContainer
+  public class VelbelioPerson : IPerson, IFamilySearchPerson, IMediaContainer, INoteContainer, IWebLinkContainer
   {
     internal readonly List<IRelationship> Parents = new List<IRelationship>();
     internal readonly List<IRelationship> Relationships = new List<IRelationship>();
@@ -21,6 +21,7 @@ namespace VELBELIO.Data
       Facts = new VelbelioFactCollection(facts, this);
       _commandManager = facts.CommandManager;
       Media = new UndoableCollection<IMedia>(_commandManager);
+      WebLinks = new UndoableCollection<IWebLink>(_commandManager);
     }
 
     public PersonID ID { get; }
@@ -69,6 +70,12 @@ namespace VELBELIO.Data
 
     /// <summary>The media linked to the person.</summary>
     public ICollection<IMedia> Media { get; }
+
+    /// <summary>The person's own notes (general and research).</summary>
+    public INoteCollection Notes { get; } = new VelbelioNoteCollection();
+
+    /// <summary>The web links of the person.</summary>
+    public ICollection<IWebLink> WebLinks { get; }
 
     public IList<IRelationship> GetParents() => Parents.ToList();
 

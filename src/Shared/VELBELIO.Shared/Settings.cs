@@ -124,6 +124,15 @@ namespace VELBELIO.Shared
       set { this["ControlTextColor"] = value; }
     }
 
+    /// <summary>Soft grey text of placeholders.</summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("128, 128, 128")]
+    public System.Drawing.Color ControlTextSoft
+    {
+      get { return (System.Drawing.Color)this["ControlTextSoft"]; }
+      set { this["ControlTextSoft"] = value; }
+    }
+
     /// <summary>The edit-fact pane shows the media tab.</summary>
     [UserScopedSetting]
     [DefaultSettingValue("True")]

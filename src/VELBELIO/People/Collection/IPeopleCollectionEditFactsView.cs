@@ -26,6 +26,7 @@ namespace VELBELIO.People.Collection
   public interface IEditView
   {
     void SetContainerSize(int width, int height);
+    bool Visible { get; set; }
   }
 
   public interface IEditPersonDialogII

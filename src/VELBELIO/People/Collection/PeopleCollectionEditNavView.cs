@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.ObjectBuilder;
+using VELBELIO.Shared;
 using VELBELIO.UI.Common;
 
 namespace VELBELIO.People.Collection
@@ -21,12 +25,34 @@ namespace VELBELIO.People.Collection
 		private readonly Panel _deck = new Panel { Dock = DockStyle.Fill, Name = "navPanels" };
 		private readonly Dictionary<NavViews, Control> _views = new Dictionary<NavViews, Control>();
 		private PeopleCollectionPersonInfoView _personInfo;
+		private readonly ToolStrip _buttons = new ToolStrip { Name = "navButtons", GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
+		private IPerson _person;
 
 		public PeopleCollectionEditNavView()
 		{
 			Name = "PeopleCollectionEditNavView";
 			Controls.Add(_deck);
+			Controls.Add(_buttons);
+			AddButton(NavViews.Blank, GlobalStrings.NavPersonInfo, ShowPersonInfoView);
 		}
+
+		[ServiceDependency]
+		public WorkItem WorkItem
+		{
+			set { value.Activated += (sender, e) => ShowPerson(value.RootWorkItem.State["SelectedPerson"] as IPerson); }
+		}
+
+		[CreateNew]
+		public PeopleCollectionEditFactsView FactsView { set { AddView(NavViews.Facts, value, GlobalStrings.NavFacts, ShowFactsView); } }
+
+		[CreateNew]
+		public PeopleCollectionNotesView NotesView { set { AddView(NavViews.Notes, value, GlobalStrings.NavNotes, ShowNotesView); } }
+
+		[CreateNew]
+		public PeopleCollectionMediaView MediaView { set { AddView(NavViews.Media, value, GlobalStrings.NavMedia, ShowMediaView); } }
+
+		[CreateNew]
+		public PeopleCollectionWebLinksView WebLinksView { set { AddView(NavViews.WebLinks, value, GlobalStrings.NavWebLinks, ShowWebLinksView); } }
 
 		[CreateNew]
 		public PeopleCollectionPersonInfoView PersonInfoView
@@ -52,6 +78,7 @@ namespace VELBELIO.People.Collection
 
 		public void ShowMediaView() => ShowView(NavViews.Media);
 
+		/// <summary>Tasks belong to another module, which has no view here.</summary>
 		public void ShowTaskView() => ShowView(NavViews.Tasks);
 
 		/// <summary>The hover card of the hint badges is a WPF part; it comes with the WPF views.</summary>
@@ -109,6 +136,55 @@ namespace VELBELIO.People.Collection
 			ActiveViewType = view;
 			foreach (KeyValuePair<NavViews, Control> panel in _views)
 				panel.Value.Visible = panel.Key == view;
+			foreach (ToolStripButton button in _buttons.Items.OfType<ToolStripButton>())
+				button.Checked = (NavViews)button.Tag == view;
+			ShowPerson(_person);
+		}
+
+		private void AddButton(NavViews view, string text, Action show) =>
+			_buttons.Items.Add(new ToolStripButton(text, null, (sender, e) => show()) { Name = view + "Button", Tag = view, Checked = view == ActiveViewType });
+
+		private void AddView(NavViews view, Control panel, string text, Action show)
+		{
+			panel.Dock = DockStyle.Fill;
+			panel.Visible = false;
+			_views[view] = panel;
+			_deck.Controls.Add(panel);
+			AddButton(view, text, show);
+		}
+
+		/// <summary>The shown panel draws the person (the selected one, from the tree).</summary>
+		private void ShowPerson(IPerson person)
+		{
+			_person = person;
+			if (person == null)
+				return;
+			switch (ActiveViewType)
+			{
+				case NavViews.Facts: ((PeopleCollectionEditFactsView)_views[NavViews.Facts]).DisplaySelectedPerson(person); break;
+				case NavViews.Notes: ((PeopleCollectionNotesView)_views[NavViews.Notes]).DisplayPersonNotes(person, true); break;
+				case NavViews.Media: ((PeopleCollectionMediaView)_views[NavViews.Media]).DisplayMedia(person); break;
+				case NavViews.WebLinks: ((PeopleCollectionWebLinksView)_views[NavViews.WebLinks]).DisplayPersonLinks(person); break;
+			}
+		}
+
+		[EventSubscription("PersonSelected", ThreadOption.UserInterface)]
+		public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e) => ShowPerson(e.Data.Item1);
+
+		[EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
+		public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e) => ShowPerson(e.Data.FocusPerson);
+
+		/// <summary>Ctrl+Shift+3 enlarges or reduces the notes, media and web-links panels.</summary>
+		[EventSubscription("PersonPanelDoEnlarge", ThreadOption.UserInterface)]
+		public void OnPersonPanelDoEnlarge(object sender, VELBELIO.Shared.EventArgs<PeopleEnlargedPanels> e)
+		{
+			if (e.Data != PeopleEnlargedPanels.Panel4)
+				return;
+			PeopleCollectionMediaView media = (PeopleCollectionMediaView)_views[NavViews.Media];
+			bool enlarge = !media.Enlarged;
+			PeopleCollectionWebLinksView links = (PeopleCollectionWebLinksView)_views[NavViews.WebLinks];
+			if (enlarge) { media.Enlarge(); links.Enlarge(); } else { media.Reduce(); links.Reduce(); }
+			((PeopleCollectionNotesView)_views[NavViews.Notes]).SetEnlarged(enlarge);
 		}
 	}
 }

@@ -13,6 +13,7 @@ namespace VELBELIO.People.Details
 		public const string editFactViewName = "PeopleDetailsEditFactView";
 
 		private PeopleDetailsButtonSubViewPanel _buttonPanel;
+		private PeopleDetailsBottomView _bottomView;
 		private WorkItem _eventGridWorkItem;
 		/// <summary>The sub-view shown; null for a view whose controller is not here yet.</summary>
 		private WorkItem _activeSubView;
@@ -31,6 +32,10 @@ namespace VELBELIO.People.Details
 			_eventGridWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<EventGridController>>();
 			_eventGridWorkItem.Run();
 			_activeSubView = _eventGridWorkItem;
+			// The person's Notes, Media and Web links tabs; their panels redraw as the layout comes to the front.
+			_bottomView = WorkItem.SmartParts.AddNew<PeopleDetailsBottomView>();
+			WorkItem.Workspaces["DeckWorkspaceBottom"].Show(_bottomView);
+			_bottomView.InitializeTabView();
 			// The layout shows its sub-view each time it comes to the front.
 			WorkItem.Activated += (sender, e) => _activeSubView?.Activate();
 		}

@@ -231,7 +231,7 @@ namespace VELBELIO.People.Details
             // Precondition: the root WorkItem state must hold a "SelectedPerson"; the person is
             // then loaded again from the data service by ID.
             IPerson tmpSessionPerson = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
-            _person = _dbManager.People.Get(tmpSessionPerson.ID);
+            _person = tmpSessionPerson == null ? null : _dbManager.People.Get(tmpSessionPerson.ID);
         }
 
         #region properties

@@ -60,7 +60,7 @@ namespace VELBELIO.People.Details
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PeopleDetailsTaskView));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PeopleDetailsWebLinksView));
 			this.SuspendLayout();
 			// 
 			// PeopleDetailsTaskView

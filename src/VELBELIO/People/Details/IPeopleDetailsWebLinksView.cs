@@ -1,0 +1,7 @@
+namespace VELBELIO.People.Details
+{
+	/// <summary>The Web links tab of the Person layout.</summary>
+	public interface IPeopleDetailsWebLinksView
+	{
+	}
+}
