@@ -109,11 +109,17 @@ namespace VELBELIO.Media.Views
     public void Reduce() => SetThumbnailSize(96);
 
     /// <summary>MediaNewMedia links a new picture to the owner.</summary>
-    public void AddNew() => RunMediaCommand("MediaNewMedia");
+    public void AddNew()
+    {
+      if (_owner != null)
+        RunMediaCommand("MediaNewMedia");
+    }
 
     /// <summary>MediaFindMedia picks one of the tree's pictures; it is linked to the owner as one undoable change.</summary>
     public void LinkExisting()
     {
+      if (_owner == null)
+        return;
       State state = RunMediaCommand("MediaFindMedia");
       List<IMedia> chosen = (state["SelectedMedia"] as IList<IMedia>)?.Where(m => !_owner.Media.Contains(m)).ToList();
       state.Remove("SelectedMedia");
@@ -138,7 +144,7 @@ namespace VELBELIO.Media.Views
     public void Unlink()
     {
       IMedia media = SelectedMedia;
-      if (media == null)
+      if (media == null || _owner == null)
         return;
       using (new CommandBoundary("Unlink media"))
       {
@@ -152,6 +158,8 @@ namespace VELBELIO.Media.Views
     /// <summary>Sorts the owner's media by name, as one undoable change.</summary>
     public void Sort()
     {
+      if (_owner == null)
+        return;
       List<IMedia> sorted = _owner.Media.OrderBy(m => m.ToString(), StringComparer.CurrentCultureIgnoreCase).ToList();
       if (sorted.SequenceEqual(_owner.Media))
         return;

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
 using MyFamily.Shared.Interfaces;
@@ -36,7 +37,7 @@ namespace VELBELIO.UI.Common
     public WorkItem WorkItem { get; set; }
 
     /// <summary>The link picked in the list, or null.</summary>
-    public IWebLink SelectedLink => _list.SelectedItems.Count == 0 ? null : (IWebLink)_list.SelectedItems[0].Tag;
+    public IWebLink SelectedLink => (IWebLink)_list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Selected)?.Tag;
 
     public void DisplayLinks(IWebLinkContainer container)
     {

@@ -180,7 +180,7 @@ namespace VELBELIO.People.Collection
 					// store the repaired text back as valid rtf
 					this._note.Text = rtb.Rtf;
 				}
-				rtb.SelectAll();
+				rtb.Select(0, rtb.TextLength); // SelectAll selects nothing under Mono
 				this.RTB.Rtf = rtb.SelectedRtf;
 			}
 			this.ResizeControl();

@@ -27,6 +27,7 @@ namespace VELBELIO.People.Collection
 		private PeopleCollectionPersonInfoView _personInfo;
 		private readonly ToolStrip _buttons = new ToolStrip { Name = "navButtons", GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
 		private IPerson _person;
+		private WorkItem _workItem;
 
 		public PeopleCollectionEditNavView()
 		{
@@ -39,7 +40,11 @@ namespace VELBELIO.People.Collection
 		[ServiceDependency]
 		public WorkItem WorkItem
 		{
-			set { value.Activated += (sender, e) => ShowPerson(value.RootWorkItem.State["SelectedPerson"] as IPerson); }
+			set
+			{
+				_workItem = value;
+				value.Activated += (sender, e) => ShowPerson(SelectedPerson);
+			}
 		}
 
 		[CreateNew]
@@ -138,7 +143,7 @@ namespace VELBELIO.People.Collection
 				panel.Value.Visible = panel.Key == view;
 			foreach (ToolStripButton button in _buttons.Items.OfType<ToolStripButton>())
 				button.Checked = (NavViews)button.Tag == view;
-			ShowPerson(_person);
+			ShowPerson(SelectedPerson);
 		}
 
 		private void AddButton(NavViews view, string text, Action show) =>
@@ -152,6 +157,8 @@ namespace VELBELIO.People.Collection
 			_deck.Controls.Add(panel);
 			AddButton(view, text, show);
 		}
+
+		private IPerson SelectedPerson => _workItem?.RootWorkItem.State["SelectedPerson"] as IPerson ?? _person;
 
 		/// <summary>The shown panel draws the person (the selected one, from the tree).</summary>
 		private void ShowPerson(IPerson person)
@@ -173,6 +180,9 @@ namespace VELBELIO.People.Collection
 
 		[EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
 		public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e) => ShowPerson(e.Data.FocusPerson);
+
+		[EventSubscription("PersonAdded", ThreadOption.UserInterface)]
+		public void OnPersonAdded(object sender, VELBELIO.Shared.EventArgs<IPerson> e) => ShowPerson(e.Data);
 
 		/// <summary>Ctrl+Shift+3 enlarges or reduces the notes, media and web-links panels.</summary>
 		[EventSubscription("PersonPanelDoEnlarge", ThreadOption.UserInterface)]

@@ -98,7 +98,7 @@ namespace VELBELIO.People.Collection
                 if (currentPerson == null || !currentPerson.Equals(person) || args.Data.Item2)
                 {
                     currentPerson = person;
-                    currentRelationship = currentPerson.GetPreferredRelationship();
+                    currentRelationship = currentPerson?.GetPreferredRelationship();
                     InitializeMediaList(person);
                 }
             }
@@ -128,7 +128,7 @@ namespace VELBELIO.People.Collection
         {
             // refresh the existing person/relationship
             currentPerson = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
-            currentRelationship = currentPerson.GetPreferredRelationship();
+            currentRelationship = currentPerson?.GetPreferredRelationship();
             InitializeMediaList(currentPerson);
         }
 

@@ -49,9 +49,9 @@ namespace VELBELIO.People.Collection
 			foreach (NoteWrapper wrapper in wrappers)
 			{
 				NoteControl control = new NoteControl(wrapper, wrapper.Note.Text.Length);
-				_notes.Controls.Add(control);
-				control.Width = NoteWidth;
 				control.LoadNote(Enlarged);
+				control.Width = NoteWidth;
+				_notes.Controls.Add(control);
 				control.NoteSelected += (sender, e) => OpenNote(control.Note);
 			}
 			if (wrappers.Count == 0)
