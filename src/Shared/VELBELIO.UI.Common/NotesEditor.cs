@@ -77,6 +77,14 @@ namespace VELBELIO.UI.Common
 
     public void ResizeMe() => PerformLayout();
 
+    /// <summary>A hidden editor (another tab, another person's layout) keeps what was typed.</summary>
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+      if (!Visible)
+        SaveNote();
+      base.OnVisibleChanged(e);
+    }
+
     /// <summary>Saves the text typed since the note was shown: creates the note of the type, or changes it.</summary>
     public void SaveNote()
     {

@@ -155,6 +155,9 @@ namespace VELBELIO.People.Collection
 			panel.Visible = false;
 			_views[view] = panel;
 			_deck.Controls.Add(panel);
+			// A panel that keeps to its container's size is told each new size of the deck.
+			if (panel is IEditView edit)
+				_deck.Resize += (sender, e) => edit.SetContainerSize(_deck.ClientSize.Width, _deck.ClientSize.Height);
 			AddButton(view, text, show);
 		}
 
