@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
 using MyFamily.Shared.Interfaces;
 using VELBELIO.Data;
 using VELBELIO.Media.Views;
@@ -148,6 +149,22 @@ namespace PeM.Tests
 
       _module.Tree.CommandManager.Undo(added, true);
       Assert.Equal("https://archive.example/anna", ((IWebLinkContainer)anna).WebLinks.Single().Address);
+    }
+
+    [Fact]
+    public void CtrlShift3EnlargesAndReducesTheNavPanels()
+    {
+      IPerson anna = _module.Add("Unrelated", "Anna Berg");
+      using (new CommandBoundary("Add note"))
+        ((INoteContainer)anna).Notes.Add(new VelbelioNote(anna, "Born on the farm", NoteType.General));
+      Click((ToolStrip)_nav.Controls["navButtons"], "NotesButton");
+      Func<bool> enlarged = () => Find<PeopleCollectionMediaView>(_nav).Enlarged;
+
+      _module.Root.EventTopics["PersonPanelDoEnlarge"].Fire(this, new EventArgs<PeopleEnlargedPanels>(PeopleEnlargedPanels.Panel4), _module.Root, PublicationScope.Global);
+      Assert.True(enlarged() && Find<PeopleCollectionWebLinksView>(_nav).Enlarged && Find<PeopleCollectionNotesView>(_nav).Enlarged);
+      Assert.Equal(new[] { "General note" }, NavNoteTitles());
+      _module.Root.EventTopics["PersonPanelDoEnlarge"].Fire(this, new EventArgs<PeopleEnlargedPanels>(PeopleEnlargedPanels.Panel4), _module.Root, PublicationScope.Global);
+      Assert.False(enlarged() || Find<PeopleCollectionNotesView>(_nav).Enlarged);
     }
   }
 }
