@@ -63,13 +63,17 @@ namespace PeM.Tests
     [InlineData(MergeAction.Replace, "3 Mar 1901")]
     [InlineData(MergeAction.Primary, "3 Mar 1901,1901")]
     [InlineData(MergeAction.Alternate, "1901,3 Mar 1901")]
-    public void MergePeopleMovesTheChosenFactsLinksAndMediaAndUndoRestoresBoth(MergeAction action, string births)
+    public void MergePeopleMovesTheChosenFactsLinksNotesAndMediaAndUndoRestoresBoth(MergeAction action, string births)
     {
       IPerson other = _module.Add("Unrelated", "Anna Berg");
       Fact(other, FactTypeID.Birth, "3 Mar 1901");
       Fact(other, FactTypeID.Death, "1975");
       VelbelioMedia picture = new VelbelioMedia("anna.png");
       ((IMediaContainer)other).Media.Add(picture);
+      INote note = new VelbelioNote(other, "Born on the farm");
+      ((INoteContainer)other).Notes.Add(note);
+      IWebLink link = new VelbelioWebLink("Archive", "http://localhost/archive");
+      ((IWebLinkContainer)other).WebLinks.Add(link);
       CommandManager.Bookmark bookmark = _module.Tree.CommandManager.GetBookmark();
 
       Merge(_anna, other, form =>
@@ -85,6 +89,8 @@ namespace PeM.Tests
       Assert.Same(_olav, _anna.Spouse);
       Assert.Same(_kari, _anna.GetChildren().Single().Person);
       Assert.Same(picture, ((IMediaContainer)_anna).Media.Single());
+      Assert.Same(note, ((INoteContainer)_anna).Notes.Single());
+      Assert.Same(link, ((IWebLinkContainer)_anna).WebLinks.Single());
       Assert.Same(_anna, _module.SelectedPerson);
 
       _module.Tree.CommandManager.Undo(bookmark, true);
@@ -93,6 +99,8 @@ namespace PeM.Tests
       Assert.Equal("3 Mar 1901", other.Birth.ToString("d"));
       Assert.Same(picture, ((IMediaContainer)other).Media.Single());
       Assert.Empty(((IMediaContainer)_anna).Media);
+      Assert.Same(note, ((INoteContainer)other).Notes.Single());
+      Assert.Same(link, ((IWebLinkContainer)other).WebLinks.Single());
     }
 
     [Fact]

@@ -78,6 +78,10 @@ namespace VELBELIO.People.Collection
                 }
                 ICollection<IMedia> media = ((IMediaContainer)source).Media;
                 MoveAll(media, ((IMediaContainer)Destination).Media, m => media.Remove(m));
+                INoteCollection notes = ((INoteContainer)source).Notes;
+                MoveAll(notes, ((INoteContainer)Destination).Notes, notes.Delete);
+                ICollection<IWebLink> links = ((IWebLinkContainer)source).WebLinks;
+                MoveAll(links, ((IWebLinkContainer)Destination).WebLinks, l => links.Remove(l));
                 if (Destination.Photo == null && source.Photo != null)
                     Destination.Photo = source.Photo;
                 if (data.HomePerson == source.ID)

@@ -13,6 +13,7 @@ namespace VELBELIO.People.Details
 		public const string editFactViewName = "PeopleDetailsEditFactView";
 
 		private PeopleDetailsButtonSubViewPanel _buttonPanel;
+		private PeopleDetailsBottomView _bottomView;
 		private WorkItem _eventGridWorkItem;
 		private WorkItem _relationshipWorkItem;
 		/// <summary>The sub-view shown; null for a view whose controller is not here yet.</summary>
@@ -34,6 +35,10 @@ namespace VELBELIO.People.Details
 			_relationshipWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<RelationshipController>>();
 			_relationshipWorkItem.Run();
 			_activeSubView = _eventGridWorkItem;
+			// The person's Notes, Media and Web links tabs; their panels redraw as the layout comes to the front.
+			_bottomView = WorkItem.SmartParts.AddNew<PeopleDetailsBottomView>();
+			WorkItem.Workspaces["DeckWorkspaceBottom"].Show(_bottomView);
+			_bottomView.InitializeTabView();
 			// The layout shows its sub-view each time it comes to the front.
 			WorkItem.Activated += (sender, e) => _activeSubView?.Activate();
 		}
