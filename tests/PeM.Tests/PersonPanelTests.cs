@@ -106,6 +106,11 @@ namespace PeM.Tests
       Assert.Same(blank, shown.Image);
       _module.Tree.CommandManager.Undo(beforeRemoval, true);
       Assert.NotNull(per.Photo);
+
+      // The undo told nobody; coming back to the Family layout redraws the panel.
+      Find<PeopleCollectionView>(_module.MainWorkspace).ShowDetails();
+      Find<VELBELIO.People.Details.PeopleDetailsView>(_module.MainWorkspace).ShowCollection();
+      Assert.Same(per.Photo.Thumbnail, shown.Image);
     }
 
     [Fact]

@@ -57,6 +57,8 @@ namespace VELBELIO.People.Collection
 
 		private void WorkItem_Activated(object sender, EventArgs e)
 		{
+			// Changes made while the layout was inactive were not drawn, so the person is redrawn.
+			_lastSelectedPersonId = null;
 			if (SelectedPerson != null)
 			{
 				SelectPersonInView(SelectedPerson);
