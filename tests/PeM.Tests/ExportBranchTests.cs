@@ -109,6 +109,19 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void NotesAreWrittenAndMediaOnlyWhenIncluded()
+    {
+      IPerson anna = Person("Anna Berg");
+      ((INoteContainer)anna).Notes.Add(new VelbelioNote(anna, "Born on the farm\nin Oslo"));
+      ((IMediaContainer)anna).Media.Add(new VelbelioMedia("anna.png"));
+
+      Assert.Equal(new[] { "0 @I1@ INDI", "1 NAME Anna /Berg/", "1 NOTE Born on the farm", "2 CONT in Oslo" },
+        Records(string.Join("\r\n", Export(new GedcomOptions(), anna)))["@I1@"]);
+      Assert.Equal(new[] { "1 OBJE", "2 FILE anna.png" },
+        Records(string.Join("\r\n", Export(new GedcomOptions { IncludeMedia = true }, anna)))["@I1@"].Skip(4));
+    }
+
+    [Fact]
     public void PrivatizeLeavesTheLivingOnlyTheirNames()
     {
       IPerson per = Person("Per Berg"), anna = Person("Anna Berg");

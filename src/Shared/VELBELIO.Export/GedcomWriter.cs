@@ -184,12 +184,26 @@ namespace VELBELIO.Export
     }
 
     /// <summary>
-    /// Where the notes (NOTE; private ones by IncludePrivateNotes) and media file references
-    /// (OBJE with FILE; by IncludeMedia, private ones by IncludePrivateMedia) of a person or couple
-    /// are written; the tree holds neither yet.
+    /// The notes (NOTE, a line more each as CONT) and, by IncludeMedia, the media file references
+    /// (OBJE with FILE) of a person or couple. The tree marks no note or media private, so
+    /// IncludePrivateNotes and IncludePrivateMedia leave nothing out.
     /// </summary>
     private void WriteNotesAndMedia(IFactContainer owner)
     {
+      foreach (INote note in (owner as INoteContainer)?.Notes ?? Enumerable.Empty<INote>())
+      {
+        string[] lines = (note.Text ?? string.Empty).Replace("\r\n", "\n").Split('\n');
+        Line(1, "NOTE", lines[0]);
+        foreach (string line in lines.Skip(1))
+          Line(2, "CONT", line);
+      }
+      if (!_options.IncludeMedia)
+        return;
+      foreach (IMedia media in (owner as IMediaContainer)?.Media ?? Enumerable.Empty<IMedia>())
+      {
+        Line(1, "OBJE", null);
+        Line(2, "FILE", (media as VELBELIO.Data.VelbelioMedia)?.FileName ?? media.ToString());
+      }
     }
 
     /// <summary>Writes "level tag value"; a level above 0 with no value and no tag of its own is left out.</summary>
