@@ -25,6 +25,9 @@ namespace MyFamily.Shared.Interfaces
 
     IFact Death { get; }
 
+    /// <summary>The marriage fact of the preferred relationship.</summary>
+    IFact Marriage { get; }
+
     /// <summary>The profile picture, or null.</summary>
     IMedia Photo { get; set; }
 

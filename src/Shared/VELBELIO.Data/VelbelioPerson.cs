@@ -56,6 +56,8 @@ namespace VELBELIO.Data
 
     public IFact Death => Facts.GetPreferred(FactTypeID.Death);
 
+    public IFact Marriage => GetPreferredRelationship()?.Facts.GetPreferred(FactTypeID.Marriage);
+
     public IMedia Photo
     {
       get { return _photo; }

@@ -9,6 +9,8 @@ namespace VELBELIO.Shared
 
     public static Bitmap arrow_down => new Bitmap(16, 16);
 
+    public static Bitmap arrow_up => new Bitmap(16, 16);
+
     public static Bitmap arrow_up_middle => new Bitmap(24, 24);
 
     public static Bitmap blended_weave_middle => new Bitmap(24, 24);
@@ -26,5 +28,11 @@ namespace VELBELIO.Shared
     public static Bitmap notes_lock_enabled => new Bitmap(16, 16);
 
     public static Bitmap parentArrow_middle => new Bitmap(24, 24);
+
+    public static Bitmap silhouette_female => new Bitmap(60, 70);
+
+    public static Bitmap silhouette_male => new Bitmap(60, 70);
+
+    public static Bitmap silhouette_unknown => new Bitmap(60, 70);
   }
 }

@@ -81,6 +81,8 @@ namespace VELBELIO.Shared
 
     public static string Unmatch => ResourceManager.GetString("Unmatch");
 
+    public static string UnrelatedPerson => ResourceManager.GetString("UnrelatedPerson");
+
     public static string Value => ResourceManager.GetString("Value");
 
     public static string Warning => ResourceManager.GetString("Warning");

@@ -11,7 +11,8 @@ namespace VELBELIO.UI.Common
       None = 0,
       DisplaySettings = 1,
       FactSettings = 2,
-      Appearance = 4
+      Appearance = 4,
+      ApplicationColors = 8
     }
   }
 }

@@ -14,6 +14,7 @@ namespace VELBELIO.People.Details
 
 		private PeopleDetailsButtonSubViewPanel _buttonPanel;
 		private WorkItem _eventGridWorkItem;
+		private WorkItem _timelineWorkItem;
 		/// <summary>The sub-view shown; null for a view whose controller is not here yet.</summary>
 		private WorkItem _activeSubView;
 		private readonly System.Windows.Forms.Panel _emptyCenter = new System.Windows.Forms.Panel();
@@ -28,6 +29,9 @@ namespace VELBELIO.People.Details
 			WorkItem.Items.AddNew<PeopleDetailsEditFactView>(editFactViewName);
 			_buttonPanel = WorkItem.SmartParts.AddNew<PeopleDetailsButtonSubViewPanel>();
 			WorkItem.Workspaces["DeckWorkspaceTopCenter"].Show(_buttonPanel);
+			// The timeline runs first: each controller shows its view as it runs, and the facts grid is the default.
+			_timelineWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<TimelineController>>();
+			_timelineWorkItem.Run();
 			_eventGridWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<EventGridController>>();
 			_eventGridWorkItem.Run();
 			_activeSubView = _eventGridWorkItem;
@@ -41,11 +45,10 @@ namespace VELBELIO.People.Details
 			ShowSubView(_eventGridWorkItem, ActiveButton.EventGrid);
 		}
 
-		/// <summary>The Timeline view comes with its own controller; until then the centre stays empty.</summary>
 		[CommandHandler("People_ViewPerson_Timeline")]
 		public void OnViewTimeline(object sender, System.EventArgs e)
 		{
-			ShowSubView(null, ActiveButton.Timeline);
+			ShowSubView(_timelineWorkItem, ActiveButton.Timeline);
 		}
 
 		/// <summary>The Relationships view comes with its own controller; until then the centre stays empty.</summary>

@@ -25,7 +25,7 @@ namespace VELBELIO.People.Details
                 // GetRelationship repeats this lookup several times per call.
                 IDataService dataService = this.WorkItem.Services.Get<IDataService>();
                 IPerson person = (IPerson)this.WorkItem.RootWorkItem.State["SelectedPerson"];
-                return dataService.People.Get(person.ID);
+                return person == null ? null : dataService.People.Get(person.ID);
             }
         }
         private IPerson _familyMemberSelected;

@@ -48,18 +48,18 @@ namespace VELBELIO.People.Details
 				_presenter.View = this;
 			}
 		}
-		void IPeopleDetailsEditHistoricFactView.RefreshHistoricFact(TaldaTor.Shared.HistoricalFact fact)
+		void IPeopleDetailsEditHistoricFactView.RefreshHistoricFact(MyFamily.Shared.HistoricalFact fact)
 		{
 			// This may be called off the UI thread, so BeginInvoke queues the update without
 			// blocking the caller.
 			if (InvokeRequired)
 			{
-				BeginInvoke(new System.Action<TaldaTor.Shared.HistoricalFact>(InnerRefreshHistoricFact), fact);
+				BeginInvoke(new System.Action<MyFamily.Shared.HistoricalFact>(InnerRefreshHistoricFact), fact);
 				return;
 			}
 			InnerRefreshHistoricFact(fact);
 		}
-		private void InnerRefreshHistoricFact(TaldaTor.Shared.HistoricalFact fact)
+		private void InnerRefreshHistoricFact(MyFamily.Shared.HistoricalFact fact)
 		{
 			// Fields are cleared first, so that if reading fact throws, the fields not yet filled
 			// show blank rather than the previous fact's values.

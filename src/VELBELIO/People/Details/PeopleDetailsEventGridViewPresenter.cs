@@ -61,8 +61,13 @@ namespace VELBELIO.People.Details
       View.SelectFact(e.Data);
     }
 
+    /// <summary>F4 adds a fact here only while the grid is in front; the timeline takes it otherwise.</summary>
     [EventSubscription("PersonAddFact", ThreadOption.UserInterface)]
-    public void OnPersonAddFact(object sender, EventArgs e) => View.PersonAddFact();
+    public void OnPersonAddFact(object sender, EventArgs e)
+    {
+      if (WorkItem.Status == WorkItemStatus.Active)
+        View.PersonAddFact();
+    }
 
     private void Fire(string topic, EventArgs e) => WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
   }
