@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using MyFamily.Shared;
@@ -82,6 +83,17 @@ namespace PeM.Tests
 
       Pick("");
       Assert.Equal(_anna.Birth, ((PeopleDetailsEditFactView)Shown<PeopleDetailsEditFactView>()).Presenter.Fact);
+
+      int dialogs = 0;
+      _module.Answer = form =>
+      {
+        dialogs++;
+        ((AddFactDialog)form).FactType = _module.Tree.FactTypes.Get(FactTypeID.Residence);
+        form.DialogResult = DialogResult.OK;
+      };
+      typeof(PeopleDetailsView).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_layout, new object[] { new Message(), Keys.F4 });
+      Assert.Equal(1, dialogs);
+      Assert.Equal(FactTypeID.Residence, ((PeopleDetailsEditFactView)Shown<PeopleDetailsEditFactView>()).Presenter.Fact.Type.ID);
     }
 
     [Fact]

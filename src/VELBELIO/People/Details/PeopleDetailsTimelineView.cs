@@ -55,13 +55,26 @@ namespace VELBELIO.People.Details
       }
     }
 
-    /// <summary>Shows the new person's timeline; in front, the first row is picked.</summary>
+    /// <summary>
+    /// Shows the new person's timeline; in front, the person's first fact is picked once every view
+    /// has taken the new person (the facts grid tells its own first fact as it takes it).
+    /// </summary>
     public void PersonSelected(IPerson person)
     {
       RefreshTimeline();
-      if (!_presenter.IsActive || _grid.Rows.Count == 0)
+      if (!_presenter.IsActive)
         return;
-      Select(row => true);
+      if (IsHandleCreated)
+        BeginInvoke((MethodInvoker)PickFirstFact);
+      else
+        PickFirstFact();
+    }
+
+    private void PickFirstFact()
+    {
+      if (!_grid.Rows.Cast<DataGridViewRow>().Any(row => row.Tag is IFact))
+        return;
+      Select(row => row.Tag is IFact);
       RowSelected();
     }
 
@@ -71,6 +84,9 @@ namespace VELBELIO.People.Details
     {
       object selected = _grid.CurrentRow?.Tag;
       _loading = true;
+      // The grid picks its first row when its window is made: that is no pick of the user's.
+      if (!_grid.IsHandleCreated)
+        _grid.Handle.ToString();
       _grid.Rows.Clear();
       IPerson person = _presenter.Person;
       foreach (object item in _presenter.GetTimeline(person))

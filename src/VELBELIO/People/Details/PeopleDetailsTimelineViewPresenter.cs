@@ -114,11 +114,14 @@ namespace VELBELIO.People.Details
     [EventSubscription("PersonFactDeleted", ThreadOption.UserInterface)]
     public void OnFactChanged(object sender, EventArgs<IFact> e) => View.RefreshTimeline();
 
+    /// <summary>A new fact is picked; in front, its pane shows it.</summary>
     [EventSubscription("PersonFactAdded", ThreadOption.UserInterface)]
     public void OnFactAdded(object sender, EventArgs<IFact> e)
     {
       View.RefreshTimeline();
       View.SelectFact(e.Data);
+      if (IsActive)
+        Select(e.Data);
     }
 
     /// <summary>F4 adds a fact here only while the timeline is in front; the facts grid takes it otherwise.</summary>
