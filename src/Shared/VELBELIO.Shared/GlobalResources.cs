@@ -9,6 +9,8 @@ namespace VELBELIO.Shared
 
     public static Bitmap arrow_down => new Bitmap(16, 16);
 
+    public static Bitmap arrow_up => new Bitmap(16, 16);
+
     public static Bitmap arrow_up_middle => new Bitmap(24, 24);
 
     public static Bitmap blended_weave_middle => new Bitmap(24, 24);

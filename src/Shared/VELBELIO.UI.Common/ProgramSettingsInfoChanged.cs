@@ -13,7 +13,8 @@ namespace VELBELIO.UI.Common
       FactSettings = 2,
       Appearance = 4,
       DisplayColors = 8,
-      ReadOnly = 16
+      ReadOnly = 16,
+      ApplicationColors = 32
     }
   }
 }

@@ -16,10 +16,9 @@ namespace VELBELIO.People.Details
 		private PeopleDetailsBottomView _bottomView;
 		private WorkItem _eventGridWorkItem;
 		private WorkItem _relationshipWorkItem;
-		/// <summary>The sub-view shown; null for a view whose controller is not here yet.</summary>
+		private WorkItem _timelineWorkItem;
+		/// <summary>The sub-view shown.</summary>
 		private WorkItem _activeSubView;
-		private readonly System.Windows.Forms.Panel _emptyCenter = new System.Windows.Forms.Panel();
-		private readonly System.Windows.Forms.Panel _emptyRightBottom = new System.Windows.Forms.Panel();
 
 		/// <summary>The person layout, with the deck workspaces the person panels are shown in.</summary>
 		public PeopleDetailsView View { get; private set; }
@@ -30,17 +29,20 @@ namespace VELBELIO.People.Details
 			WorkItem.Items.AddNew<PeopleDetailsEditFactView>(editFactViewName);
 			_buttonPanel = WorkItem.SmartParts.AddNew<PeopleDetailsButtonSubViewPanel>();
 			WorkItem.Workspaces["DeckWorkspaceTopCenter"].Show(_buttonPanel);
-			_eventGridWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<EventGridController>>();
-			_eventGridWorkItem.Run();
+			// The timeline and relationships run first: each controller shows its view as it runs, and the facts grid is the default.
+			_timelineWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<TimelineController>>();
+			_timelineWorkItem.Run();
 			_relationshipWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<RelationshipController>>();
 			_relationshipWorkItem.Run();
+			_eventGridWorkItem = WorkItem.WorkItems.AddNew<ControlledWorkItem<EventGridController>>();
+			_eventGridWorkItem.Run();
 			_activeSubView = _eventGridWorkItem;
 			// The person's Notes, Media and Web links tabs; their panels redraw as the layout comes to the front.
 			_bottomView = WorkItem.SmartParts.AddNew<PeopleDetailsBottomView>();
 			WorkItem.Workspaces["DeckWorkspaceBottom"].Show(_bottomView);
 			_bottomView.InitializeTabView();
 			// The layout shows its sub-view each time it comes to the front.
-			WorkItem.Activated += (sender, e) => _activeSubView?.Activate();
+			WorkItem.Activated += (sender, e) => _activeSubView.Activate();
 		}
 
 		[CommandHandler("People_ViewPerson_Facts")]
@@ -49,11 +51,10 @@ namespace VELBELIO.People.Details
 			ShowSubView(_eventGridWorkItem, ActiveButton.EventGrid);
 		}
 
-		/// <summary>The Timeline view comes with its own controller; until then the centre stays empty.</summary>
 		[CommandHandler("People_ViewPerson_Timeline")]
 		public void OnViewTimeline(object sender, System.EventArgs e)
 		{
-			ShowSubView(null, ActiveButton.Timeline);
+			ShowSubView(_timelineWorkItem, ActiveButton.Timeline);
 		}
 
 		[CommandHandler("People_ViewPerson_Relationships")]
@@ -66,12 +67,6 @@ namespace VELBELIO.People.Details
 		{
 			_activeSubView = subView;
 			_buttonPanel.SetActiveButton(button);
-			if (subView == null)
-			{
-				WorkItem.Workspaces["DeckWorkspaceCenter"].Show(_emptyCenter);
-				WorkItem.Workspaces["DeckWorkspaceRightBottom"].Show(_emptyRightBottom);
-				return;
-			}
 			subView.Deactivate();
 			subView.Activate();
 		}
