@@ -287,4 +287,9 @@ namespace MyFamily.Shared.Interfaces
   public class SourceID
   {
   }
+
+  /// <summary>The fact type a copied fact carries (FactClipBoardObject).</summary>
+  public class FactTypeData
+  {
+  }
 }
