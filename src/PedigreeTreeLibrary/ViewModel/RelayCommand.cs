@@ -1,26 +1,12 @@
 using System;
-using System.Windows.Input;
 
 namespace PedigreeTreeLibrary.ViewModel
 {
-    /// <summary>
-    /// A command that runs an action. CanExecuteChanged is raised only by RaiseCanExecuteChanged.
-    /// </summary>
-    public class RelayCommand : ICommand
+    /// <summary>The chart's name for the program's command that runs an action.</summary>
+    public class RelayCommand : VELBELIO.Shared.ViewModels.RelayCommand
     {
-        private readonly Action _execute;
-
-        public RelayCommand(Action execute)
+        public RelayCommand(Action execute) : base(execute)
         {
-            _execute = execute;
         }
-
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanExecute(object parameter) => true;
-
-        public void Execute(object parameter) => _execute();
-
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 }
