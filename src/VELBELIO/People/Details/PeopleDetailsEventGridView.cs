@@ -17,7 +17,12 @@ namespace VELBELIO.People.Details
   [SmartPart]
   public class PeopleDetailsEventGridView : UserControl, IPeopleDetailsEventGridView
   {
-    private readonly DataGridView _grid = new DataGridView
+    private readonly DataGridView _grid = NewList();
+    private PeopleDetailsEventGridViewPresenter _presenter;
+    private bool _loading;
+
+    /// <summary>The read-only list of rows that the Facts, Timeline and Relationships views show.</summary>
+    internal static DataGridView NewList() => new DataGridView
     {
       Dock = DockStyle.Fill,
       ReadOnly = true,
@@ -31,8 +36,6 @@ namespace VELBELIO.People.Details
       BackgroundColor = System.Drawing.SystemColors.Window,
       Name = "grid"
     };
-    private PeopleDetailsEventGridViewPresenter _presenter;
-    private bool _loading;
 
     public PeopleDetailsEventGridView()
     {

@@ -21,20 +21,7 @@ namespace VELBELIO.People.Details
   [SmartPart]
   public class PeopleDetailsRelationshipView : UserControl, IPeopleDetailsRelationshipView
   {
-    private readonly DataGridView _grid = new DataGridView
-    {
-      Dock = DockStyle.Fill,
-      ReadOnly = true,
-      AllowUserToAddRows = false,
-      AllowUserToDeleteRows = false,
-      AllowUserToResizeRows = false,
-      MultiSelect = false,
-      RowHeadersVisible = false,
-      SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-      AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-      BackgroundColor = System.Drawing.SystemColors.Window,
-      Name = "grid"
-    };
+    private readonly DataGridView _grid = PeopleDetailsEventGridView.NewList();
     private bool _loading;
 
     public PeopleDetailsRelationshipView()

@@ -16,20 +16,7 @@ namespace VELBELIO.People.Details
   [SmartPart]
   public class PeopleDetailsTimelineView : UserControl, IPeopleDetailsTimelineView
   {
-    private readonly DataGridView _grid = new DataGridView
-    {
-      Dock = DockStyle.Fill,
-      ReadOnly = true,
-      AllowUserToAddRows = false,
-      AllowUserToDeleteRows = false,
-      AllowUserToResizeRows = false,
-      MultiSelect = false,
-      RowHeadersVisible = false,
-      SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-      AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-      BackgroundColor = System.Drawing.SystemColors.Window,
-      Name = "grid"
-    };
+    private readonly DataGridView _grid = PeopleDetailsEventGridView.NewList();
     private PeopleDetailsTimelineViewPresenter _presenter;
     private bool _loading;
 
