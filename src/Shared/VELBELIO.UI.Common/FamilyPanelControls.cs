@@ -75,7 +75,7 @@ namespace VELBELIO.UI.Common
         e.Graphics.DrawImage(Image1, left, (Height - Image1.Height) / 2);
         left += Image1.Width + 4;
       }
-      TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | (CenteredText ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
+      TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | (CenteredText ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
       TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(left, 0, Width - left - 4, Height), Enabled ? ForeColor : SystemColors.GrayText, flags);
     }
   }

@@ -265,6 +265,7 @@ namespace VELBELIO.People
       if (dialog.Controller.DialogResult != DialogResult.OK)
       {
         commandManager.Undo(bookmark, true);
+        WorkItem.EventTopics["GlobalRefresh"].Fire(this, System.EventArgs.Empty, WorkItem, PublicationScope.Global);
         return;
       }
       Select(person);
