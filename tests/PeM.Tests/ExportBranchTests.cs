@@ -112,7 +112,7 @@ namespace PeM.Tests
     public void NotesAreWrittenAndMediaOnlyWhenIncluded()
     {
       IPerson anna = Person("Anna Berg");
-      ((INoteContainer)anna).Notes.Add(new VelbelioNote(anna, "Born on the farm\nin Oslo"));
+      ((INoteContainer)anna).Notes.Add(new VelbelioNote(anna, new RichTextBox { Text = "Born on the farm\nin Oslo" }.Rtf)); // as the notes editor keeps it
       ((IMediaContainer)anna).Media.Add(new VelbelioMedia("anna.png"));
 
       Assert.Equal(new[] { "0 @I1@ INDI", "1 NAME Anna /Berg/", "1 NOTE Born on the farm", "2 CONT in Oslo" },

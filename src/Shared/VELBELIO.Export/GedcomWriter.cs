@@ -192,7 +192,7 @@ namespace VELBELIO.Export
     {
       foreach (INote note in (owner as INoteContainer)?.Notes ?? Enumerable.Empty<INote>())
       {
-        string[] lines = (note.Text ?? string.Empty).Replace("\r\n", "\n").Split('\n');
+        string[] lines = PlainText(note.Text ?? string.Empty).Replace("\r\n", "\n").Split('\n');
         Line(1, "NOTE", lines[0]);
         foreach (string line in lines.Skip(1))
           Line(2, "CONT", line);
@@ -213,6 +213,15 @@ namespace VELBELIO.Export
         return;
       string line = level + " " + tag + (string.IsNullOrEmpty(value) ? string.Empty : " " + value);
       _writer.Write((_options.CharSet == GedcomCharSet.ASCII ? ToAscii(line) : line) + "\r\n");
+    }
+
+    /// <summary>The notes editor keeps a note as RTF; the file takes its plain text.</summary>
+    private static string PlainText(string text)
+    {
+      if (!text.StartsWith(@"{\rtf", StringComparison.Ordinal))
+        return text;
+      using (System.Windows.Forms.RichTextBox box = new System.Windows.Forms.RichTextBox { Rtf = text })
+        return box.Text;
     }
 
     /// <summary>Accented letters lose their accents; other letters outside ASCII become "?".</summary>

@@ -104,6 +104,10 @@ namespace VELBELIO.Media.Views
       _thumbnails.Visible = media.Count > 0;
     }
 
+    /// <summary>A picture added or linked elsewhere (People > Profile Picture) shows here too.</summary>
+    [EventSubscription("MediaChanged", ThreadOption.UserInterface)]
+    public void OnMediaChanged(object sender, EventArgs<Tuple<MediaEventArgs, bool>> e) => DisplayMedia(_owner, false, true);
+
     public void Enlarge() => SetThumbnailSize(192);
 
     public void Reduce() => SetThumbnailSize(96);

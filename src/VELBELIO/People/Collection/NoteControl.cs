@@ -247,6 +247,7 @@ namespace VELBELIO.People.Collection
 				EoteUtils.MeasureScale(enlargedFont, this.lblTitle.Font, out scalew, out scaleh);
 				this.lblTitle.Font = enlargedFont;
 				EoteUtils.ScaleWH(this.lblTitle, scalew, scaleh);
+				this.divider.Top = this.lblTitle.Bottom;
 				// The amount the enlarged title reaches past the top of the text box. The box
 				// moves down and grows by that amount, or moves up when the value is negative.
 				int nudge = this.lblTitle.Bottom - this.RTB.Top;
