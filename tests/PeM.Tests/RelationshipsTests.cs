@@ -106,7 +106,7 @@ namespace PeM.Tests
       Action<int> sort = step => _module.Answer = form =>
       {
         form.Controls.OfType<ListBox>().Single().SelectedIndex = 1;
-        ((SetSpouseOrderDialog)form).Move(step);
+        ((SetSpouseOrderDialog)form).MoveSelected(step);
         form.DialogResult = step < 0 ? DialogResult.OK : DialogResult.Cancel;
       };
       sort(1);

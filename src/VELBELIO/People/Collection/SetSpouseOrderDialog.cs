@@ -36,7 +36,7 @@ namespace VELBELIO.People.Collection
         public IList<IRelationship> Relationships => this.lstSpouses.Items.Cast<SpouseEntry>().Select(entry => entry.Couple).ToList();
 
         /// <summary>Moves the selected couple by step places (-1 up, 1 down).</summary>
-        public void Move(int step)
+        public void MoveSelected(int step)
         {
             int index = this.lstSpouses.SelectedIndex, target = index + step;
             if (index < 0 || target < 0 || target >= this.lstSpouses.Items.Count)
@@ -47,9 +47,9 @@ namespace VELBELIO.People.Collection
             this.lstSpouses.SelectedIndex = target;
         }
 
-        private void btnMoveUp_Click(object sender, EventArgs e) => this.Move(-1);
+        private void btnMoveUp_Click(object sender, EventArgs e) => this.MoveSelected(-1);
 
-        private void btnMoveDown_Click(object sender, EventArgs e) => this.Move(1);
+        private void btnMoveDown_Click(object sender, EventArgs e) => this.MoveSelected(1);
 
         /// <summary>One row: the other partner's name (or the couple's names without one).</summary>
         private class SpouseEntry

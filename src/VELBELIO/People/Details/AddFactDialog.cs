@@ -23,10 +23,21 @@ namespace VELBELIO.People.Details
       }
       _types.SelectedIndex = 0;
       Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+      Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
       Controls.Add(_types);
       Controls.Add(ok);
+      Controls.Add(cancel);
       AcceptButton = ok;
+      CancelButton = cancel;
       _types.DoubleClick += (sender, e) => DialogResult = DialogResult.OK;
+    }
+
+    /// <summary>Asks in the modal windows workspace; the type picked, or null on Cancel.</summary>
+    public static IFactType Ask(Microsoft.Practices.CompositeUI.WorkItem workItem, IFactTypeManager factTypes)
+    {
+      AddFactDialog dialog = new AddFactDialog(factTypes);
+      workItem.RootWorkItem.Workspaces["ModalWindows"].Show(dialog);
+      return dialog.DialogResult == DialogResult.OK ? dialog.FactType : null;
     }
 
     /// <summary>The type picked.</summary>

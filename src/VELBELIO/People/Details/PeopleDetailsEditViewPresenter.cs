@@ -268,9 +268,7 @@ namespace VELBELIO.People.Details
 
     private IFactType PickFactType()
     {
-      AddFactDialog dialog = new AddFactDialog(DBManager.FactTypes);
-      WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(dialog);
-      return dialog.DialogResult == DialogResult.OK ? dialog.FactType : null;
+      return AddFactDialog.Ask(WorkItem, DBManager.FactTypes);
     }
 
     private void Told(IFact fact)

@@ -93,13 +93,12 @@ namespace VELBELIO.People.Details
     {
       if (Person == null || DBManager.IsReadOnly)
         return;
-      AddFactDialog dialog = new AddFactDialog(DBManager.FactTypes);
-      WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(dialog);
-      if (dialog.DialogResult != System.Windows.Forms.DialogResult.OK || dialog.FactType == null)
+      IFactType type = AddFactDialog.Ask(WorkItem, DBManager.FactTypes);
+      if (type == null)
         return;
       IFact fact;
       using (new CommandBoundary("Add fact"))
-        fact = Person.Facts.Create(dialog.FactType.ID, null, null, null);
+        fact = Person.Facts.Create(type.ID, null, null, null);
       Fire("PersonFactAdded", new EventArgs<IFact>(fact));
     }
 
