@@ -75,6 +75,18 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void APartnerPickedInTheFamilyLayoutShowsInTheGridAndThePane()
+    {
+      _module.Add("Spouse", "Olav Berg");
+      _module.Root.Commands["People_ViewFamily"].Execute();
+      _module.Root.EventTopics["PersonSubSelected"].Fire(this, new VELBELIO.Shared.EventArgs<FamilyInfo>(new FamilyInfo { FocusPerson = _anna }), _module.Root, PublicationScope.Global);
+      _module.Root.Commands["People_ViewPerson"].Execute();
+
+      Assert.Equal(new[] { "Name", "", "", "Anna Berg" }, Row(0));
+      Assert.Equal("Anna Berg", All(Pane).OfType<PersonNameWithIconControl>().Single().PersonNameString);
+    }
+
+    [Fact]
     public void F4AddsAFactOfThePickedTypeAsOneUndoableChange()
     {
       CommandManager.Bookmark bookmark = _module.Tree.CommandManager.GetBookmark();

@@ -46,6 +46,9 @@ namespace VELBELIO.People.Details
     [EventSubscription("PersonSelected", ThreadOption.UserInterface)]
     public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e) => View.PersonSelected();
 
+    [EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
+    public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e) => View.PersonSelected();
+
     [EventSubscription("PersonAdded", ThreadOption.UserInterface)]
     [EventSubscription("PersonNameChanged", ThreadOption.UserInterface)]
     public void OnPersonChanged(object sender, VELBELIO.Shared.EventArgs<IPerson> e) => View.PersonSelected();
