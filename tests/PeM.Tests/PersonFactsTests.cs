@@ -165,5 +165,19 @@ namespace PeM.Tests
       Assert.Equal(new[] { first }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
       Assert.Equal(new[] { "Residence", "Residence", "Residence" }, _told);
     }
+
+    [Fact]
+    public void MergeDuplicateFactsKeepsTheDuplicatesSources()
+    {
+      IFact kept = _anna.Facts.Create(FactTypeID.Residence, new Text("Oslo"), null, null);
+      IFact duplicate = _anna.Facts.Create(FactTypeID.Residence, new Text("Oslo"), null, null);
+      ((VELBELIO.Data.VelbelioFactManager)_module.Tree.Facts).AddCitation(duplicate, new VELBELIO.Data.VelbelioMasterSource("Census 1910"));
+      _module.Root.Commands["People_ViewPerson_Facts"].Execute();
+      Grid.CurrentCell = Grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == kept).Cells[0];
+
+      Menu("mergeDuplicateFactsToolStripMenuItem");
+      Assert.Equal(new[] { kept }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
+      Assert.Equal("Census 1910", ((ICitationContainer)kept).Citations.Single().ToString());
+    }
   }
 }

@@ -195,13 +195,17 @@ namespace VELBELIO.People.Details
 
     public bool MergeDuplicateFactsEnabled => Duplicates().Any();
 
-    /// <summary>Deletes the other facts of the same type that hold the same date, place and description.</summary>
+    /// <summary>Deletes the other facts of the same type that hold the same date, place and description; the fact keeps their sources.</summary>
     public void MergeDuplicateFacts()
     {
       IFact[] duplicates = Duplicates().ToArray();
       using (new CommandBoundary("Merge duplicate facts"))
         foreach (IFact duplicate in duplicates)
+        {
+          foreach (IMasterSource source in ((ICitationContainer)duplicate).Citations.OfType<IMasterSource>().Except(((ICitationContainer)Fact).Citations.OfType<IMasterSource>()).ToArray())
+            Manager.AddCitation(Fact, source);
           DBManager.Facts.Delete(duplicate);
+        }
       foreach (IFact duplicate in duplicates)
         Fire("PersonFactDeleted", new VELBELIO.Shared.EventArgs<IFact>(duplicate));
     }
