@@ -41,6 +41,17 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void TheChildrenGridPicksNobodyWhileThePersonLayoutIsInFront()
+    {
+      Add("Child", "Kari Berg", null);
+      Click("buttonPaternalParents");
+      _module.Root.Commands["People_ViewPerson"].Execute();
+
+      Grid.Rows[0].Selected = true;
+      Assert.Same(_anna, _module.SelectedPerson);
+    }
+
+    [Fact]
     public void EditMarriageChangesTheCouplesMarriageFact()
     {
       _module.Answer = dialog =>

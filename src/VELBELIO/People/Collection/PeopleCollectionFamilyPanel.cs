@@ -555,11 +555,11 @@ namespace VELBELIO.People.Collection
                 _presenter.SubSelect(new FamilyInfo { FocusPerson = parents.Primary ?? parents.Secondary, Union = parents });
         }
 
-        /// <summary>A child picked in the grid becomes the selected person.</summary>
+        /// <summary>A child picked in the grid becomes the selected person; while the Person layout is in front (Mono selects a row as the layouts switch) it picks nobody.</summary>
         private void dataGridViewChildren_SelectionChanged(object sender, EventArgs e)
         {
             IChild child = SelectedChild;
-            if (_loading || child == null || child.Person == _focusPerson)
+            if (_loading || child == null || child.Person == _focusPerson || _presenter.WorkItem.Status != Microsoft.Practices.CompositeUI.WorkItemStatus.Active)
                 return;
             _presenter.SubSelect(new FamilyInfo { FocusPerson = child.Person, Union = _relationship });
         }
