@@ -97,6 +97,17 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void ARowTheHiddenTimelinePicksSelectsNoFact()
+    {
+      _anna.Facts.Create(FactTypeID.Birth, null, Parse("3 Mar 1901"), null);
+      Timeline(_anna);
+      _module.Root.Commands["People_ViewPerson_Facts"].Execute();
+
+      Grid.CurrentCell = Grid.Rows.Cast<DataGridViewRow>().First(r => r.Tag is IFact).Cells[0];
+      Assert.Single(All(_layout).OfType<PeopleDetailsEditFactView>().SelectMany(All).OfType<VELBELIO.UI.Common.PersonNameWithIconControl>());
+    }
+
+    [Fact]
     public void FamilyEventsOutsideTheLifetimeAreLeftOut()
     {
       _anna.Facts.Create(FactTypeID.Birth, null, Parse("1901"), null);

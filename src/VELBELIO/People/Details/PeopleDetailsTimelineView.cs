@@ -134,9 +134,10 @@ namespace VELBELIO.People.Details
       _loading = false;
     }
 
+    /// <summary>A row the user picks; a pick the grid makes itself while the timeline is not in front (Mono rebinding it) is none.</summary>
     private void RowSelected()
     {
-      if (!_loading && _grid.CurrentRow != null && _grid.CurrentRow.Selected)
+      if (!_loading && _presenter.IsActive && _grid.CurrentRow != null && _grid.CurrentRow.Selected)
         _presenter.Select(_grid.CurrentRow.Tag);
     }
   }
