@@ -150,6 +150,17 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void ANameWithDigitsIsSavedAndKeepsItsWarning()
+    {
+      PersonNameWithIconControl name = All(Pane).OfType<PersonNameWithIconControl>().Single();
+      name.FastFillBox.Text = "Anna2 Berg";
+      ModuleHarness.Leave(name.FastFillBox);
+
+      Assert.Equal("Anna2 Berg", Row(0)[3]);
+      Assert.NotNull(All(Pane).OfType<PersonNameWithIconControl>().Single().Warning);
+    }
+
+    [Fact]
     public void PreferredPrivateAndDeleteEachChangeTheFact()
     {
       IFact first = _anna.Facts.Create(FactTypeID.Residence, new Text("Oslo"), null, null);

@@ -50,8 +50,11 @@ namespace VELBELIO.People.Details
     public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e) => View.PersonSelected();
 
     [EventSubscription("PersonAdded", ThreadOption.UserInterface)]
-    [EventSubscription("PersonNameChanged", ThreadOption.UserInterface)]
     public void OnPersonChanged(object sender, VELBELIO.Shared.EventArgs<IPerson> e) => View.PersonSelected();
+
+    /// <summary>A new name is shown in its row; the pane keeps the name's box (and its warning).</summary>
+    [EventSubscription("PersonNameChanged", ThreadOption.UserInterface)]
+    public void OnPersonNameChanged(object sender, VELBELIO.Shared.EventArgs<IPerson> e) => View.RefreshEventList();
 
     [EventSubscription("FactChanged", ThreadOption.UserInterface)]
     [EventSubscription("PersonFactDeleted", ThreadOption.UserInterface)]
