@@ -75,6 +75,18 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void APartnerPickedInTheFamilyLayoutShowsInTheGridAndThePane()
+    {
+      _module.Add("Spouse", "Olav Berg");
+      _module.Root.Commands["People_ViewFamily"].Execute();
+      _module.Root.EventTopics["PersonSubSelected"].Fire(this, new VELBELIO.Shared.EventArgs<FamilyInfo>(new FamilyInfo { FocusPerson = _anna }), _module.Root, PublicationScope.Global);
+      _module.Root.Commands["People_ViewPerson"].Execute();
+
+      Assert.Equal(new[] { "Name", "", "", "Anna Berg" }, Row(0));
+      Assert.Equal("Anna Berg", All(Pane).OfType<PersonNameWithIconControl>().Single().PersonNameString);
+    }
+
+    [Fact]
     public void F4AddsAFactOfThePickedTypeAsOneUndoableChange()
     {
       CommandManager.Bookmark bookmark = _module.Tree.CommandManager.GetBookmark();
@@ -138,6 +150,17 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void ANameWithDigitsIsSavedAndKeepsItsWarning()
+    {
+      PersonNameWithIconControl name = All(Pane).OfType<PersonNameWithIconControl>().Single();
+      name.FastFillBox.Text = "Anna2 Berg";
+      ModuleHarness.Leave(name.FastFillBox);
+
+      Assert.Equal("Anna2 Berg", Row(0)[3]);
+      Assert.NotNull(All(Pane).OfType<PersonNameWithIconControl>().Single().Warning);
+    }
+
+    [Fact]
     public void PreferredPrivateAndDeleteEachChangeTheFact()
     {
       IFact first = _anna.Facts.Create(FactTypeID.Residence, new Text("Oslo"), null, null);
@@ -152,6 +175,20 @@ namespace PeM.Tests
       typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { new KeyEventArgs(Keys.Delete) });
       Assert.Equal(new[] { first }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
       Assert.Equal(new[] { "Residence", "Residence", "Residence" }, _told);
+    }
+
+    [Fact]
+    public void MergeDuplicateFactsKeepsTheDuplicatesSources()
+    {
+      IFact kept = _anna.Facts.Create(FactTypeID.Residence, new Text("Oslo"), null, null);
+      IFact duplicate = _anna.Facts.Create(FactTypeID.Residence, new Text("Oslo"), null, null);
+      ((VELBELIO.Data.VelbelioFactManager)_module.Tree.Facts).AddCitation(duplicate, new VELBELIO.Data.VelbelioMasterSource("Census 1910"));
+      _module.Root.Commands["People_ViewPerson_Facts"].Execute();
+      Grid.CurrentCell = Grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == kept).Cells[0];
+
+      Menu("mergeDuplicateFactsToolStripMenuItem");
+      Assert.Equal(new[] { kept }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
+      Assert.Equal("Census 1910", ((ICitationContainer)kept).Citations.Single().ToString());
     }
   }
 }
