@@ -71,11 +71,11 @@ namespace VELBELIO.People.Collection
       Controls.Add(_sexBox);
 
       AddEventRow(FactTypeID.Birth, 2);
-      AddEventRow(FactTypeID.Death, 3);
+      AddEventRow(FactTypeID.Death, 4);
 
       RINFactControl rin = new RINFactControl(_presenter) { FactTypeID = FactTypeID.AutomatedRecordIdentifier };
       rin.DataChanged += (sender, e) => Save(rin, new FactData { Text = new Text(rin.TextField.Text) }, FactMember.Text);
-      AddRow(rin, 4);
+      AddRow(rin, 6);
     }
 
     public void DisplaySelectedPerson(IPerson person) => DisplayFactContainer(person);
@@ -162,7 +162,8 @@ namespace VELBELIO.People.Collection
       };
       AddRow(row, index);
 
-      PlaceNameWithIconControl place = new PlaceNameWithIconControl { Location = new System.Drawing.Point(row.Right + 4, row.Top), Width = 220 };
+      // The place goes on the line under the date, so that the rows fit a narrow pane.
+      PlaceNameWithIconControl place = new PlaceNameWithIconControl { Location = new System.Drawing.Point(row.Date.Left, row.Top + RowHeight), Width = row.TextField.Right - row.Date.Left };
       place.PlaceChanged += (sender, e) =>
         Save(row, new FactData { Place = place.PlaceNameString.Length == 0 ? null : new Place(place.PlaceNameString) }, FactMember.Place);
       place.button.Click += (sender, e) =>
