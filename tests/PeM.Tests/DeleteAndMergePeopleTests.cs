@@ -22,7 +22,7 @@ namespace PeM.Tests
     public DeleteAndMergePeopleTests()
     {
       _anna = _module.Add("Unrelated", "Anna Berg");
-      Fact(_anna, FactTypeID.Birth, "1901");
+      _anna.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("1901"), null);
       _anna.Facts.Create(FactTypeID.Sex, new Text("Female"), null, null);
       _olav = _module.Add("Spouse", "Olav Berg");
       _kari = _module.Add("Child", "Kari Berg");
@@ -66,8 +66,8 @@ namespace PeM.Tests
     public void MergePeopleMovesTheChosenFactsLinksNotesAndMediaAndUndoRestoresBoth(MergeAction action, string births)
     {
       IPerson other = _module.Add("Unrelated", "Anna Berg");
-      Fact(other, FactTypeID.Birth, "3 Mar 1901");
-      Fact(other, FactTypeID.Death, "1975");
+      other.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("3 Mar 1901"), null);
+      other.Facts.Create(FactTypeID.Death, null, ModuleHarness.Date("1975"), null);
       VelbelioMedia picture = new VelbelioMedia("anna.png");
       ((IMediaContainer)other).Media.Add(picture);
       INote note = new VelbelioNote(other, "Born on the farm");
@@ -141,13 +141,6 @@ namespace PeM.Tests
         _module.Answer = answer;
       };
       _module.Root.Commands["People_MergePeople"].Execute();
-    }
-
-    private static void Fact(IPerson person, FactTypeID type, string date)
-    {
-      IDate value;
-      Date.TryParse(date, out value);
-      person.Facts.Create(type, null, value, null);
     }
   }
 }

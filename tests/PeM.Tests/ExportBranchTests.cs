@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using MyFamily.Shared;
@@ -41,10 +40,10 @@ namespace PeM.Tests
           form.DialogResult = DialogResult.OK;
           return;
         }
-        Click(Field<Button>(form, "buttonNext"));
-        Click(Field<Button>(form, "buttonNext"));
-        Field<TextBox>(form, "textBoxExportedBranchName").Text = _file;
-        Click(Field<Button>(form, "buttonNext"));
+        ModuleHarness.Click(ModuleHarness.Field<Button>(form, "buttonNext"));
+        ModuleHarness.Click(ModuleHarness.Field<Button>(form, "buttonNext"));
+        ModuleHarness.Field<TextBox>(form, "textBoxExportedBranchName").Text = _file;
+        ModuleHarness.Click(ModuleHarness.Field<Button>(form, "buttonNext"));
       };
       module.Root.Commands["People_ExportBranch"].Execute();
 
@@ -100,7 +99,7 @@ namespace PeM.Tests
     public void PrivateFactsAreLeftOutUnlessTicked()
     {
       IPerson anna = Person("Anna Berg");
-      IFact birth = anna.Facts.Create(FactTypeID.Birth, null, Date("3 Mar 1901"), new Place("Oslo"));
+      IFact birth = anna.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("3 Mar 1901"), new Place("Oslo"));
       typeof(VelbelioFact).GetProperty("IsPrivate").SetValue(birth, true);
 
       Assert.DoesNotContain("1 BIRT", Export(new GedcomOptions(), anna));
@@ -125,11 +124,11 @@ namespace PeM.Tests
     public void PrivatizeLeavesTheLivingOnlyTheirNames()
     {
       IPerson per = Person("Per Berg"), anna = Person("Anna Berg");
-      per.Facts.Create(FactTypeID.Death, null, Date("1950"), null);
-      anna.Facts.Create(FactTypeID.Birth, null, Date("1960"), null);
+      per.Facts.Create(FactTypeID.Death, null, ModuleHarness.Date("1950"), null);
+      anna.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("1960"), null);
       anna.Facts.Create(FactTypeID.Sex, new Text("Female"), null, null);
       IRelationship couple = _tree.CreateRelationship(per, anna);
-      couple.Facts.Create(FactTypeID.Marriage, null, Date("1980"), null);
+      couple.Facts.Create(FactTypeID.Marriage, null, ModuleHarness.Date("1980"), null);
 
       Dictionary<string, string[]> records = Records(string.Join("\r\n", Export(new GedcomOptions { Privatize = true }, per, anna)));
 
@@ -145,13 +144,6 @@ namespace PeM.Tests
       return person;
     }
 
-    private static IDate Date(string text)
-    {
-      IDate date;
-      MyFamily.Shared.Date.TryParse(text, out date);
-      return date;
-    }
-
     private string[] Export(GedcomOptions options, params IPerson[] people)
     {
       new GedcomWriter(options).Write(_file, people);
@@ -164,9 +156,5 @@ namespace PeM.Tests
         .ToDictionary(r => r[0].Split(' ')[1]);
 
     private static string Link(string[] record, string tag) => record.Single(l => l.StartsWith("1 " + tag)).Substring(7);
-
-    private static T Field<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
-    private static void Click(Button button) => typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
   }
 }

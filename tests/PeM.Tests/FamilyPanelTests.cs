@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MyFamily.Shared.Interfaces;
 using VELBELIO.People.Collection;
@@ -19,7 +18,7 @@ namespace PeM.Tests
 
     public FamilyPanelTests()
     {
-      _panel = All(_module.MainWorkspace).OfType<PeopleCollectionFamilyPanel>().Single();
+      _panel = ModuleHarness.All(_module.MainWorkspace).OfType<PeopleCollectionFamilyPanel>().Single();
       _anna = Add("Unrelated", "Anna Berg", "3 Mar 1901");
       _olav = Add("Spouse", "Olav Berg", null);
     }
@@ -125,34 +124,17 @@ namespace PeM.Tests
 
     private string[] Children => Grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ChildrenColumn"].Value).ToArray();
 
-    /// <summary>As the user clicks the button (the panel is not on screen, so PerformClick would not).</summary>
-    private void Click(string button) =>
-      typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Button>(button), new object[] { System.EventArgs.Empty });
+    private void Click(string button) => ModuleHarness.Click(Get<Button>(button));
 
-    private T Get<T>(string field) => (T)typeof(PeopleCollectionFamilyPanel).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_panel);
+    private T Get<T>(string field) => ModuleHarness.Field<T>(_panel, field);
 
-    private static System.Collections.Generic.IEnumerable<Control> All(Control control) =>
-      control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-    /// <summary>People > Add Person > kind, typing the name and birth date in the dialog.</summary>
+    /// <summary>People > Add Person > kind, with the birth date given.</summary>
     private IPerson Add(string kind, string name, string birth)
     {
-      _module.Answer = form =>
-      {
-        PeopleCollectionEditFactsView view = ModuleHarness.FactsView(form);
-        AttributeFactControl nameRow = view.Controls.OfType<AttributeFactControl>().Single();
-        nameRow.TextField.Text = name;
-        ModuleHarness.Leave(nameRow.TextField);
-        if (birth != null)
-        {
-          TextBox date = view.Controls.OfType<DateTextFactControl>().First(r => r.FactTypeID == FactTypeID.Birth).Date.Controls.OfType<HintTextBox>().Single();
-          date.Text = birth;
-          ModuleHarness.Leave(date);
-        }
-        form.DialogResult = DialogResult.OK;
-      };
-      _module.Root.Commands["People_Add" + kind].Execute();
-      return _module.SelectedPerson;
+      IPerson person = _module.Add(kind, name);
+      if (birth != null)
+        person.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date(birth), null);
+      return person;
     }
   }
 }

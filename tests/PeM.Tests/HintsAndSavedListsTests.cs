@@ -45,9 +45,7 @@ namespace PeM.Tests
     public void FindmypastHintSelected(object sender, EventArgs<PersonID> e) => _told.Add("Findmypast " + e.Data);
 
     private LinkLabel Badge(HintProvider provider) =>
-      (LinkLabel)All(_module.MainWorkspace).OfType<PeopleCollectionPersonInfoView>().Single().Controls[provider + "HintsBadge"];
-
-    private static IEnumerable<Control> All(Control parent) => new[] { parent }.Concat(parent.Controls.Cast<Control>().SelectMany(All));
+      (LinkLabel)ModuleHarness.All(_module.MainWorkspace).OfType<PeopleCollectionPersonInfoView>().Single().Controls[provider + "HintsBadge"];
 
     private static void Raise(Control control, string method, EventArgs e) =>
       control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
@@ -85,7 +83,7 @@ namespace PeM.Tests
       _module.Hints.SetHint(HintProvider.TreeHints, _anna.ID, new Hint { RecordCount = 3 });
       _module.Add("Spouse", "Olav Berg");
       Assert.False(Badge(HintProvider.TreeHints).Visible);
-      _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(_anna, false)), _module.Root, PublicationScope.Global);
+      _module.Select(_anna);
       Assert.True(Badge(HintProvider.TreeHints).Visible);
     }
 

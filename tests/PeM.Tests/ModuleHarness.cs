@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.CompositeUI.WinForms;
 using MyFamily.Shared.Interfaces;
@@ -55,16 +57,38 @@ namespace PeM.Tests
     /// <summary>People > Add Person > kind ("Father", "Unrelated", ...), typing the name in the dialog.</summary>
     public IPerson Add(string kind, string name, DialogResult result = DialogResult.OK)
     {
-      Answer = form =>
-      {
-        AttributeFactControl nameRow = FactsView(form).Controls.OfType<AttributeFactControl>().Single();
-        nameRow.TextField.Text = name;
-        Leave(nameRow.TextField);
-        form.DialogResult = result;
-      };
+      Answer = Naming(name, result);
       Root.Commands["People_Add" + kind].Execute();
       return SelectedPerson;
     }
+
+    /// <summary>Answers the edit-person dialog: types the name and closes with result.</summary>
+    public static Action<Form> Naming(string name, DialogResult result = DialogResult.OK) => form =>
+    {
+      AttributeFactControl nameRow = FactsView(form).Controls.OfType<AttributeFactControl>().Single();
+      nameRow.TextField.Text = name;
+      Leave(nameRow.TextField);
+      form.DialogResult = result;
+    };
+
+    /// <summary>As a view picks the person: publishes PersonSelected.</summary>
+    public void Select(IPerson person) =>
+      Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(person, false)), Root, PublicationScope.Global);
+
+    public static IDate Date(string text)
+    {
+      IDate date;
+      MyFamily.Shared.Date.TryParse(text, out date);
+      return date;
+    }
+
+    /// <summary>Every control under parent, depth first.</summary>
+    public static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+    public static T Find<T>(Control parent) where T : Control => All(parent).OfType<T>().FirstOrDefault();
+
+    /// <summary>A private field of a form or view, such as a designer's control.</summary>
+    public static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
     public static PeopleCollectionEditFactsView FactsView(Form dialog) => dialog.Controls.OfType<PeopleCollectionEditFactsView>().Single();
 
@@ -72,7 +96,17 @@ namespace PeM.Tests
     public static void Leave(Control control)
     {
       foreach (string method in new[] { "OnLeave", "OnLostFocus" })
-        typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        Raise(control, method);
     }
+
+    /// <summary>As the user clicks the control, also when it is not on screen (PerformClick would not).</summary>
+    public static void Click(Control control) => Raise(control, "OnClick");
+
+    /// <summary>As the user presses the keys in the control (a form or view's ProcessCmdKey).</summary>
+    public static bool Press(Control control, Keys keys) =>
+      (bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new Message(), keys });
+
+    private static void Raise(Control control, string method) =>
+      typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
   }
 }

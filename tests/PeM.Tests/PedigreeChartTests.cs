@@ -13,10 +13,7 @@ namespace PeM.Tests
   {
     private readonly ModuleHarness _module = new ModuleHarness();
 
-    private PeopleCollectionPedigreeView Chart => Find(_module.MainWorkspace);
-
-    private static PeopleCollectionPedigreeView Find(Control control) =>
-      control as PeopleCollectionPedigreeView ?? control.Controls.Cast<Control>().Select(Find).FirstOrDefault(found => found != null);
+    private PeopleCollectionPedigreeView Chart => ModuleHarness.Find<PeopleCollectionPedigreeView>(_module.MainWorkspace);
 
     private static string[] Slots(Generation generation) =>
       generation.Persons.Select(p => p.VELBELIOPerson?.ToString() ?? (p.CanAdd ? "+" : "")).ToArray();
@@ -35,13 +32,7 @@ namespace PeM.Tests
       tree.SelectedPerson = tree.Generations[0].Persons[0];
       Assert.Equal("Kari Berg", _module.SelectedPerson.ToString());
 
-      _module.Answer = form =>
-      {
-        AttributeFactControl nameRow = ModuleHarness.FactsView(form).Controls.OfType<AttributeFactControl>().Single();
-        nameRow.TextField.Text = "Anna Berg";
-        ModuleHarness.Leave(nameRow.TextField);
-        form.DialogResult = DialogResult.OK;
-      };
+      _module.Answer = ModuleHarness.Naming("Anna Berg");
       tree.OnAddPerson(Tuple.Create(new System.Drawing.Rectangle(), tree.Generations[1].Persons[1]));
       Assert.Equal("Anna Berg", kari.Mother.ToString());
       Assert.Equal(new[] { "Olav Berg", "Anna Berg" }, Slots(tree.Generations[1]));
@@ -74,8 +65,7 @@ namespace PeM.Tests
     public void InfoPopupShowsNameWithBirth()
     {
       IPerson kari = _module.Add("Unrelated", "Kari Berg");
-      MyFamily.Shared.Date.TryParse("3 Mar 1901", out IDate birth);
-      kari.Facts.Create(FactTypeID.Birth, null, birth, null);
+      kari.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("3 Mar 1901"), null);
 
       IPopupData info = DataBuilder.Create(Chart.TreeViewModel.Generations[0].Persons[0], PopupType.Info);
       Assert.Equal("Kari Berg", info.Header);

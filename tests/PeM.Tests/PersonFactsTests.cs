@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
@@ -26,7 +25,7 @@ namespace PeM.Tests
     public PersonFactsTests()
     {
       _anna = _module.Add("Unrelated", "Anna Berg");
-      _anna.Facts.Create(FactTypeID.Birth, null, Parse("3 Mar 1901"), new Place("Oslo"));
+      _anna.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("3 Mar 1901"), new Place("Oslo"));
       foreach (string topic in new[] { "FactChanged", "PersonFactAdded", "PersonFactDeleted" })
         _module.Root.EventTopics[topic].AddSubscription(this, nameof(Told), _module.Root, ThreadOption.Publisher);
       _module.Root.Commands["People_ViewPerson"].Execute();
@@ -50,20 +49,12 @@ namespace PeM.Tests
         ((AddFactDialog)form).FactType = type;
         form.DialogResult = DialogResult.OK;
       };
-      Message message = new Message();
-      typeof(PeopleDetailsView).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_layout, new object[] { message, Keys.F4 });
+      ModuleHarness.Press(_layout, Keys.F4);
     }
 
     private void Menu(string name) => Pane.Controls.OfType<Panel>().Select(p => p.ContextMenuStrip).First(m => m != null).Items.Find(name, false).Single().PerformClick();
 
-    private static IDate Parse(string text)
-    {
-      IDate date;
-      Date.TryParse(text, out date);
-      return date;
-    }
-
-    private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    private static IEnumerable<Control> All(Control parent) => ModuleHarness.All(parent);
 
     [Fact]
     public void TheGridListsEveryFactOfTheSelectedPersonAndShowsTheFirstInThePane()
@@ -172,7 +163,7 @@ namespace PeM.Tests
       Assert.Same(second, _anna.Facts.GetPreferred(FactTypeID.Residence));
       Menu("menuFactPrivate");
       Assert.True(second.IsPrivate);
-      typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { new KeyEventArgs(Keys.Delete) });
+      typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Grid, new object[] { new KeyEventArgs(Keys.Delete) });
       Assert.Equal(new[] { first }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
       Assert.Equal(new[] { "Residence", "Residence", "Residence" }, _told);
     }

@@ -29,15 +29,13 @@ namespace PeM.Tests
       return rows;
     }
 
-    private void Select(IPerson person) =>
-      _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(person, false)), _module.Root, PublicationScope.Global);
+    private void Select(IPerson person) => _module.Select(person);
 
     [Fact]
     public void TheIndexListsEveryoneByNameAndPickingSelects()
     {
       IPerson olav = _module.Add("Unrelated", "Olav Berg");
-      Date.TryParse("1901", out IDate born);
-      olav.Facts.Create(FactTypeID.Birth, null, born, new Place("Oslo"));
+      olav.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("1901"), new Place("Oslo"));
       _module.Add("Unrelated", "Kari Dahl");
       _module.Add("Unrelated", "Per Aas");
 

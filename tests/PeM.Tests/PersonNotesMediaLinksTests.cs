@@ -29,8 +29,7 @@ namespace PeM.Tests
       _bottom = Find<PeopleDetailsBottomView>(_module.MainWorkspace);
     }
 
-    private static T Find<T>(Control parent) where T : Control =>
-      parent as T ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+    private static T Find<T>(Control parent) where T : Control => ModuleHarness.Find<T>(parent);
 
     private static void Click(ToolStrip strip, string name) => ((ToolStripButton)strip.Items[name]).PerformClick();
 

@@ -28,8 +28,7 @@ namespace PeM.Tests
       _panel = Find<PeopleCollectionPersonInfoView>(_module.MainWorkspace);
     }
 
-    private static T Find<T>(Control parent) where T : Control =>
-      parent as T ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+    private static T Find<T>(Control parent) where T : Control => ModuleHarness.Find<T>(parent);
 
     private string Shown(string label) => _panel.Controls[label].Text;
 
@@ -48,7 +47,7 @@ namespace PeM.Tests
 
       Assert.Equal("Per", Shown("nameLabel"));
       Assert.Equal("Grandchild of \nAnna Berg", Shown("relationshipLabel"));
-      _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(family[0], false)), _module.Root, PublicationScope.Global);
+      _module.Select(family[0]);
       Assert.Equal("Anna Berg", Shown("nameLabel"));
       Assert.Equal("Home person", Shown("relationshipLabel"));
     }
@@ -59,7 +58,7 @@ namespace PeM.Tests
       IPerson[] family = AddFamily();
       Assert.Equal(family[0].ID, _module.Tree.HomePerson);
 
-      _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(family[1], false)), _module.Root, PublicationScope.Global);
+      _module.Select(family[1]);
       _module.Root.Commands["People_SetAsHome"].Execute();
       Assert.Equal(family[1].ID, _module.Tree.HomePerson);
       Assert.Equal("Home person", Shown("relationshipLabel"));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using MyFamily.Shared;
@@ -35,18 +34,13 @@ namespace PeM.Tests
     /// <summary>The pane of this kind, in front of the right-bottom workspace.</summary>
     private Control Shown<T>() where T : Control => All(_layout).OfType<T>().Single(c => c.Parent.Controls[0] == c);
 
-    private static IDate Parse(string text)
-    {
-      IDate date;
-      Date.TryParse(text, out date);
-      return date;
-    }
+    private static IDate Parse(string text) => ModuleHarness.Date(text);
 
-    private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    private static IEnumerable<Control> All(Control parent) => ModuleHarness.All(parent);
 
     private void Timeline(IPerson person)
     {
-      _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(person, false)), _module.Root, PublicationScope.Global);
+      _module.Select(person);
       _module.Root.Commands["People_ViewPerson_Timeline"].Execute();
     }
 
@@ -91,7 +85,7 @@ namespace PeM.Tests
         ((AddFactDialog)form).FactType = _module.Tree.FactTypes.Get(FactTypeID.Residence);
         form.DialogResult = DialogResult.OK;
       };
-      typeof(PeopleDetailsView).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_layout, new object[] { new Message(), Keys.F4 });
+      ModuleHarness.Press(_layout, Keys.F4);
       Assert.Equal(1, dialogs);
       Assert.Equal(FactTypeID.Residence, ((PeopleDetailsEditFactView)Shown<PeopleDetailsEditFactView>()).Presenter.Fact.Type.ID);
     }

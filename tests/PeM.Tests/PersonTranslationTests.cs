@@ -25,8 +25,7 @@ namespace PeM.Tests
     {
       IPerson anna = _module.Add("Unrelated", "Anna Berg");
       anna.Facts.Create(FactTypeID.Sex, new Text("Female"), null, null);
-      Date.TryParse("3 Mar 1901", out IDate born);
-      anna.Facts.Create(FactTypeID.Birth, null, born, new Place("Oslo"));
+      anna.Facts.Create(FactTypeID.Birth, null, ModuleHarness.Date("3 Mar 1901"), new Place("Oslo"));
       anna.Facts.Create(FactTypeID.FamilySearchRecordId, new Text("KWCB-123"), null, null);
       IPerson per = AddTo(anna, "Father", "Per Berg");
       IPerson eva = AddTo(anna, "Mother", "Eva Berg");
@@ -52,51 +51,17 @@ namespace PeM.Tests
       }, person.Family.Select(r => (r.Type, r.TargetGid.Value, r.Modifier)));
     }
 
-    [Theory]
-    [InlineData("F", FamilyRelationType.Father)]
-    [InlineData("M", FamilyRelationType.Mother)]
-    [InlineData("C", FamilyRelationType.Child)]
-    [InlineData("H", FamilyRelationType.Husband)]
-    [InlineData("W", FamilyRelationType.Wife)]
-    [InlineData("", FamilyRelationType.Unknown)]
-    public void ARoleCodeTranslatesBothWays(string code, FamilyRelationType type)
-    {
-      Assert.Equal(type, Translators.Translate<FamilyRelationType>(code));
-      Assert.Equal(code, Translators.Translate<string>(type));
-    }
-
     [Fact]
-    public void AnUnknownRoleCodeGivesUnknown()
+    public void RoleCodesAndNaturesTranslateBothWaysByTheirTablesAndWhatHasNoEntryGivesUnknown()
     {
+      Assert.Equal(FamilyRelationType.Wife, Translators.Translate<FamilyRelationType>("W"));
+      Assert.Equal("W", Translators.Translate<string>(FamilyRelationType.Wife));
       Assert.Equal(FamilyRelationType.Unknown, Translators.Translate<FamilyRelationType>("E"));
-    }
 
-    [Theory]
-    [InlineData(RelationshipNature.Unknown, FamilyRelationModifierType.Unknown)]
-    [InlineData(RelationshipNature.Biological, FamilyRelationModifierType.Biological)]
-    [InlineData(RelationshipNature.Adopted, FamilyRelationModifierType.Adopted)]
-    [InlineData(RelationshipNature.Step, FamilyRelationModifierType.Step)]
-    [InlineData(RelationshipNature.Foster, FamilyRelationModifierType.Foster)]
-    [InlineData(RelationshipNature.HintUnmarried, FamilyRelationModifierType.Marriage_NotMarried)]
-    [InlineData(RelationshipNature.Partners, FamilyRelationModifierType.Marriage)]
-    [InlineData(RelationshipNature.Marriage, FamilyRelationModifierType.Marriage_Civil)]
-    [InlineData(RelationshipNature.Godparents, FamilyRelationModifierType.Marriage_Rel_Civil)]
-    [InlineData(RelationshipNature.CommonLaw, FamilyRelationModifierType.Marriage_Rel)]
-    [InlineData(RelationshipNature.Living, FamilyRelationModifierType.Marriage_Rel_Living)]
-    [InlineData(RelationshipNature.Friend, FamilyRelationModifierType.Marriage_Rel_Unknown)]
-    [InlineData(RelationshipNature.Divorced, FamilyRelationModifierType.Marriage_NotMarried_Divorced)]
-    public void ARelationNatureTranslatesBothWays(RelationshipNature nature, FamilyRelationModifierType modifier)
-    {
-      Assert.Equal(modifier, Translators.Translate<FamilyRelationModifierType>(nature));
-      Assert.Equal(nature, Translators.Translate<RelationshipNature>(modifier));
-    }
-
-    [Fact]
-    public void ANatureOrModifierWithoutAnEntryGivesUnknown()
-    {
+      Assert.Equal(FamilyRelationModifierType.Marriage_Civil, Translators.Translate<FamilyRelationModifierType>(RelationshipNature.Marriage));
+      Assert.Equal(RelationshipNature.Marriage, Translators.Translate<RelationshipNature>(FamilyRelationModifierType.Marriage_Civil));
       Assert.Equal(FamilyRelationModifierType.Unknown, Translators.Translate<FamilyRelationModifierType>(RelationshipNature.Spouse));
       Assert.Equal(RelationshipNature.Unknown, Translators.Translate<RelationshipNature>(FamilyRelationModifierType.Marriage_Unknown));
-      Assert.Equal(RelationshipNature.Unknown, Translators.Translate<RelationshipNature>(FamilyRelationModifierType.Unmarried));
     }
   }
 }

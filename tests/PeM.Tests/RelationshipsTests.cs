@@ -40,14 +40,13 @@ namespace PeM.Tests
       _commands = sender as RelationshipCommands ?? _commands;
     }
 
-    private void Select(IPerson person) =>
-      _module.Root.EventTopics["PersonSelected"].Fire(this, new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(person, false)), _module.Root, PublicationScope.Global);
+    private void Select(IPerson person) => _module.Select(person);
 
     private T Get<T>(string name) where T : Control => All(_module.MainWorkspace).OfType<T>().Single(c => c.Name == name);
 
     private DataGridView Relatives => All(_module.MainWorkspace).OfType<PeopleDetailsRelationshipView>().Single().Controls.OfType<DataGridView>().Single();
 
-    private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    private static IEnumerable<Control> All(Control parent) => ModuleHarness.All(parent);
 
     private void ShowRelationships()
     {
@@ -91,7 +90,7 @@ namespace PeM.Tests
       Pick(_nils);
       CheckBox preferred = Get<CheckBox>("chkPreferredSpouse");
       Assert.False(preferred.Checked);
-      typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(preferred, new object[] { EventArgs.Empty });
+      ModuleHarness.Click(preferred);
 
       Assert.Same(_nils, _anna.Spouse);
       Assert.Equal(new[] { _anna, _nils }, FamilyPanelCouple());
