@@ -36,6 +36,7 @@ namespace PeM.Tests
       IRelationship couple = anna.GetRelationships(false).Single();
       Assert.Equal(new[] { anna, olav }, new[] { couple.Primary, couple.Secondary });
       Assert.Empty(couple.GetChildren(false));
+      Assert.Empty(((DataGridView)_module.MainWorkspace.Controls.Find("dataGridViewChildren", true).Single()).Rows);
     }
 
     [Fact]

@@ -40,14 +40,6 @@ namespace PeM.Tests
     }
 
     [Fact]
-    public void ACancelledChildLeavesNoRowInThePanel()
-    {
-      _module.Answer = form => form.DialogResult = DialogResult.Cancel;
-      _module.Root.Commands["People_AddChild"].Execute();
-      Assert.Empty(Children);
-    }
-
-    [Fact]
     public void TheChildrenGridPicksNobodyWhileThePersonLayoutIsInFront()
     {
       Add("Child", "Kari Berg", null);
