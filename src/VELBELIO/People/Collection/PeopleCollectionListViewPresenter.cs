@@ -22,8 +22,6 @@ namespace VELBELIO.People.Collection
 
 		public PersonSortOrder SortOrder => PersonSortOrder.FamilyName;
 
-		public DisplayedIndexData DisplayedData => DisplayedIndexData.Lifespan;
-
 		private IDataService Data => WorkItem.Services.Get<IDataService>(true);
 
 		private List<PersonID> Bookmarks => WorkItem.Services.Get<IVelbelioDatabaseNext>(true).DbSettingsManager.Bookmarks;
@@ -52,16 +50,10 @@ namespace VELBELIO.People.Collection
 			View.Refresh();
 		}
 
-		/// <summary>The row's name, then the birth and death text that DisplayedData asks for.</summary>
-		public string RowText(IPerson person)
-		{
-			List<string> parts = new List<string> { PersonListControl.NameText(person) };
-			if (DisplayedData == DisplayedIndexData.Birth || DisplayedData == DisplayedIndexData.Lifespan)
-				parts.Add(FactText(GlobalStrings.IndexBorn, person.Birth));
-			if (DisplayedData == DisplayedIndexData.Death || DisplayedData == DisplayedIndexData.Lifespan)
-				parts.Add(FactText(GlobalStrings.IndexDied, person.Death));
-			return string.Join("   ", parts.Where(part => part.Length > 0));
-		}
+		/// <summary>The row's name, then the birth and death text (the index shows the lifespan).</summary>
+		public string RowText(IPerson person) =>
+			string.Join("   ", new[] { PersonListControl.NameText(person), FactText(GlobalStrings.IndexBorn, person.Birth), FactText(GlobalStrings.IndexDied, person.Death) }
+				.Where(part => part.Length > 0));
 
 		/// <summary>Moves to the first row whose name starts with the text typed.</summary>
 		public void FindName(string text)

@@ -142,10 +142,6 @@ namespace VELBELIO.People.Collection
 
 		public void OnHideView() => TreeViewModel.OnPeopleWorkspaceDeactivating();
 
-		public void Invalidate(bool invalidateChildren) => base.Invalidate(invalidateChildren);
-
-		public new void Invalidate() => base.Invalidate();
-
 		/// <summary>The hint services are online servers, offline here: there are no hints to show.</summary>
 		public void ShowHints(IPerson person, int records, int trees) { }
 

@@ -16,12 +16,15 @@ namespace VELBELIO.People.Details
 
     public bool IsViewActive => Visible && Parent != null;
 
-    public void DisplayMedia(IFact fact)
+    public void DisplayMedia(IFact fact) => ShowThumbnails(_thumbnails, fact);
+
+    /// <summary>The thumbnails of the owner's media (a fact's or a couple's).</summary>
+    internal static void ShowThumbnails(FlowLayoutPanel thumbnails, object owner)
     {
-      _thumbnails.Controls.Clear();
-      if (fact is IMediaContainer container)
+      thumbnails.Controls.Clear();
+      if (owner is IMediaContainer container)
         foreach (IMedia media in container.Media)
-          _thumbnails.Controls.Add(new PictureBox { Image = media.Thumbnail, Size = new System.Drawing.Size(64, 64), SizeMode = PictureBoxSizeMode.Zoom });
+          thumbnails.Controls.Add(new PictureBox { Image = media.Thumbnail, Size = new System.Drawing.Size(64, 64), SizeMode = PictureBoxSizeMode.Zoom });
     }
   }
 }

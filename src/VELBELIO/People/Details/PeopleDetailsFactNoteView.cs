@@ -32,18 +32,25 @@ namespace VELBELIO.People.Details
 
     private void SaveNote()
     {
-      INoteCollection notes = (_fact as INoteContainer)?.Notes;
+      if (SaveNote(_fact, _text.Text))
+        WorkItem.EventTopics["FactChanged"].Fire(this, new VELBELIO.Shared.EventArgs<IFact>(_fact), WorkItem, PublicationScope.Global);
+    }
+
+    /// <summary>Keeps the text as the owner's first note, as one undoable change; false when nothing changed.</summary>
+    internal static bool SaveNote(object owner, string text)
+    {
+      INoteCollection notes = (owner as INoteContainer)?.Notes;
       INote note = notes?.FirstOrDefault();
-      if (notes == null || _text.Text == (note?.Text ?? string.Empty))
-        return;
+      if (notes == null || text == (note?.Text ?? string.Empty))
+        return false;
       using (new CommandBoundary("Edit note"))
       {
         if (note == null)
-          notes.Add(new VelbelioNote(_fact, _text.Text));
+          notes.Add(new VelbelioNote(owner, text));
         else
-          note.Text = _text.Text;
+          note.Text = text;
       }
-      WorkItem.EventTopics["FactChanged"].Fire(this, new VELBELIO.Shared.EventArgs<IFact>(_fact), WorkItem, PublicationScope.Global);
+      return true;
     }
   }
 }

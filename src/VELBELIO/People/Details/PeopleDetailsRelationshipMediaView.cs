@@ -14,12 +14,6 @@ namespace VELBELIO.People.Details
       Controls.Add(_thumbnails);
     }
 
-    public void DisplayMedia(IRelationship relationship)
-    {
-      _thumbnails.Controls.Clear();
-      if (relationship is IMediaContainer container)
-        foreach (IMedia media in container.Media)
-          _thumbnails.Controls.Add(new PictureBox { Image = media.Thumbnail, Size = new System.Drawing.Size(64, 64), SizeMode = PictureBoxSizeMode.Zoom });
-    }
+    public void DisplayMedia(IRelationship relationship) => PeopleDetailsFactMediaView.ShowThumbnails(_thumbnails, relationship);
   }
 }

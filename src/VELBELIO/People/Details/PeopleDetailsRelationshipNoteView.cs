@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using VELBELIO.Data;
-using VELBELIO.Shared.Commands;
 
 namespace VELBELIO.People.Details
 {
@@ -17,7 +15,7 @@ namespace VELBELIO.People.Details
     public PeopleDetailsRelationshipNoteView()
     {
       Controls.Add(_text);
-      _text.LostFocus += (sender, e) => SaveNote();
+      _text.LostFocus += (sender, e) => PeopleDetailsFactNoteView.SaveNote(_relationship, _text.Text);
     }
 
     public void DisplayNote(IRelationship rel, bool force)
@@ -25,21 +23,6 @@ namespace VELBELIO.People.Details
       _relationship = rel;
       _text.Text = (rel as INoteContainer)?.Notes.FirstOrDefault()?.Text ?? string.Empty;
       _text.ReadOnly = !(rel is INoteContainer);
-    }
-
-    private void SaveNote()
-    {
-      INoteCollection notes = (_relationship as INoteContainer)?.Notes;
-      INote note = notes?.FirstOrDefault();
-      if (notes == null || _text.Text == (note?.Text ?? string.Empty))
-        return;
-      using (new CommandBoundary("Edit note"))
-      {
-        if (note == null)
-          notes.Add(new VelbelioNote(_relationship, _text.Text));
-        else
-          note.Text = _text.Text;
-      }
     }
   }
 }
