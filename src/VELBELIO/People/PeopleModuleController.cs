@@ -148,27 +148,13 @@ namespace VELBELIO.People
     [CommandHandler("People_AddFather")]
     public void OnAddFather(object sender, System.EventArgs e)
     {
-      AddPerson(Sex.Male, (data, selected, person) =>
-      {
-        IRelationship parents = selected.GetPreferredParents();
-        if (parents != null && parents.Primary == null)
-          parents.AddPartner(person);
-        else
-          data.CreateRelationship(person, null).AddChild(selected);
-      });
+      AddPerson(Sex.Male, RelationshipCommands.LinkFather);
     }
 
     [CommandHandler("People_AddMother")]
     public void OnAddMother(object sender, System.EventArgs e)
     {
-      AddPerson(Sex.Female, (data, selected, person) =>
-      {
-        IRelationship parents = selected.GetPreferredParents();
-        if (parents != null && parents.Secondary == null)
-          parents.AddPartner(person);
-        else
-          data.CreateRelationship(null, person).AddChild(selected);
-      });
+      AddPerson(Sex.Female, RelationshipCommands.LinkMother);
     }
 
     [CommandHandler("People_AddSpouse")]
@@ -176,24 +162,13 @@ namespace VELBELIO.People
     {
       IPerson selected = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
       Sex sex = selected?.Sex == Sex.Male ? Sex.Female : selected?.Sex == Sex.Female ? Sex.Male : Sex.Unknown;
-      AddPerson(sex, (data, spouse, person) =>
-      {
-        if (spouse.Sex == Sex.Female)
-          data.CreateRelationship(person, spouse);
-        else
-          data.CreateRelationship(spouse, person);
-      });
+      AddPerson(sex, RelationshipCommands.LinkSpouse);
     }
 
     [CommandHandler("People_AddChild")]
     public void OnAddChild(object sender, System.EventArgs e)
     {
-      AddPerson(Sex.Unknown, (data, parent, person) =>
-      {
-        IRelationship family = parent.GetPreferredRelationship()
-          ?? (parent.Sex == Sex.Female ? data.CreateRelationship(null, parent) : data.CreateRelationship(parent, null));
-        family.AddChild(person);
-      });
+      AddPerson(Sex.Unknown, RelationshipCommands.LinkChild);
     }
 
     [CommandHandler("People_AddUnrelated")]
@@ -242,7 +217,7 @@ namespace VELBELIO.People
     /// them in the edit-person dialog. OK keeps the person, who becomes the selected person;
     /// Cancel takes back the whole addition. With nobody selected, a linked kind does nothing.
     /// </summary>
-    private void AddPerson(Sex sex, System.Action<IDataService, IPerson, IPerson> link)
+    private void AddPerson(Sex sex, System.Func<IDataService, IPerson, IPerson, IRelationship> link)
     {
       IPerson selected = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
       if (link != null && selected == null)

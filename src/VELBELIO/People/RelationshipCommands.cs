@@ -38,7 +38,19 @@ namespace VELBELIO.People
     public void OnPersonSubSelected(object sender, EventArgs<FamilyInfo> e) => _picked = e.Data;
 
     [CommandHandler("People_AttachFather")]
-    public void OnAttachFather(object sender, EventArgs e) => Attach((data, selected, person) =>
+    public void OnAttachFather(object sender, EventArgs e) => Attach(LinkFather);
+
+    [CommandHandler("People_AttachMother")]
+    public void OnAttachMother(object sender, EventArgs e) => Attach(LinkMother);
+
+    [CommandHandler("People_AttachSpouse")]
+    public void OnAttachSpouse(object sender, EventArgs e) => Attach(LinkSpouse);
+
+    [CommandHandler("People_AttachChild")]
+    public void OnAttachChild(object sender, EventArgs e) => Attach(LinkChild);
+
+    /// <summary>The person becomes the father of the selected person: the parents' free place, else a new couple.</summary>
+    internal static IRelationship LinkFather(IDataService data, IPerson selected, IPerson person)
     {
       IRelationship parents = selected.GetPreferredParents();
       if (parents != null && parents.Primary == null)
@@ -46,10 +58,9 @@ namespace VELBELIO.People
       else
         (parents = data.CreateRelationship(person, null)).AddChild(selected);
       return parents;
-    });
+    }
 
-    [CommandHandler("People_AttachMother")]
-    public void OnAttachMother(object sender, EventArgs e) => Attach((data, selected, person) =>
+    internal static IRelationship LinkMother(IDataService data, IPerson selected, IPerson person)
     {
       IRelationship parents = selected.GetPreferredParents();
       if (parents != null && parents.Secondary == null)
@@ -57,20 +68,20 @@ namespace VELBELIO.People
       else
         (parents = data.CreateRelationship(null, person)).AddChild(selected);
       return parents;
-    });
+    }
 
-    [CommandHandler("People_AttachSpouse")]
-    public void OnAttachSpouse(object sender, EventArgs e) => Attach((data, selected, person) =>
-      selected.Sex == Sex.Female || person.Sex == Sex.Male ? data.CreateRelationship(person, selected) : data.CreateRelationship(selected, person));
+    /// <summary>A new couple of the two; the selected person comes second when a woman or when the other is a man.</summary>
+    internal static IRelationship LinkSpouse(IDataService data, IPerson selected, IPerson person) =>
+      selected.Sex == Sex.Female || person.Sex == Sex.Male ? data.CreateRelationship(person, selected) : data.CreateRelationship(selected, person);
 
-    [CommandHandler("People_AttachChild")]
-    public void OnAttachChild(object sender, EventArgs e) => Attach((data, selected, person) =>
+    /// <summary>The person becomes a child of the selected person's preferred couple (a new one when there is none).</summary>
+    internal static IRelationship LinkChild(IDataService data, IPerson selected, IPerson person)
     {
       IRelationship family = selected.GetPreferredRelationship()
         ?? (selected.Sex == Sex.Female ? data.CreateRelationship(null, selected) : data.CreateRelationship(selected, null));
       family.AddChild(person);
       return family;
-    });
+    }
 
     /// <summary>Unlinks the person picked in the family panel from the family shown, after asking.</summary>
     [CommandHandler("People_DetachPerson")]
