@@ -40,6 +40,19 @@ namespace VELBELIO.People.Details
       return dialog.DialogResult == DialogResult.OK ? dialog.FactType : null;
     }
 
+    /// <summary>
+    /// F4: asks for a type; the person gets a new, empty fact of it as one undoable change. Null
+    /// with nobody selected, a read-only tree or Cancel.
+    /// </summary>
+    public static IFact AddFact(Microsoft.Practices.CompositeUI.WorkItem workItem, IDataService data, IPerson person)
+    {
+      IFactType type = person == null || data.IsReadOnly ? null : Ask(workItem, data.FactTypes);
+      if (type == null)
+        return null;
+      using (new VELBELIO.Shared.Commands.CommandBoundary("Add fact"))
+        return person.Facts.Create(type.ID, null, null, null);
+    }
+
     /// <summary>The type picked.</summary>
     public IFactType FactType
     {

@@ -24,15 +24,9 @@ namespace VELBELIO.People.Details
     /// <summary>Asks for a type; the person gets a new, empty fact of it.</summary>
     public void AddFact()
     {
-      if (Person == null || DBManager.IsReadOnly)
-        return;
-      IFactType type = AddFactDialog.Ask(WorkItem, DBManager.FactTypes);
-      if (type == null)
-        return;
-      IFact fact;
-      using (new CommandBoundary("Add fact"))
-        fact = Person.Facts.Create(type.ID, null, null, null);
-      Fire("PersonFactAdded", new VELBELIO.Shared.EventArgs<IFact>(fact));
+      IFact fact = AddFactDialog.AddFact(WorkItem, DBManager, Person);
+      if (fact != null)
+        Fire("PersonFactAdded", new VELBELIO.Shared.EventArgs<IFact>(fact));
     }
 
     public void DeleteFact(IFact fact)

@@ -5,7 +5,6 @@ using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.SmartClient.Library;
 using VELBELIO.Shared;
-using VELBELIO.Shared.Commands;
 
 namespace VELBELIO.People.Details
 {
@@ -91,15 +90,9 @@ namespace VELBELIO.People.Details
     /// <summary>F4: asks for a type; the person gets a new, empty fact of it.</summary>
     public void AddFact()
     {
-      if (Person == null || DBManager.IsReadOnly)
-        return;
-      IFactType type = AddFactDialog.Ask(WorkItem, DBManager.FactTypes);
-      if (type == null)
-        return;
-      IFact fact;
-      using (new CommandBoundary("Add fact"))
-        fact = Person.Facts.Create(type.ID, null, null, null);
-      Fire("PersonFactAdded", new EventArgs<IFact>(fact));
+      IFact fact = AddFactDialog.AddFact(WorkItem, DBManager, Person);
+      if (fact != null)
+        Fire("PersonFactAdded", new EventArgs<IFact>(fact));
     }
 
     [EventSubscription("PersonSelected", ThreadOption.UserInterface)]
