@@ -1,9 +1,3 @@
-namespace MyFamily.Shared.Data
-{
-  /// <summary>Placeholder: the namespace is imported, nothing in it is used yet.</summary>
-  internal static class NamespacePlaceholder { }
-}
-
 namespace TaldaTor.Shared
 {
   /// <summary>Placeholder: the twin of MyFamily.Shared, whose types the module imports globally.</summary>

@@ -206,44 +206,10 @@ namespace VELBELIO.Data
     public string GetAutoReferenceNumber() => _number.ToString();
 
     /// <summary>Takes the person off the couple; the person stays in the tree.</summary>
-    public void RemovePartner(IPerson person)
-    {
-      VelbelioPerson partner = (VelbelioPerson)person;
-      bool primary = Primary == person;
-      if (primary)
-        Primary = null;
-      else if (Secondary == person)
-        Secondary = null;
-      else
-        return;
-      int index = partner.Relationships.IndexOf(this);
-      partner.Relationships.Remove(this);
-      _commandManager.Record(() =>
-      {
-        partner.Relationships.Insert(index, this);
-        if (primary)
-          Primary = partner;
-        else
-          Secondary = partner;
-      });
-    }
+    public void RemovePartner(IPerson person) => ReplacePerson((VelbelioPerson)person, null);
 
     /// <summary>Takes the child link of the person out of the family; the person stays in the tree.</summary>
-    public void RemoveChild(IPerson person)
-    {
-      IChild link = _children.FirstOrDefault(c => c.Person == person);
-      if (link == null)
-        return;
-      VelbelioPerson child = (VelbelioPerson)person;
-      int index = _children.IndexOf(link), parentIndex = child.Parents.IndexOf(this);
-      _children.Remove(link);
-      child.Parents.Remove(this);
-      _commandManager.Record(() =>
-      {
-        _children.Insert(index, link);
-        child.Parents.Insert(parentIndex, this);
-      });
-    }
+    public void RemoveChild(IPerson person) => ReplacePerson((VelbelioPerson)person, null);
 
     public IChild AddChild(IPerson person)
     {

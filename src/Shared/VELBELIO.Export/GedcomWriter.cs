@@ -206,7 +206,7 @@ namespace VELBELIO.Export
       }
     }
 
-    /// <summary>Writes "level tag value"; a level above 0 with no value and no tag of its own is left out.</summary>
+    /// <summary>Writes "level tag value"; a line of level 2 or deeper with no value is left out.</summary>
     private void Line(int level, string tag, string value)
     {
       if (level > 1 && string.IsNullOrEmpty(value))

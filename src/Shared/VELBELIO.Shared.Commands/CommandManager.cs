@@ -10,7 +10,6 @@ namespace VELBELIO.Shared.Commands
   public class CommandManager
   {
     private readonly List<Action> _undoActions = new List<Action>();
-    private readonly Stack<string> _commandNames = new Stack<string>();
     private bool _undoing;
 
     /// <summary>The manager of the tree opened last; the command scopes record into it.</summary>
@@ -31,9 +30,6 @@ namespace VELBELIO.Shared.Commands
 
       internal int Position { get; }
     }
-
-    /// <summary>The name of the innermost open command scope, or null.</summary>
-    public string CurrentCommandName => _commandNames.Count > 0 ? _commandNames.Peek() : null;
 
     public Bookmark GetBookmark() => new Bookmark(_undoActions.Count);
 
@@ -62,27 +58,17 @@ namespace VELBELIO.Shared.Commands
         _undoing = false;
       }
     }
-
-    internal void BeginCommand(string name) => _commandNames.Push(name);
-
-    internal void EndCommand() => _commandNames.Pop();
   }
 
-  /// <summary>A named scope around changes that belong to one command.</summary>
+  /// <summary>A named scope around changes that belong to one command; the name only labels the code.</summary>
   public class CommandBoundary : IDisposable
   {
-    private CommandManager _manager;
-
     public CommandBoundary(string name)
     {
-      _manager = CommandManager.Current;
-      _manager?.BeginCommand(name);
     }
 
     public void Dispose()
     {
-      _manager?.EndCommand();
-      _manager = null;
     }
   }
 }

@@ -99,7 +99,7 @@ namespace VELBELIO.UI.Common
     public Size Enlarge(float scaleX, float scaleY)
     {
       Size before = Size;
-      Size = new Size((int)(0.5 + Width * scaleX), (int)(0.5 + Height * scaleY));
+      VELBELIO.Shared.EoteUtils.ScaleWH(this, scaleX, scaleY);
       return before;
     }
 
