@@ -40,32 +40,10 @@ namespace VELBELIO.Data
 
     public INoteCollection Notes { get; } = new VelbelioNoteCollection();
 
-    /// <summary>A name's surname is its last word, or the words between slashes ("Anna /Berg/").</summary>
-    public string Surname
-    {
-      get
-      {
-        string text = Text ?? string.Empty;
-        int slash = text.IndexOf('/');
-        if (slash >= 0)
-          return text.Substring(slash + 1).Split('/')[0].Trim();
-        int space = text.Trim().LastIndexOf(' ');
-        return space < 0 ? string.Empty : text.Trim().Substring(space + 1);
-      }
-    }
+    /// <summary>A name's parts as PersonName reads them: the surname is its last word, or the words between slashes ("Anna /Berg/").</summary>
+    public string Surname => new PersonName(Text).Surname;
 
-    public string GivenNames
-    {
-      get
-      {
-        string text = (Text ?? string.Empty).Trim();
-        int slash = text.IndexOf('/');
-        if (slash >= 0)
-          return text.Substring(0, slash).Trim();
-        int space = text.LastIndexOf(' ');
-        return space < 0 ? text : text.Substring(0, space);
-      }
-    }
+    public string GivenNames => new PersonName(Text).GivenNames;
 
     public string ToString(string format) => ToString(format, null);
 

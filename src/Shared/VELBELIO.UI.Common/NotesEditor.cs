@@ -38,12 +38,13 @@ namespace VELBELIO.UI.Common
       ShowType();
     }
 
-    public NoteOwner Owner { get; private set; }
-
     /// <summary>The person's note of the type shown, or null.</summary>
     public INote ActiveNote => (_person as INoteContainer)?.Notes.FirstOrDefault(n => n.Type == _type);
 
-    public void InitNotesEditor(NoteOwner owner) => Owner = owner;
+    /// <summary>The editor edits a person's notes whatever the owner kind.</summary>
+    public void InitNotesEditor(NoteOwner owner)
+    {
+    }
 
     public void DisplayNote(IPerson person, NoteType type)
     {
