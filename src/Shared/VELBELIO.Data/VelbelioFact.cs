@@ -59,7 +59,7 @@ namespace VELBELIO.Data
     }
 
     /// <summary>A name shows as "given names surname"; other facts as their text.</summary>
-    public override string ToString() => Type.ID == FactTypeID.Name ? (GivenNames + " " + Surname).Trim() : Text ?? string.Empty;
+    public override string ToString() => Type.ID == FactTypeID.Name ? new PersonName(Text).ToString() : Text ?? string.Empty;
   }
 
   /// <summary>The facts of one person or relationship.</summary>
