@@ -139,7 +139,10 @@ namespace VELBELIO.Data
 
       public FactTypeBehaviors Info { get; }
 
-      public override string ToString() => ID == FactTypeID.AutomatedRecordIdentifier || ID == FactTypeID.AutomatedRecordIdentifierUnion ? "Reference number" : ID.ToString();
+      /// <summary>The type's words: "Reference number", "Alternate name", "Birth".</summary>
+      public override string ToString() => ID == FactTypeID.AutomatedRecordIdentifier || ID == FactTypeID.AutomatedRecordIdentifierUnion
+        ? "Reference number"
+        : System.Text.RegularExpressions.Regex.Replace(ID.ToString(), "(?<=[a-z])([A-Z])", m => " " + m.Value.ToLowerInvariant());
     }
   }
 }
