@@ -105,6 +105,8 @@ namespace PeM.Tests
       Assert.Equal("Bergen", _anna.Birth.Place.Name);
       Assert.Equal(new[] { "Birth" }, _told);
       Assert.Equal("Bergen", Row(1)[2]);
+      Control panel = All(_module.MainWorkspace).OfType<VELBELIO.People.Collection.PeopleCollectionFamilyPanel>().Single();
+      Assert.Equal("Bergen", ModuleHarness.Field<Label>(panel, "labelSpouse1BirthPlace").Text);
       _module.Tree.CommandManager.Undo(bookmark, true);
       Assert.Equal("Oslo", _anna.Birth.Place.Name);
     }

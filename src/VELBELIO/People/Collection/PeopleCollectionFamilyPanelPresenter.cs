@@ -64,6 +64,16 @@ namespace VELBELIO.People.Collection
             View.ReloadPeople();
         }
 
+        /// <summary>A name or fact edited in the other layout shows at once.</summary>
+        [EventSubscription("FactChanged", ThreadOption.UserInterface)]
+        [EventSubscription("PersonNameChanged", ThreadOption.UserInterface)]
+        [EventSubscription("PersonFactAdded", ThreadOption.UserInterface)]
+        [EventSubscription("PersonFactDeleted", ThreadOption.UserInterface)]
+        public void OnFactChanged(object sender, System.EventArgs e)
+        {
+            View.ReloadPeople();
+        }
+
         /// <summary>Ctrl+Shift+2 enlarges the family panel, or reduces it again.</summary>
         [EventSubscription("PersonPanelDoEnlarge", ThreadOption.UserInterface)]
         public void OnPersonPanelDoEnlarge(object sender, EventArgs<PeopleEnlargedPanels> e)
