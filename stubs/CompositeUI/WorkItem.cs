@@ -47,6 +47,8 @@ namespace Microsoft.Practices.CompositeUI
 
     public event EventHandler Activated;
 
+    public event EventHandler Deactivated;
+
     public void Activate()
     {
       if (Status == WorkItemStatus.Active) return;
@@ -60,6 +62,7 @@ namespace Microsoft.Practices.CompositeUI
       if (Status != WorkItemStatus.Active) return;
       Status = WorkItemStatus.Inactive;
       Services.Get<IWorkItemActivationService>()?.ChangeStatus(this);
+      Deactivated?.Invoke(this, EventArgs.Empty);
     }
 
     public virtual void Run() { }

@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Practices.SmartClient.Library;
 using MyFamily.Shared.Interfaces;
 using PedigreeTreeLibrary.ViewModel;
 using PedigreeTreeLibrary.ViewModel.PopupData;
 using VELBELIO.People.Collection;
 using Xunit;
+using Rect = System.Windows.Rect;
 
 namespace PeM.Tests
 {
@@ -59,6 +62,65 @@ namespace PeM.Tests
 
       Chart.SetMaxGen(1);
       Assert.Single(tree.Generations);
+    }
+
+    [Fact]
+    public void FollowsAttachDeleteAndMerge()
+    {
+      IPerson olav = _module.Add("Unrelated", "Olav Berg");
+      IPerson kari = _module.Add("Unrelated", "Kari Berg");
+      IPerson anna = _module.Add("Mother", "Anna Berg");
+      PedigreeTreeViewModel tree = Chart.TreeViewModel;
+      _module.Select(kari);
+      _module.Answer = form =>
+      {
+        ((FindPersonDialog)form).PersonList.SelectedPerson = olav;
+        form.DialogResult = DialogResult.OK;
+      };
+      _module.Root.Commands["People_AttachFather"].Execute();
+      Assert.Equal(new[] { "Olav Berg", "Anna Berg" }, Slots(tree.Generations[1]));
+
+      // What Yes to People > Delete Person runs.
+      ControlledWorkItem<DeletePersonController> delete = _module.Root.WorkItems.AddNew<ControlledWorkItem<DeletePersonController>>();
+      delete.Controller.Person = anna;
+      delete.Run();
+      Assert.Equal(new[] { "Olav Berg", "+" }, Slots(tree.Generations[1]));
+
+      // People > Merge People keeps a second Olav and merges Kari's father into him.
+      IPerson kept = _module.Add("Unrelated", "Olav Berg");
+      _module.Select(kari);
+      _module.Root.State["SelectedPerson"] = kept;
+      _module.Answer = form =>
+      {
+        ((FindPersonDialog)form).PersonList.SelectedPerson = olav;
+        form.DialogResult = DialogResult.OK;
+        _module.Answer = merge => merge.DialogResult = DialogResult.OK;
+      };
+      _module.Root.Commands["People_MergePeople"].Execute();
+      Assert.Equal(new[] { "Kari Berg" }, Slots(tree.Generations[0]));
+      Assert.Same(kept, tree.Generations[1].Persons[0].VELBELIOPerson);
+    }
+
+    [Fact]
+    public void DrawsLinesFromAPersonToTheirParentsSlotsAndMovesThemInPlace()
+    {
+      _module.Add("Unrelated", "Kari Berg");
+      PedigreeTreeViewModel tree = Chart.TreeViewModel;
+      Chart.SetPedGenValue(2);
+      var rects = new Dictionary<Generation, List<Rect>>
+      {
+        [tree.Generations[0]] = new List<Rect> { new Rect(0, 40, 100, 20) },
+        [tree.Generations[1]] = new List<Rect> { new Rect(140, 0, 100, 20), new Rect(140, 80, 100, 20) }
+      };
+
+      tree.DrawLines(rects);
+      Assert.Equal(new[] { "141,10 121,10", "121,10 121,50", "141,90 121,90", "121,90 121,10", "121,50 100,50" },
+        tree.Lines.Select(l => $"{l.X1},{l.Y1} {l.X2},{l.Y2}"));
+
+      rects[tree.Generations[1]][1] = new Rect(140, 100, 100, 20);
+      tree.DrawLines(rects);
+      Assert.Equal(new[] { "141,10 121,10", "121,10 121,50", "141,110 121,110", "121,110 121,10", "121,50 100,50" },
+        tree.Lines.Select(l => $"{l.X1},{l.Y1} {l.X2},{l.Y2}"));
     }
 
     [Fact]

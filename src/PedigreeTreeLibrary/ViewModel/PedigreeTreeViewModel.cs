@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows;
 using MyFamily.Shared.Interfaces;
 using PedigreeTreeLibrary.ViewModel.PopupData;
 using VELBELIO.Shared.ViewModels;
@@ -15,6 +17,11 @@ namespace PedigreeTreeLibrary.ViewModel
     public class PedigreeTreeViewModel : ViewModelBase
     {
         private Person _selectedPerson;
+
+        /// <summary>
+        /// Holds the place in Lines of the next connector line; DrawLines sets it back to 0.
+        /// </summary>
+        private int lineIndex = 0;
 
         public PedigreeTreeViewModel()
         {
@@ -180,6 +187,116 @@ namespace PedigreeTreeLibrary.ViewModel
         public void NavigateToStickyNotesView(PersonID personId)
         {
             StickyNotesRequested?.Invoke(personId);
+        }
+
+        /// <summary>
+        /// Draws the connector lines from the rects of the nodes, one list per generation in slot
+        /// order: node i of a generation, when it holds a person, is joined to slots 2i and 2i + 1
+        /// of the next. The first pass after Build makes the lines into Lines; later passes move
+        /// those same lines in place.
+        /// </summary>
+        public void DrawLines(IDictionary<Generation, List<Rect>> rects)
+        {
+            lineIndex = 0;
+            for (int index = 1; index < Generations.Count; index++)
+            {
+                if (!rects.TryGetValue(Generations[index - 1], out var children) || !rects.TryGetValue(Generations[index], out var parents))
+                {
+                    continue;
+                }
+                for (int i = 0; i < children.Count && 2 * i + 1 < parents.Count; i++)
+                {
+                    if (Generations[index - 1].Persons[i].VELBELIOPerson != null)
+                    {
+                        UpdateLines(children[i], Tuple.Create(parents[2 * i], parents[2 * i + 1]));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        ///     This method make lines for nodes.
+        /// </summary>
+        /// <param name="leftRect">Left node</param> 
+        /// <param name="rightRects">Right node</param> 
+        /// <returns>List of line</returns> 
+        private static List<NodeLine> MakeLines(Rect leftRect, Tuple<Rect, Rect> rightRects)
+        {
+            var result = new List<NodeLine>();
+
+            // The connector starts 1 unit inside the father's left edge, at his vertical centre.
+            var x_father = rightRects.Item1.Left + 1;
+            var y_father = rightRects.Item1.Top + 0.5 * rightRects.Item1.Height;
+
+            // Horizontal gap between the right edge of the person's box and the left edge of the
+            // father's box. Example: person Right = 200, father Left = 230 gives field = 30, which
+            // is over 10, so the wide layout is used.
+            var field = rightRects.Item1.Left - leftRect.Right;
+
+            // Vertical offset from the father's box to the mother's box. Each mother line is the
+            // matching father line shifted down by this amount, so Item1 must be the father and
+            // Item2 the mother.
+            var diff = rightRects.Item2.Top - rightRects.Item1.Top;
+
+            // For a gap wider than 10 the connectors step through a vertical spine at mid-gap.
+            // Otherwise the parents' boxes are treated as sitting above the person, and the lines
+            // drop from the person's horizontal centre.
+            if (field > 10)
+            {
+                // With field = 30, temp_x = 15, so the spine stands 15 units left of x_father.
+                var temp_x = 0.5 * (field);
+                var x_right = leftRect.Right;
+                var y_right = leftRect.Top + 0.5 * leftRect.Height;
+                result.Add(new NodeLine(x_father, y_father, x_father - temp_x, y_father));
+                result.Add(new NodeLine(x_father - temp_x, y_father, x_father - temp_x, y_right));
+                var y_mother = y_father + diff;
+                // Entries 2 and 3 reuse the X values of entries 0 and 1, so they must be added in
+                // this order. Moving an Add would make result[0] or result[1] point at the wrong
+                // line.
+                result.Add(new NodeLine(result[0].X1, y_mother, result[0].X2, y_mother));
+                // This line runs back up the spine from the mother's level to the father's level
+                // (result[1].Y1 is y_father).
+                result.Add(new NodeLine(result[1].X1, y_mother, result[1].X2, result[1].Y1));
+                result.Add(new NodeLine(x_father - temp_x, y_right, x_right, y_right));
+            }
+            else
+            {
+                var x_right = leftRect.Left + leftRect.Width * 0.5;
+                // The target Y is half a box height above the person's box, not the box centre.
+                // Example: Top = 100, Height = 40 gives y_right = 80.
+                var y_right = leftRect.Top - leftRect.Height * 0.5;
+                result.Add(new NodeLine(x_father, y_father, x_right, y_father));
+                result.Add(new NodeLine(x_right, y_father, x_right, y_right));
+                var y_mother = y_father + diff;
+                result.Add(new NodeLine(result[0].X1, y_mother, result[0].X2, y_mother));
+                // Closes at result[1].Y2 (y_right). The wide branch closes at Y1 instead.
+                result.Add(new NodeLine(result[1].X1, y_mother, result[1].X2, result[1].Y2));
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        ///     This method moves the lines of a node and its parents' slots in place, from
+        ///     lineIndex; lines not made yet (the first pass after Build) are added.
+        /// </summary>
+        /// <param name="leftRect">Left node</param> 
+        /// <param name="rightRects">Right node</param> 
+        /// <returns>void</returns> 
+        private void UpdateLines(Rect leftRect, Tuple<Rect, Rect> rightRects)
+        {
+            foreach (var line in MakeLines(leftRect, rightRects))
+            {
+                if (lineIndex < Lines.Count)
+                {
+                    Lines[lineIndex] = line;
+                }
+                else
+                {
+                    Lines.Add(line);
+                }
+                lineIndex++;
+            }
         }
 
         /// <summary>The People workspace is being left: open popups close.</summary>

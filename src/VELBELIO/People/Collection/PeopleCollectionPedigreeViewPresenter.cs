@@ -49,6 +49,71 @@ namespace VELBELIO.People.Collection
 			View.UpdatePersonName((e as EventArgs<IPerson>)?.Data);
 		}
 
+		/// <summary>
+		/// A person deleted or merged away leaves the chart: it is built anew from the selected
+		/// person when that person was its root, else rebuilt from its root.
+		/// </summary>
+		[EventSubscription("PersonDeleted", ThreadOption.UserInterface)]
+		public void OnPersonDeleted(object sender, EventArgs<IPerson> e)
+		{
+			if (e.Data == View.RootPerson)
+			{
+				View.SelectNewPerson(SelectedPerson);
+			}
+			else
+			{
+				View.UpdateTree(0);
+			}
+		}
+
+		/// <summary>People attached, detached or merged show at once.</summary>
+		[EventSubscription("Relationship_Updated", ThreadOption.UserInterface)]
+		[EventSubscription("GlobalRefresh", ThreadOption.UserInterface)]
+		public void OnRelationshipUpdated(object sender, System.EventArgs e)
+		{
+			View.UpdateTree(0);
+		}
+
+		/// <summary>A sex, birth or death edited in a layout shows on its node at once.</summary>
+		[EventSubscription("FactChanged", ThreadOption.UserInterface)]
+		[EventSubscription("PersonFactAdded", ThreadOption.UserInterface)]
+		[EventSubscription("PersonFactDeleted", ThreadOption.UserInterface)]
+		public void OnFactChanged(object sender, System.EventArgs e)
+		{
+			IFact fact = (e as EventArgs<IFact>)?.Data;
+			if (fact?.Type.ID == FactTypeID.Sex)
+			{
+				View.SelectedPersonSexChanged(SelectedPerson);
+			}
+			else
+			{
+				View.PreferredPersonFactChanged(fact);
+			}
+		}
+
+		/// <summary>The Family layout shown again redraws the chart; left, it closes the node popups.</summary>
+		public override void OnBuiltUp(string id)
+		{
+			WorkItem.Activated += WorkItem_Activated;
+			WorkItem.Deactivated += WorkItem_Deactivated;
+		}
+
+		public override void OnTearingDown()
+		{
+			WorkItem.Activated -= WorkItem_Activated;
+			WorkItem.Deactivated -= WorkItem_Deactivated;
+		}
+
+		private void WorkItem_Activated(object sender, System.EventArgs e)
+		{
+			View.OnShowView();
+		}
+
+		private void WorkItem_Deactivated(object sender, System.EventArgs e)
+		{
+			View.OnHideView();
+		}
+
 		/// <summary>Publishes the person picked in the chart as the selected person.</summary>
 		public void SelectPerson(IPerson person)
 		{
