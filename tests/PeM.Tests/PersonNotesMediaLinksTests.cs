@@ -72,6 +72,28 @@ namespace PeM.Tests
     }
 
     [Fact]
+    public void TheNotesTabFollowsAPersonAddedOrPickedInTheIndexWhileThePersonLayoutShows()
+    {
+      IPerson anna = _module.Add("Unrelated", "Anna Berg");
+      _module.Root.Commands["People_ViewPerson"].Execute();
+      IPerson olav = _module.Add("Unrelated", "Olav Berg");
+      NotesEditor editor = Type(Find<NotesEditor>(_bottom), "Fisherman");
+      _module.Answer = form =>
+      {
+        ((FindPersonDialog)form).PersonList.SelectedPerson = anna;
+        form.DialogResult = DialogResult.OK;
+      };
+      _module.Root.Commands["People_PersonIndex"].Execute();
+      Type(editor, "Born on the farm");
+
+      Assert.Contains("Fisherman", ((INoteContainer)olav).Notes.Single().Text);
+      Assert.Contains("Born on the farm", ((INoteContainer)anna).Notes.Single().Text);
+      _module.Root.Commands["People_ViewFamily"].Execute();
+      _module.Root.Commands["People_ViewPerson"].Execute();
+      Assert.Equal("Born on the farm", editor.Controls["noteText"].Text.Trim());
+    }
+
+    [Fact]
     public void EachNoteChangeIsOneUndoableStepAndEachTypeKeepsItsOwnNote()
     {
       IPerson anna = _module.Add("Unrelated", "Anna Berg");

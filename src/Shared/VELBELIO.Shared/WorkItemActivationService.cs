@@ -3,7 +3,8 @@ using Microsoft.Practices.CompositeUI;
 namespace VELBELIO.Shared
 {
   /// <summary>
-  /// Keeps one WorkItem active at a time: activating one deactivates the one before.
+  /// Keeps one line of WorkItems active: activating one deactivates the one before and its parents,
+  /// up to the first that is the new one or one of its parents, which stay active.
   /// </summary>
   public class WorkItemActivationService : IWorkItemActivationService
   {
@@ -15,13 +16,27 @@ namespace VELBELIO.Shared
       {
         WorkItem previous = ActiveWorkItem;
         ActiveWorkItem = workItem;
-        if (previous != null && previous != workItem)
+        for (; previous != null && !IsSelfOrParent(previous, workItem); previous = previous.Parent)
+        {
           previous.Deactivate();
+        }
       }
       else if (ActiveWorkItem == workItem)
       {
         ActiveWorkItem = null;
       }
+    }
+
+    private static bool IsSelfOrParent(WorkItem item, WorkItem workItem)
+    {
+      for (; workItem != null; workItem = workItem.Parent)
+      {
+        if (workItem == item)
+        {
+          return true;
+        }
+      }
+      return false;
     }
   }
 }

@@ -100,9 +100,11 @@ namespace VELBELIO.People.Details
 			IPerson person = WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson;
 			if (ActiveBottomView == ActiveBottomView.WebLinks && person != null)
 				_webLinksView.DisplayPersonWebLinks(person);
-			WorkItem active = ((WorkItemActivationService)WorkItem.Services.Get<IWorkItemActivationService>())?.ActiveWorkItem;
-			if (active != null && active != WorkItem && active.Parent == WorkItem)
+			if (WorkItem.Status == WorkItemStatus.Active)
+			{
+				WorkItem.Deactivate();
 				WorkItem.Activate();
+			}
 		}
 
 		[EventSubscription("PersonNoteSelected", ThreadOption.UserInterface)]
