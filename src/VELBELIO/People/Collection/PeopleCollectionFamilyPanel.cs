@@ -483,7 +483,7 @@ namespace VELBELIO.People.Collection
                 return;
             menu.Items.Clear();
             foreach (IRelationship couple in couples)
-                menu.Items.Add(text(couple), null, (s, a) => _presenter.SubSelect(new FamilyInfo { FocusPerson = focus ?? couple.Primary ?? couple.Secondary, Union = couple }));
+                menu.Items.Add(text(couple).Replace("&", "&&"), null, (s, a) => _presenter.SubSelect(new FamilyInfo { FocusPerson = focus ?? couple.Primary ?? couple.Secondary, Union = couple }));
             menu.Show(control, location);
         }
 
