@@ -168,6 +168,8 @@ namespace PeM.Tests
       typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Grid, new object[] { new KeyEventArgs(Keys.Delete) });
       Assert.Equal(new[] { first }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
       Assert.Equal(new[] { "Residence", "Residence", "Residence" }, _told);
+      Assert.Same(first, Grid.CurrentRow.Tag);
+      Assert.Same(first, ((PeopleDetailsEditFactView)Pane).Presenter.Fact);
     }
 
     [Fact]
@@ -182,6 +184,7 @@ namespace PeM.Tests
       Menu("mergeDuplicateFactsToolStripMenuItem");
       Assert.Equal(new[] { kept }, _anna.Facts.Where(f => f.Type.ID == FactTypeID.Residence));
       Assert.Equal("Census 1910", ((ICitationContainer)kept).Citations.Single().ToString());
+      Assert.Equal("Sources (1)", All(Pane).OfType<TabButtonWithCount>().First().Text);
     }
   }
 }

@@ -208,6 +208,7 @@ namespace VELBELIO.People.Details
         }
       foreach (IFact duplicate in duplicates)
         Fire("PersonFactDeleted", new VELBELIO.Shared.EventArgs<IFact>(duplicate));
+      Told(Fact);
     }
 
     /// <summary>Takes off the link to the online person: the record id fact goes.</summary>

@@ -143,7 +143,12 @@ namespace VELBELIO.People.Details
     private void Grid_KeyDown(object sender, KeyEventArgs e)
     {
       if (e.KeyCode == Keys.Delete && _grid.CurrentRow?.Tag is IFact fact && !_presenter.DBManager.IsReadOnly)
+      {
+        int index = _grid.CurrentRow.Index;
         _presenter.DeleteFact(fact);
+        Select(row => row.Index == System.Math.Min(index, _grid.Rows.Count - 1));
+        RowSelected();
+      }
     }
   }
 }
