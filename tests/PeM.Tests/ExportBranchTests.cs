@@ -116,7 +116,7 @@ namespace PeM.Tests
 
       Assert.Equal(new[] { "0 @I1@ INDI", "1 NAME Anna /Berg/", "1 NOTE Born on the farm", "2 CONT in Oslo" },
         Records(string.Join("\r\n", Export(new GedcomOptions(), anna)))["@I1@"]);
-      Assert.Equal(new[] { "1 OBJE", "2 FILE anna.png" },
+      Assert.Equal(new[] { "1 OBJE", "2 FILE anna.png", "3 FORM png" },
         Records(string.Join("\r\n", Export(new GedcomOptions { IncludeMedia = true }, anna)))["@I1@"].Skip(4));
     }
 

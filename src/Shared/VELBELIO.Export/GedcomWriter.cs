@@ -185,8 +185,8 @@ namespace VELBELIO.Export
 
     /// <summary>
     /// The notes (NOTE, a line more each as CONT) and, by IncludeMedia, the media file references
-    /// (OBJE with FILE) of a person or couple. The tree marks no note or media private, so
-    /// IncludePrivateNotes and IncludePrivateMedia leave nothing out.
+    /// (OBJE with FILE, and FORM from the file's extension) of a person or couple. The tree marks
+    /// no note or media private, so IncludePrivateNotes and IncludePrivateMedia leave nothing out.
     /// </summary>
     private void WriteNotesAndMedia(IFactContainer owner)
     {
@@ -201,8 +201,10 @@ namespace VELBELIO.Export
         return;
       foreach (IMedia media in (owner as IMediaContainer)?.Media ?? Enumerable.Empty<IMedia>())
       {
+        string file = (media as VELBELIO.Data.VelbelioMedia)?.FileName ?? media.ToString();
         Line(1, "OBJE", null);
-        Line(2, "FILE", (media as VELBELIO.Data.VelbelioMedia)?.FileName ?? media.ToString());
+        Line(2, "FILE", file);
+        Line(3, "FORM", Path.GetExtension(file).TrimStart('.').ToLowerInvariant());
       }
     }
 
