@@ -4,13 +4,13 @@ using System.Windows.Forms;
 
 namespace VELBELIO.Shell
 {
-  internal static class Program
-  {
-    [STAThread]
-    private static void Main()
+    internal static class Program
     {
-      Application.EnableVisualStyles();
-      Application.Run(new ShellForm());
+        [STAThread]
+        private static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new ShellForm());
+        }
     }
-  }
 }

@@ -5,69 +5,76 @@ using Microsoft.Practices.ObjectBuilder;
 
 namespace Microsoft.Practices.SmartClient.Library
 {
-  /// <summary>Base of the presenters: the builder injects WorkItem, then the view sets View.</summary>
-  public abstract class Presenter<TView> : IDisposable, IBuilderAware
-  {
-    private TView view;
-    private bool disposed;
-
-    /// <summary>Stores the view, then calls OnViewSet.</summary>
-    public TView View
+    /// <summary>Base of the presenters: the builder injects WorkItem, then the view sets View.</summary>
+    public abstract class Presenter<TView> : IDisposable, IBuilderAware
     {
-      get { return view; }
-      set
-      {
-        view = value;
-        OnViewSet();
-      }
+        private TView view;
+        private bool disposed;
+
+        /// <summary>Stores the view, then calls OnViewSet.</summary>
+        public TView View
+        {
+            get { return view; }
+            set
+            {
+                view = value;
+                OnViewSet();
+            }
+        }
+
+        [ServiceDependency]
+        public WorkItem WorkItem { get; set; }
+
+        protected virtual void OnViewSet() { }
+
+        public virtual void OnBuiltUp(string id) { }
+
+        public virtual void OnTearingDown() { }
+
+        /// <summary>Calls Dispose(true) once.</summary>
+        public void Dispose()
+        {
+            if (disposed)
+            {
+                return;
+            }
+
+            disposed = true;
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing) { }
     }
 
-    [ServiceDependency]
-    public WorkItem WorkItem { get; set; }
-
-    protected virtual void OnViewSet() { }
-
-    public virtual void OnBuiltUp(string id) { }
-
-    public virtual void OnTearingDown() { }
-
-    /// <summary>Calls Dispose(true) once.</summary>
-    public void Dispose()
+    /// <summary>Base of the controllers that ControlledWorkItem builds and runs.</summary>
+    public abstract class WorkItemController
     {
-      if (disposed) return;
-      disposed = true;
-      Dispose(true);
-      GC.SuppressFinalize(this);
+        [ServiceDependency]
+        public WorkItem WorkItem { get; set; }
+
+        public virtual void Run() { }
     }
 
-    protected virtual void Dispose(bool disposing) { }
-  }
-
-  /// <summary>Base of the controllers that ControlledWorkItem builds and runs.</summary>
-  public abstract class WorkItemController
-  {
-    [ServiceDependency]
-    public WorkItem WorkItem { get; set; }
-
-    public virtual void Run() { }
-  }
-
-  /// <summary>A WorkItem whose controller is built into it when it is added to its parent, and run by Run.</summary>
-  public class ControlledWorkItem<TController> : WorkItem where TController : WorkItemController
-  {
-    public TController Controller { get; private set; }
-
-    protected override void OnInitialized()
+    /// <summary>A WorkItem whose controller is built into it when it is added to its parent, and run by Run.</summary>
+    public class ControlledWorkItem<TController> : WorkItem where TController : WorkItemController
     {
-      base.OnInitialized();
-      Controller = Items.AddNew<TController>();
-    }
+        public TController Controller { get; private set; }
 
-    public override void Run() => Controller.Run();
-  }
+        protected override void OnInitialized()
+        {
+            base.OnInitialized();
+            Controller = Items.AddNew<TController>();
+        }
+
+        public override void Run()
+        {
+            Controller.Run();
+        }
+    }
 }
 
 namespace Microsoft.Practices.SmartClient.Library.Commands
 {
-  public interface ICommand : System.Windows.Input.ICommand { }
+    public interface ICommand : System.Windows.Input.ICommand { }
 }

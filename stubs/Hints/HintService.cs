@@ -11,22 +11,30 @@ using VELBELIO.Shared.Services;
 
 namespace VELBELIO.Services.Hints
 {
-  public class HintService : IHintService
-  {
-    private readonly Dictionary<(HintProvider, PersonID), Hint> _hints = new Dictionary<(HintProvider, PersonID), Hint>();
-
-    public IEnumerable<HintProvider> EnabledHintProviders => _hints.Keys.Select(k => k.Item1).Distinct().ToList();
-
-    public event EventHandler<HintProvider> IsEnabledChanged;
-
-    public Task<Hint> GetHintAsync(HintProvider provider, IPerson person, HintPriority priority, HintRequestSource source, bool refresh) =>
-      Task.FromResult(_hints.TryGetValue((provider, person.ID), out Hint hint) ? hint : null);
-
-    /// <summary>Gives the person the provider's hint, which enables that provider.</summary>
-    public void SetHint(HintProvider provider, PersonID person, Hint hint)
+    public class HintService : IHintService
     {
-      _hints[(provider, person)] = hint;
-      IsEnabledChanged?.Invoke(this, provider);
+        private readonly Dictionary<(HintProvider, PersonID), Hint> _hints = new Dictionary<(HintProvider, PersonID), Hint>();
+
+        public IEnumerable<HintProvider> EnabledHintProviders
+        {
+            get
+            {
+                return _hints.Keys.Select(k => k.Item1).Distinct().ToList();
+            }
+        }
+
+        public event EventHandler<HintProvider> IsEnabledChanged;
+
+        public Task<Hint> GetHintAsync(HintProvider provider, IPerson person, HintPriority priority, HintRequestSource source, bool refresh)
+        {
+            return Task.FromResult(_hints.TryGetValue((provider, person.ID), out Hint hint) ? hint : null);
+        }
+
+        /// <summary>Gives the person the provider's hint, which enables that provider.</summary>
+        public void SetHint(HintProvider provider, PersonID person, Hint hint)
+        {
+            _hints[(provider, person)] = hint;
+            IsEnabledChanged?.Invoke(this, provider);
+        }
     }
-  }
 }

@@ -4,30 +4,30 @@ using System;
 
 namespace Telerik.WinControls
 {
-  /// <summary>Data of one step of a pinch-zoom gesture.</summary>
-  public class ZoomGestureEventArgs : EventArgs
-  {
-    public ZoomGestureEventArgs(bool isBegin, bool isEnd, double zoomFactor)
+    /// <summary>Data of one step of a pinch-zoom gesture.</summary>
+    public class ZoomGestureEventArgs : EventArgs
     {
-      IsBegin = isBegin;
-      IsEnd = isEnd;
-      ZoomFactor = zoomFactor;
-    }
+        public ZoomGestureEventArgs(bool isBegin, bool isEnd, double zoomFactor)
+        {
+            IsBegin = isBegin;
+            IsEnd = isEnd;
+            ZoomFactor = zoomFactor;
+        }
 
-    public bool IsBegin { get; }
-    public bool IsEnd { get; }
-    public double ZoomFactor { get; }
-  }
+        public bool IsBegin { get; }
+        public bool IsEnd { get; }
+        public double ZoomFactor { get; }
+    }
 }
 
 namespace Telerik.WinControls.UI
 {
-  /// <summary>Placeholder: the namespace is imported, nothing in it is used.</summary>
-  internal static class NamespacePlaceholder { }
+    /// <summary>Placeholder: the namespace is imported, nothing in it is used.</summary>
+    internal static class NamespacePlaceholder { }
 }
 
 namespace Telerik.WinControls.UI.Docking
 {
-  /// <summary>Placeholder: the namespace is imported, nothing in it is used.</summary>
-  internal static class NamespacePlaceholder { }
+    /// <summary>Placeholder: the namespace is imported, nothing in it is used.</summary>
+    internal static class NamespacePlaceholder { }
 }

@@ -18,38 +18,79 @@ namespace PedigreeTreeLibrary.ViewModel
             Width = double.NaN;
         }
 
-        public static Thickness kDefaultMargin => new Thickness(0, 0, 40, 0);
+        public static Thickness kDefaultMargin
+        {
+            get
+            {
+                return new Thickness(0, 0, 40, 0);
+            }
+        }
 
         public IList<Person> Persons { get; } = new ObservableCollection<Person>();
 
         public Thickness Margin
         {
-            get => Get<object>() is Thickness margin ? margin : kDefaultMargin;
-            set => Set<object>(value);
+            get
+            {
+                return Get<object>() is Thickness margin ? margin : kDefaultMargin;
+            }
+
+            set
+            {
+                Set<object>(value);
+            }
         }
 
         public double Width
         {
-            get => Get<double>();
-            set => Set(value);
+            get
+            {
+                return Get<double>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public Layout PersonLayout
         {
-            get => Get<Layout>();
-            set => Set(value);
+            get
+            {
+                return Get<Layout>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public bool IsHidden
         {
-            get => Get<bool>();
-            set => Set(value);
+            get
+            {
+                return Get<bool>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public bool IsLastDisplay
         {
-            get => Get<bool>();
-            set => Set(value);
+            get
+            {
+                return Get<bool>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
     }
 }

@@ -52,25 +52,52 @@ namespace PedigreeTreeLibrary.ViewModel
 
         public int GenerationValue
         {
-            get => Get<int>();
-            set => Set(value);
+            get
+            {
+                return Get<int>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public int MaxGenerationValue
         {
-            get => Get<int>();
-            set => Set(value);
+            get
+            {
+                return Get<int>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public bool SmallNodeMode
         {
-            get => Get<bool>();
-            set => Set(value);
+            get
+            {
+                return Get<bool>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public IPopupActionHandler PopupActionHandler { get; set; }
 
-        public bool CanOpenFSHints => PopupActionHandler?.CanOpenFSHints == true;
+        public bool CanOpenFSHints
+        {
+            get
+            {
+                return PopupActionHandler?.CanOpenFSHints == true;
+            }
+        }
 
         public RelayCommand<Person> MoveRootCommand { get; }
 
@@ -82,7 +109,11 @@ namespace PedigreeTreeLibrary.ViewModel
         /// </summary>
         public Person SelectedPerson
         {
-            get => _selectedPerson;
+            get
+            {
+                return _selectedPerson;
+            }
+
             set
             {
                 if (value?.VELBELIOPerson == null)

@@ -35,34 +35,80 @@ namespace PedigreeTreeLibrary.ViewModel
         /// <summary>
         /// An empty slot whose child is a person shows "+": that parent can be added.
         /// </summary>
-        public bool CanAdd => VELBELIOPerson == null && Child?.VELBELIOPerson != null;
+        public bool CanAdd
+        {
+            get
+            {
+                return VELBELIOPerson == null && Child?.VELBELIOPerson != null;
+            }
+        }
 
-        public string Name => VELBELIOPerson?.ToString("ls");
+        public string Name
+        {
+            get
+            {
+                return VELBELIOPerson?.ToString("ls");
+            }
+        }
 
-        public Sex Sex => VELBELIOPerson?.Sex ?? ParentSex;
+        public Sex Sex
+        {
+            get
+            {
+                return VELBELIOPerson?.Sex ?? ParentSex;
+            }
+        }
 
         public int StickyNoteCount
         {
-            get => Get<int>();
-            set => Set(value);
+            get
+            {
+                return Get<int>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public int UnreadStickyNoteCount
         {
-            get => Get<int>();
-            set => Set(value);
+            get
+            {
+                return Get<int>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public double Height
         {
-            get => Get<double>();
-            set => Set(value);
+            get
+            {
+                return Get<double>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         public bool IsSelected
         {
-            get => Get<bool>();
-            set => Set(value);
+            get
+            {
+                return Get<bool>();
+            }
+
+            set
+            {
+                Set(value);
+            }
         }
 
         /// <summary>Set by the node control showing this slot: runs its "+".</summary>

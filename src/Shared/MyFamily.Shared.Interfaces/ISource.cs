@@ -2,29 +2,29 @@ using System.Collections.Generic;
 
 namespace MyFamily.Shared.Interfaces
 {
-  /// <summary>Anything that cites sources: a fact.</summary>
-  public interface ICitationContainer
-  {
-    ICollection<object> Citations { get; }
-  }
+    /// <summary>Anything that cites sources: a fact.</summary>
+    public interface ICitationContainer
+    {
+        ICollection<object> Citations { get; }
+    }
 
-  /// <summary>A master source of the tree.</summary>
-  public interface IMasterSource
-  {
-    SourceID ID { get; }
+    /// <summary>A master source of the tree.</summary>
+    public interface IMasterSource
+    {
+        SourceID ID { get; }
 
-    string Title { get; }
+        string Title { get; }
 
-    string Author { get; }
+        string Author { get; }
 
-    string CallNumber { get; }
+        string CallNumber { get; }
 
-    string Comment { get; }
+        string Comment { get; }
 
-    string PublishDate { get; }
+        string PublishDate { get; }
 
-    string PublisherLocation { get; }
+        string PublisherLocation { get; }
 
-    string PublisherName { get; }
-  }
+        string PublisherName { get; }
+    }
 }

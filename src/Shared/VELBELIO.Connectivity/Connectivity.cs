@@ -2,21 +2,21 @@ using System;
 
 namespace VELBELIO.Connectivity
 {
-  public enum ConnectionState
-  {
-    Unknown,
-    Connected
-  }
+    public enum ConnectionState
+    {
+        Unknown,
+        Connected
+    }
 
-  /// <summary>Tells whether the program is online.</summary>
-  public interface IConnectionManager
-  {
-    ConnectionState ConnectionState { get; }
-  }
+    /// <summary>Tells whether the program is online.</summary>
+    public interface IConnectionManager
+    {
+        ConnectionState ConnectionState { get; }
+    }
 
-  /// <summary>The payload of ConnectivityChanged.</summary>
-  public class ConnectionStateChangedEventArgs : EventArgs
-  {
-    public ConnectionState CurrentState;
-  }
+    /// <summary>The payload of ConnectivityChanged.</summary>
+    public class ConnectionStateChangedEventArgs : EventArgs
+    {
+        public ConnectionState CurrentState;
+    }
 }

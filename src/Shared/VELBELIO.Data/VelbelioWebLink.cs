@@ -3,40 +3,43 @@ using VELBELIO.Shared.Commands;
 
 namespace VELBELIO.Data
 {
-  /// <summary>A web link kept in memory; changing its title or address can be undone.</summary>
-  public class VelbelioWebLink : IWebLink
-  {
-    private string _title;
-    private string _address;
-
-    public VelbelioWebLink(string title, string address)
+    /// <summary>A web link kept in memory; changing its title or address can be undone.</summary>
+    public class VelbelioWebLink : IWebLink
     {
-      _title = title;
-      _address = address;
-    }
+        private string _title;
+        private string _address;
 
-    public string Title
-    {
-      get { return _title; }
-      set
-      {
-        string old = _title;
-        _title = value;
-        CommandManager.Current?.Record(() => _title = old);
-      }
-    }
+        public VelbelioWebLink(string title, string address)
+        {
+            _title = title;
+            _address = address;
+        }
 
-    public string Address
-    {
-      get { return _address; }
-      set
-      {
-        string old = _address;
-        _address = value;
-        CommandManager.Current?.Record(() => _address = old);
-      }
-    }
+        public string Title
+        {
+            get { return _title; }
+            set
+            {
+                string old = _title;
+                _title = value;
+                CommandManager.Current?.Record(() => _title = old);
+            }
+        }
 
-    public override string ToString() => Title;
-  }
+        public string Address
+        {
+            get { return _address; }
+            set
+            {
+                string old = _address;
+                _address = value;
+                CommandManager.Current?.Record(() => _address = old);
+            }
+        }
+
+        public override string ToString()
+        {
+            return Title;
+        }
+    }
 }

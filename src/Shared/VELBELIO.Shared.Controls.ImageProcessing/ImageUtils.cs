@@ -3,9 +3,12 @@ using MyFamily.Shared.Interfaces;
 
 namespace VELBELIO.Shared.Controls.ImageProcessing
 {
-  public static class ImageUtils
-  {
-    /// <summary>The picture of a media item, or null when there is none.</summary>
-    public static Image GetMediaImage(IMedia media) => media?.Thumbnail;
-  }
+    public static class ImageUtils
+    {
+        /// <summary>The picture of a media item, or null when there is none.</summary>
+        public static Image GetMediaImage(IMedia media)
+        {
+            return media?.Thumbnail;
+        }
+    }
 }

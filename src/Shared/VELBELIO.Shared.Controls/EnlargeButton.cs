@@ -2,20 +2,20 @@ using System.Windows.Forms;
 
 namespace VELBELIO.Shared.Controls
 {
-  /// <summary>The toggle that enlarges a panel ("+") and reduces it again ("-").</summary>
-  public class EnlargeButton : CheckBox
-  {
-    public EnlargeButton()
+    /// <summary>The toggle that enlarges a panel ("+") and reduces it again ("-").</summary>
+    public class EnlargeButton : CheckBox
     {
-      Appearance = Appearance.Button;
-      TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-      Text = "+";
-    }
+        public EnlargeButton()
+        {
+            Appearance = Appearance.Button;
+            TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            Text = "+";
+        }
 
-    protected override void OnCheckedChanged(System.EventArgs e)
-    {
-      Text = Checked ? "-" : "+";
-      base.OnCheckedChanged(e);
+        protected override void OnCheckedChanged(System.EventArgs e)
+        {
+            Text = Checked ? "-" : "+";
+            base.OnCheckedChanged(e);
+        }
     }
-  }
 }

@@ -1,13 +1,13 @@
 namespace VELBELIO.Shared
 {
-  /// <summary>The payload of an event topic.</summary>
-  public class EventArgs<T> : System.EventArgs
-  {
-    public EventArgs(T data)
+    /// <summary>The payload of an event topic.</summary>
+    public class EventArgs<T> : System.EventArgs
     {
-      Data = data;
-    }
+        public EventArgs(T data)
+        {
+            Data = data;
+        }
 
-    public T Data { get; }
-  }
+        public T Data { get; }
+    }
 }

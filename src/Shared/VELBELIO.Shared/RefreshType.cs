@@ -1,9 +1,9 @@
 namespace VELBELIO.Shared
 {
-  /// <summary>What a global refresh is about (the payload of GlobalRefresh-style events).</summary>
-  public enum RefreshType
-  {
-    Notes,
-    PeopleInvalid
-  }
+    /// <summary>What a global refresh is about (the payload of GlobalRefresh-style events).</summary>
+    public enum RefreshType
+    {
+        Notes,
+        PeopleInvalid
+    }
 }

@@ -1,7 +1,7 @@
 namespace VELBELIO.UI.Models
 {
-  /// <summary>The program's exchange-model person, as it sends it to the online services.</summary>
-  public class Person : Ancestry.PersonModel.Person
-  {
-  }
+    /// <summary>The program's exchange-model person, as it sends it to the online services.</summary>
+    public class Person : Ancestry.PersonModel.Person
+    {
+    }
 }

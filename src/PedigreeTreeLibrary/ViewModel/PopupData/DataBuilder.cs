@@ -69,8 +69,15 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
 
         public PersonGroupItem SelectedColor
         {
-            get => _selectedColor as PersonGroupItem;
-            set => _selectedColor = value;
+            get
+            {
+                return _selectedColor as PersonGroupItem;
+            }
+
+            set
+            {
+                _selectedColor = value;
+            }
         }
     }
 

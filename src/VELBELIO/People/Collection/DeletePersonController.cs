@@ -32,18 +32,29 @@ namespace VELBELIO.People.Collection
                 data.People.Delete(Person);
                 next = next ?? data.People.Get(data.HomePerson);
                 if (home && next != null)
+                {
                     data.SetHomePerson(next.ID);
+                }
             }
             data.CurrentPerson = next?.ID ?? PersonID.None;
             WorkItem.RootWorkItem.State["SelectedPerson"] = next;
             Fire("PersonDeleted", new EventArgs<IPerson>(Person));
             if (home)
+            {
                 Fire("HomePersonChanged", new EventArgs<IPerson>(next));
+            }
+
             if (next != null)
+            {
                 Fire("PersonSelected", new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(next, false)));
+            }
+
             WorkItem.Terminate();
         }
 
-        private void Fire(string topic, System.EventArgs e) => WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+        private void Fire(string topic, System.EventArgs e)
+        {
+            WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+        }
     }
 }

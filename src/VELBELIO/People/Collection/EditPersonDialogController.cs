@@ -26,7 +26,10 @@ namespace VELBELIO.People.Collection
         public IFactContainer FactContainer;
 
         /// <summary>How the dialog was closed.</summary>
-        public DialogResult DialogResult => _dialog.DialogResult;
+        public DialogResult DialogResult
+        {
+            get { return _dialog.DialogResult; }
+        }
 
         #endregion
 

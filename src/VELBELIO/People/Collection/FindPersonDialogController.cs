@@ -18,7 +18,10 @@ namespace VELBELIO.People.Collection
 			dialog.PersonList.SelectedPerson = Person;
 			WorkItem.Workspaces["ModalWindows"].Show(dialog);
 			if (dialog.DialogResult == DialogResult.OK && dialog.PersonList.SelectedPerson != null)
+			{
 				Person = dialog.PersonList.SelectedPerson;
+			}
+
 			WorkItem.Terminate();
 		}
 	}

@@ -1,7 +1,7 @@
 namespace VELBELIO.People.Collection
 {
-  /// <summary>The export-branch wizard, as its presenter sees it.</summary>
-  public interface IExportBranch
-  {
-  }
+    /// <summary>The export-branch wizard, as its presenter sees it.</summary>
+    public interface IExportBranch
+    {
+    }
 }

@@ -30,7 +30,9 @@ namespace VELBELIO.People.Collection
                 dialog.ShowPeople(Destination, source);
                 WorkItem.Workspaces["ModalWindows"].Show(dialog);
                 if (dialog.DialogResult == DialogResult.OK)
+                {
                     Merge(source, dialog.Actions);
+                }
             }
             WorkItem.Terminate();
         }
@@ -69,12 +71,20 @@ namespace VELBELIO.People.Collection
                 {
                     MergeAction action;
                     if (!actions.TryGetValue(fact, out action) || kept[fact] == null)
+                    {
                         action = MergeAction.Alternate;
+                    }
+
                     facts.Move(fact, Destination);
                     if (action != MergeAction.Alternate)
+                    {
                         facts.SetPreferred(fact);
+                    }
+
                     if (action == MergeAction.Replace)
+                    {
                         facts.Delete(kept[fact]);
+                    }
                 }
                 ICollection<IMedia> media = ((IMediaContainer)source).Media;
                 MoveAll(media, ((IMediaContainer)Destination).Media, m => media.Remove(m));
@@ -83,9 +93,15 @@ namespace VELBELIO.People.Collection
                 ICollection<IWebLink> links = ((IWebLinkContainer)source).WebLinks;
                 MoveAll(links, ((IWebLinkContainer)Destination).WebLinks, l => links.Remove(l));
                 if (Destination.Photo == null && source.Photo != null)
+                {
                     Destination.Photo = source.Photo;
+                }
+
                 if (data.HomePerson == source.ID)
+                {
                     data.SetHomePerson(Destination.ID);
+                }
+
                 data.People.MoveRelationships(source, Destination);
                 data.People.Delete(source);
             }
@@ -103,10 +119,15 @@ namespace VELBELIO.People.Collection
             {
                 remove(item);
                 if (!to.Contains(item))
+                {
                     to.Add(item);
+                }
             }
         }
 
-        private void Fire(string topic, System.EventArgs e) => WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+        private void Fire(string topic, System.EventArgs e)
+        {
+            WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+        }
     }
 }

@@ -29,7 +29,9 @@ namespace VELBELIO.People.Collection
                 int row = gridFacts.Rows.Add(fact.Type.ToString(), Value(kept), Value(fact));
                 gridFacts.Rows[row].Tag = fact;
                 if (kept == null)
+                {
                     NoAction(gridFacts.Rows[row]);
+                }
                 else
                 {
                     gridFacts.Rows[row].Cells[columnAction.Index].Value = MergeAction.Alternate.ToString();
@@ -37,7 +39,9 @@ namespace VELBELIO.People.Collection
                 }
             }
             foreach (IFact fact in destination.Facts.Except(paired))
+            {
                 NoAction(gridFacts.Rows[gridFacts.Rows.Add(fact.Type.ToString(), Value(fact), string.Empty)]);
+            }
         }
 
         private void NoAction(DataGridViewRow row)
@@ -48,15 +52,27 @@ namespace VELBELIO.People.Collection
         }
 
         /// <summary>The action chosen for each fact of the source that the destination also has.</summary>
-        public IDictionary<IFact, MergeAction> Actions => gridFacts.Rows.Cast<DataGridViewRow>()
-            .Where(r => r.Tag != null && r.Cells[columnAction.Index].Value != null)
-            .ToDictionary(r => (IFact)r.Tag, r => (MergeAction)Enum.Parse(typeof(MergeAction), (string)r.Cells[columnAction.Index].Value));
+        public IDictionary<IFact, MergeAction> Actions
+        {
+            get
+            {
+                return gridFacts.Rows.Cast<DataGridViewRow>()
+                    .Where(r => r.Tag != null && r.Cells[columnAction.Index].Value != null)
+                    .ToDictionary(r => (IFact)r.Tag, r => (MergeAction)Enum.Parse(typeof(MergeAction), (string)r.Cells[columnAction.Index].Value));
+            }
+        }
 
-        private static string Label(IPerson person) => person + " (" + person.GetAutoReferenceNumber() + ")";
+        private static string Label(IPerson person)
+        {
+            return person + " (" + person.GetAutoReferenceNumber() + ")";
+        }
 
         /// <summary>A name as the name; other facts as their date, place and description.</summary>
-        private static string Value(IFact fact) => fact == null ? string.Empty
-            : fact is IPersonName && fact.Type.ID == FactTypeID.Name ? fact.ToString()
-            : string.Join(", ", new[] { fact.ToString("d"), fact.ToString("p"), fact.ToString("t") }.Where(s => s.Length > 0));
+        private static string Value(IFact fact)
+        {
+            return fact == null ? string.Empty
+                : fact is IPersonName && fact.Type.ID == FactTypeID.Name ? fact.ToString()
+                : string.Join(", ", new[] { fact.ToString("d"), fact.ToString("p"), fact.ToString("t") }.Where(s => s.Length > 0));
+        }
     }
 }

@@ -81,49 +81,90 @@ namespace VELBELIO.People.Collection
 		/// <summary>The panel shown below the summary.</summary>
 		public NavViews ActiveViewType { get; private set; } = NavViews.Blank;
 
-		public void ShowFactsView() => ShowView(NavViews.Facts);
+		public void ShowFactsView()
+		{
+			ShowView(NavViews.Facts);
+		}
 
-		public void ShowPersonInfoView() => ShowView(NavViews.Blank);
+		public void ShowPersonInfoView()
+		{
+			ShowView(NavViews.Blank);
+		}
 
-		public void ShowNotesView() => ShowView(NavViews.Notes);
+		public void ShowNotesView()
+		{
+			ShowView(NavViews.Notes);
+		}
 
-		public void ShowWebLinksView() => ShowView(NavViews.WebLinks);
+		public void ShowWebLinksView()
+		{
+			ShowView(NavViews.WebLinks);
+		}
 
-		public void ShowMediaView() => ShowView(NavViews.Media);
+		public void ShowMediaView()
+		{
+			ShowView(NavViews.Media);
+		}
 
 		/// <summary>Tasks belong to another module, which has no view here.</summary>
-		public void ShowTaskView() => ShowView(NavViews.Tasks);
+		public void ShowTaskView()
+		{
+			ShowView(NavViews.Tasks);
+		}
 
 		[EventSubscription("PersonInfoCollectionShowHoverPanel", ThreadOption.UserInterface)]
-		public void OnShowHoverPanel(object sender, EventArgs<Tuple<IPerson, int, int, HintProvider>> e) =>
+		public void OnShowHoverPanel(object sender, EventArgs<Tuple<IPerson, int, int, HintProvider>> e)
+		{
 			ShowCard(sender, e.Data.Item1, e.Data.Item2, e.Data.Item3, e.Data.Item4 == HintProvider.Findmypast ? PopupType.Findmypast : PopupType.Hint);
+		}
 
 		[EventSubscription("PersonInfoCollectionHideHoverPanel", ThreadOption.UserInterface)]
-		public void OnHideHoverPanel(object sender, EventArgs e) => HideHoverPanel();
+		public void OnHideHoverPanel(object sender, EventArgs e)
+		{
+			HideHoverPanel();
+		}
 
 		[EventSubscription("PersonInfoCollectionShowFamilyHoverPanel", ThreadOption.UserInterface)]
-		public void OnShowFamilyHoverPanel(object sender, EventArgs<Tuple<IPerson, int, int, int?>> e) =>
+		public void OnShowFamilyHoverPanel(object sender, EventArgs<Tuple<IPerson, int, int, int?>> e)
+		{
 			ShowFamilyHoverPanel(sender, e.Data.Item1, e.Data.Item2, e.Data.Item3);
+		}
 
 		[EventSubscription("PersonInfoCollectionHideFamilyHoverPanel", ThreadOption.UserInterface)]
-		public void OnHideFamilyHoverPanel(object sender, EventArgs e) => HideFamilyHoverPanel();
+		public void OnHideFamilyHoverPanel(object sender, EventArgs e)
+		{
+			HideFamilyHoverPanel();
+		}
 
 		/// <summary>Shows the hint hover card next to the badge (sender) that was hovered.</summary>
-		public void ShowHoverPanel(object sender, IPerson selectedPerson, int treeCount, int recordCount) =>
+		public void ShowHoverPanel(object sender, IPerson selectedPerson, int treeCount, int recordCount)
+		{
 			ShowCard(sender, selectedPerson, treeCount, recordCount, PopupType.Hint);
+		}
 
-		public void HideHoverPanel() => ShowCard(null, null, 0, 0, PopupType.Hint);
+		public void HideHoverPanel()
+		{
+			ShowCard(null, null, 0, 0, PopupType.Hint);
+		}
 
-		public void ShowFamilyHoverPanel(object sender, IPerson selectedPerson, int treeCount, int recordCount) =>
+		public void ShowFamilyHoverPanel(object sender, IPerson selectedPerson, int treeCount, int recordCount)
+		{
 			ShowCard(sender, selectedPerson, treeCount, recordCount, PopupType.FamilySearch);
+		}
 
-		public void HideFamilyHoverPanel() => HideHoverPanel();
+		public void HideFamilyHoverPanel()
+		{
+			HideHoverPanel();
+		}
 
 		/// <summary>Where WPF cannot load (Mono), the card is left out and the badges work without it.</summary>
 		private void ShowCard(object sender, IPerson person, int treeCount, int recordCount, PopupType type)
 		{
 			if (_noWpf || (sender == null && _hoverCard == null))
+			{
 				return;
+			}
+
 			try
 			{
 				HostHoverCard(sender as Control, person, treeCount, recordCount, type);
@@ -144,7 +185,10 @@ namespace VELBELIO.People.Collection
 			if (badge == null)
 			{
 				if (card != null)
+				{
 					card.IsOpen = false;
+				}
+
 				return;
 			}
 			if (card == null)
@@ -162,37 +206,64 @@ namespace VELBELIO.People.Collection
 		}
 
 		/// <summary>A hint link on the card does what a click on its badge does.</summary>
-		public void PersonAction((PopupType Source, PersonID Target) paraments) =>
+		public void PersonAction((PopupType Source, PersonID Target) paraments)
+		{
 			_personInfo.SelectHint(paraments.Target, paraments.Source == PopupType.FamilySearch ? HintProvider.FamilySearch
 				: paraments.Source == PopupType.Findmypast ? HintProvider.Findmypast : HintProvider.TreeHints);
+		}
 
-		public void ViewHistoricalRecords(PersonID personId) => _personInfo.SelectHint(personId, HintProvider.FamilySearch);
+		public void ViewHistoricalRecords(PersonID personId)
+		{
+			_personInfo.SelectHint(personId, HintProvider.FamilySearch);
+		}
 
-		public bool CanOpenFSHints => true;
+		public bool CanOpenFSHints
+		{
+			get
+			{
+				return true;
+			}
+		}
 
-		public void PersonNavEvent() => Cycle(1);
+		public void PersonNavEvent()
+		{
+			Cycle(1);
+		}
 
-		public void PersonNavReverseEvent() => Cycle(-1);
+		public void PersonNavReverseEvent()
+		{
+			Cycle(-1);
+		}
 
 		public void ReceiveFocus()
 		{
 			if (ActiveViewType == NavViews.Blank)
+			{
 				_personInfo.ReceiveFocus();
+			}
 			else
+			{
 				_views[ActiveViewType].SelectNextControl(null, true, true, true, true);
+			}
 		}
 
 		public void RefreshNavButtons()
 		{
 		}
 
-		public void PreferencesChanged(ProgramSettingsInfoChanged.SettingsChanged info) => _personInfo.PreferencesChanged(info);
+		public void PreferencesChanged(ProgramSettingsInfoChanged.SettingsChanged info)
+		{
+			_personInfo.PreferencesChanged(info);
+		}
 
 		public void UpdatePerson(FamilyInfo e)
 		{
 		}
 
-		public void SetConnectionState(bool connected) => _personInfo.SetConnectionState(connected);
+		public void SetConnectionState(bool connected)
+		{
+			_personInfo.SetConnectionState(connected);
+		}
 
 		private void Cycle(int step)
 		{
@@ -204,17 +275,28 @@ namespace VELBELIO.People.Collection
 		private void ShowView(NavViews view)
 		{
 			if (view != NavViews.Blank && !_views.ContainsKey(view))
+			{
 				return;
+			}
+
 			ActiveViewType = view;
 			foreach (KeyValuePair<NavViews, Control> panel in _views)
+			{
 				panel.Value.Visible = panel.Key == view;
+			}
+
 			foreach (ToolStripButton button in _buttons.Items.OfType<ToolStripButton>())
+			{
 				button.Checked = (NavViews)button.Tag == view;
+			}
+
 			ShowPerson(SelectedPerson);
 		}
 
-		private void AddButton(NavViews view, string text, Action show) =>
+		private void AddButton(NavViews view, string text, Action show)
+		{
 			_buttons.Items.Add(new ToolStripButton(text, null, (sender, e) => show()) { Name = view + "Button", Tag = view, Checked = view == ActiveViewType });
+		}
 
 		private void AddView(NavViews view, Control panel, string text, Action show)
 		{
@@ -224,18 +306,30 @@ namespace VELBELIO.People.Collection
 			_deck.Controls.Add(panel);
 			// A panel that keeps to its container's size is told each new size of the deck.
 			if (panel is IEditView edit)
+			{
 				_deck.Resize += (sender, e) => edit.SetContainerSize(_deck.ClientSize.Width, _deck.ClientSize.Height);
+			}
+
 			AddButton(view, text, show);
 		}
 
-		private IPerson SelectedPerson => _workItem?.RootWorkItem.State["SelectedPerson"] as IPerson ?? _person;
+		private IPerson SelectedPerson
+		{
+			get
+			{
+				return _workItem?.RootWorkItem.State["SelectedPerson"] as IPerson ?? _person;
+			}
+		}
 
 		/// <summary>The shown panel draws the person (the selected one, from the tree).</summary>
 		private void ShowPerson(IPerson person)
 		{
 			_person = person;
 			if (person == null)
+			{
 				return;
+			}
+
 			switch (ActiveViewType)
 			{
 				case NavViews.Facts: ((PeopleCollectionEditFactsView)_views[NavViews.Facts]).DisplaySelectedPerson(person); break;
@@ -246,20 +340,32 @@ namespace VELBELIO.People.Collection
 		}
 
 		[EventSubscription("PersonSelected", ThreadOption.UserInterface)]
-		public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e) => ShowPerson(e.Data.Item1);
+		public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e)
+		{
+			ShowPerson(e.Data.Item1);
+		}
 
 		[EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
-		public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e) => ShowPerson(e.Data.FocusPerson);
+		public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e)
+		{
+			ShowPerson(e.Data.FocusPerson);
+		}
 
 		[EventSubscription("PersonAdded", ThreadOption.UserInterface)]
-		public void OnPersonAdded(object sender, VELBELIO.Shared.EventArgs<IPerson> e) => ShowPerson(e.Data);
+		public void OnPersonAdded(object sender, VELBELIO.Shared.EventArgs<IPerson> e)
+		{
+			ShowPerson(e.Data);
+		}
 
 		/// <summary>Ctrl+Shift+3 enlarges or reduces the notes, media and web-links panels.</summary>
 		[EventSubscription("PersonPanelDoEnlarge", ThreadOption.UserInterface)]
 		public void OnPersonPanelDoEnlarge(object sender, VELBELIO.Shared.EventArgs<PeopleEnlargedPanels> e)
 		{
 			if (e.Data != PeopleEnlargedPanels.Panel4)
+			{
 				return;
+			}
+
 			PeopleCollectionMediaView media = (PeopleCollectionMediaView)_views[NavViews.Media];
 			bool enlarge = !media.Enlarged;
 			PeopleCollectionWebLinksView links = (PeopleCollectionWebLinksView)_views[NavViews.WebLinks];

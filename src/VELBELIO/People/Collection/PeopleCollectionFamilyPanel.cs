@@ -177,7 +177,10 @@ namespace VELBELIO.People.Collection
         public void SelectedPersonInfo(FamilyInfo e)
         {
             if (e == null || e.FocusPerson == null)
+            {
                 return;
+            }
+
             if ((e.Union != null && e.Union != _relationship) || !InFamily(e.FocusPerson))
             {
                 UpdatePerson(e);
@@ -196,10 +199,15 @@ namespace VELBELIO.People.Collection
         public void CleanTempRelationships()
         {
             if (_relationship != null && !(_relationship.Primary ?? _relationship.Secondary)?.GetRelationships(false).Contains(_relationship) == true)
+            {
                 ShowFamily(_focusPerson?.GetPreferredRelationship(), _focusPerson);
+            }
         }
 
-        public IPerson GetSelectedPerson() => _focusPerson;
+        public IPerson GetSelectedPerson()
+        {
+            return _focusPerson;
+        }
 
         public void ReloadPeople()
         {
@@ -216,9 +224,13 @@ namespace VELBELIO.People.Collection
         {
             IPerson selected = _presenter.SelectedPerson;
             if (_focusPerson != null && _presenter.DataService.People.Get(_focusPerson.ID) == null)
+            {
                 ShowFamily(selected?.GetPreferredRelationship(), selected);
+            }
             else
+            {
                 CleanTempRelationships();
+            }
         }
 
         public void LoadNewRelationship(IRelationship rel)
@@ -274,15 +286,20 @@ namespace VELBELIO.People.Collection
             button.Enabled = parents != null;
         }
 
-        private List<IRelationship> OtherRelationships(IPerson person) =>
-            person == null ? new List<IRelationship>() : person.GetRelationships(false).Where(r => r != _relationship).ToList();
+        private List<IRelationship> OtherRelationships(IPerson person)
+        {
+            return person == null ? new List<IRelationship>() : person.GetRelationships(false).Where(r => r != _relationship).ToList();
+        }
 
         /// <summary>The couple's children, and with blended families on the partners' children of their other couples.</summary>
         private void FillChildren()
         {
             _children = new List<(IChild Child, BlendedFamilyType Type)>();
             if (_relationship != null)
+            {
                 _children.AddRange(_relationship.GetChildren(false).Select(c => (c, BlendedFamilyType.Ours)));
+            }
+
             if (_showBlendedFamilies)
             {
                 _children.AddRange(OtherRelationships(_spouse1).SelectMany(r => r.GetChildren(false)).Select(c => (c, BlendedFamilyType.His)));
@@ -302,10 +319,15 @@ namespace VELBELIO.People.Collection
             dataGridViewChildren.ClearSelection();
         }
 
-        private static string SexText(Sex sex) => sex == Sex.Male ? "M" : sex == Sex.Female ? "F" : string.Empty;
+        private static string SexText(Sex sex)
+        {
+            return sex == Sex.Male ? "M" : sex == Sex.Female ? "F" : string.Empty;
+        }
 
-        private bool InFamily(IPerson person) =>
-            person == _spouse1 || person == _spouse2 || (_children != null && _children.Any(c => c.Child.Person == person));
+        private bool InFamily(IPerson person)
+        {
+            return person == _spouse1 || person == _spouse2 || (_children != null && _children.Any(c => c.Child.Person == person));
+        }
 
         /// <summary>Marks the focus person: their spouse panel, or their row in the children grid.</summary>
         private void MarkFocus()
@@ -315,8 +337,13 @@ namespace VELBELIO.People.Collection
             panelSpouse2.BackColor = _focusPerson != null && _focusPerson == _spouse2 ? Color.LightSteelBlue : Color.White;
             dataGridViewChildren.ClearSelection();
             foreach (DataGridViewRow row in dataGridViewChildren.Rows)
+            {
                 if (((IChild)row.Tag).Person == _focusPerson)
+                {
                     row.Selected = true;
+                }
+            }
+
             _loading = false;
         }
 
@@ -328,7 +355,10 @@ namespace VELBELIO.People.Collection
             cell.ToolTipText = hasFamily ? person.ToString() : string.Empty;
         }
 
-        private static bool HasFamily(IPerson person) => person.GetRelationships(false).Count > 0;
+        private static bool HasFamily(IPerson person)
+        {
+            return person.GetRelationships(false).Count > 0;
+        }
 
         /// <summary>Marks a child his (blue), hers (red) or ours (green).</summary>
         private void SetBlendedFamilyImage(BlendedFamilyType type, DataGridViewImageCell cell)
@@ -347,9 +377,13 @@ namespace VELBELIO.People.Collection
             {
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 if (arrow)
+                {
                     g.FillPolygon(brush, new[] { new Point(1, 1), new Point(size - 1, size / 2), new Point(1, size - 1) });
+                }
                 else
+                {
                     g.FillEllipse(brush, 1, 1, size - 2, size - 2);
+                }
             }
             return bitmap;
         }
@@ -357,14 +391,19 @@ namespace VELBELIO.People.Collection
         private void CreateLdsOrdinanceForImageGeneration()
         {
             if (_ldsOrdinance == null)
+            {
                 _ldsOrdinance = new LDSOrdinance { Orientation = VELBELIO.UI.Common.Orientation.Horizontal, Size = ldsOrdinance1.Size };
+            }
         }
 
         /// <summary>Draws each child's ordinance buttons into the LDS column, when it is shown.</summary>
         private void UpdateChildLdsImages()
         {
             if (!dataGridViewChildren.Columns.Contains(LdsColumn) || _ldsOrdinance == null)
+            {
                 return;
+            }
+
             foreach (DataGridViewRow row in dataGridViewChildren.Rows)
             {
                 _ldsOrdinance.SelectedPerson = ((IChild)row.Tag).Person;
@@ -379,10 +418,18 @@ namespace VELBELIO.People.Collection
             panel.ColumnStyles.Clear();
             panel.ColumnCount = columns.Length;
             foreach (ColumnStyle column in columns)
+            {
                 panel.ColumnStyles.Add(column);
+            }
         }
 
-        private IChild SelectedChild => dataGridViewChildren.SelectedRows.Count == 0 ? null : dataGridViewChildren.SelectedRows[0].Tag as IChild;
+        private IChild SelectedChild
+        {
+            get
+            {
+                return dataGridViewChildren.SelectedRows.Count == 0 ? null : dataGridViewChildren.SelectedRows[0].Tag as IChild;
+            }
+        }
 
         #region Designer handlers
 
@@ -410,7 +457,9 @@ namespace VELBELIO.People.Collection
                 IsEnlarged = false;
             }
             else
+            {
                 DoEnlarge();
+            }
         }
 
         private void Spouse1Panel_Click(object sender, MouseEventArgs e)
@@ -426,19 +475,25 @@ namespace VELBELIO.People.Collection
         private void Spouse1Panel_DoubleClick(object sender, MouseEventArgs e)
         {
             if (_spouse1 != null)
+            {
                 _presenter.EditFactContainer(_spouse1);
+            }
         }
 
         private void Spouse2Panel_DoubleClick(object sender, MouseEventArgs e)
         {
             if (_spouse2 != null)
+            {
                 _presenter.EditFactContainer(_spouse2);
+            }
         }
 
         private void SubSelect(IPerson person)
         {
             if (person != null)
+            {
                 _presenter.SubSelect(new FamilyInfo { FocusPerson = person, Union = _relationship });
+            }
         }
 
         private void ButtonSpouse1Spouses_Click(object sender, EventArgs e)
@@ -461,8 +516,10 @@ namespace VELBELIO.People.Collection
             _toolTip.Show(SpousesTip(_spouse2), buttonSpouse2Spouses, 0, buttonSpouse2Spouses.Height, 3000);
         }
 
-        private string SpousesTip(IPerson person) =>
-            string.Join(Environment.NewLine, OtherRelationships(person).Select(r => CoupleText(r, person)));
+        private string SpousesTip(IPerson person)
+        {
+            return string.Join(Environment.NewLine, OtherRelationships(person).Select(r => CoupleText(r, person)));
+        }
 
         private static string CoupleText(IRelationship relationship, IPerson person)
         {
@@ -480,17 +537,25 @@ namespace VELBELIO.People.Collection
         private void ShowCoupleMenu(ContextMenuStrip menu, Control control, Point location, List<IRelationship> couples, Func<IRelationship, string> text, IPerson focus)
         {
             if (couples.Count == 0)
+            {
                 return;
+            }
+
             menu.Items.Clear();
             foreach (IRelationship couple in couples)
+            {
                 menu.Items.Add(text(couple).Replace("&", "&&"), null, (s, a) => _presenter.SubSelect(new FamilyInfo { FocusPerson = focus ?? couple.Primary ?? couple.Secondary, Union = couple }));
+            }
+
             menu.Show(control, location);
         }
 
         private void buttonEditMarriage_Click(object sender, EventArgs e)
         {
             if (_relationship != null)
+            {
                 _presenter.EditFactContainer(_relationship);
+            }
         }
 
         private void buttonChildOrderMoveUp_Click(object sender, EventArgs e)
@@ -507,7 +572,10 @@ namespace VELBELIO.People.Collection
         {
             IChild child = SelectedChild;
             if (child == null || _relationship == null || !_relationship.GetChildren(false).Contains(child))
+            {
                 return;
+            }
+
             _presenter.MoveChild(_relationship, child, step);
             ReloadPeople();
             SelectChild(child);
@@ -517,19 +585,30 @@ namespace VELBELIO.People.Collection
         {
             _loading = true;
             foreach (DataGridViewRow row in dataGridViewChildren.Rows)
+            {
                 row.Selected = row.Tag == child;
+            }
+
             _loading = false;
         }
 
         private void buttonChildOrderSort_Click(object sender, EventArgs e)
         {
             if (_relationship == null)
+            {
                 return;
+            }
+
             IChild selected = SelectedChild;
             if (_presenter.SortChildren(_relationship))
+            {
                 ReloadPeople();
+            }
+
             if (selected != null)
+            {
                 SelectChild(selected);
+            }
         }
 
         private void buttonBlendedFamilies_CheckedChanged(object sender, EventArgs e)
@@ -552,7 +631,9 @@ namespace VELBELIO.People.Collection
         private void SelectParents(GradientImageButton button)
         {
             if (button.Tag is IRelationship parents)
+            {
                 _presenter.SubSelect(new FamilyInfo { FocusPerson = parents.Primary ?? parents.Secondary, Union = parents });
+            }
         }
 
         /// <summary>A child picked in the grid becomes the selected person; while the Person layout is in front (Mono selects a row as the layouts switch) it picks nobody.</summary>
@@ -560,14 +641,19 @@ namespace VELBELIO.People.Collection
         {
             IChild child = SelectedChild;
             if (_loading || child == null || child.Person == _focusPerson || _presenter.WorkItem.Status != Microsoft.Practices.CompositeUI.WorkItemStatus.Active)
+            {
                 return;
+            }
+
             _presenter.SubSelect(new FamilyInfo { FocusPerson = child.Person, Union = _relationship });
         }
 
         private void dataGridViewChildren_VisibleChanged(object sender, EventArgs e)
         {
             if (dataGridViewChildren.Visible)
+            {
                 MarkFocus();
+            }
         }
 
         /// <summary>A double click on a child goes to the child's own family.</summary>
@@ -575,7 +661,9 @@ namespace VELBELIO.People.Collection
         {
             DataGridView.HitTestInfo hit = dataGridViewChildren.HitTest(e.X, e.Y);
             if (hit.RowIndex >= 0 && dataGridViewChildren.Rows[hit.RowIndex].Tag is IChild child)
+            {
                 _presenter.Select(child.Person);
+            }
         }
 
         /// <summary>A click on a child's arrow goes to their family; a right click lists the child's parent couples.</summary>
@@ -583,27 +671,41 @@ namespace VELBELIO.People.Collection
         {
             DataGridView.HitTestInfo hit = dataGridViewChildren.HitTest(e.X, e.Y);
             if (hit.RowIndex < 0 || !(dataGridViewChildren.Rows[hit.RowIndex].Tag is IChild child))
+            {
                 return;
+            }
+
             if (e.Button == MouseButtons.Right)
+            {
                 ShowCoupleMenu(contextMenuStripChildParents, dataGridViewChildren, e.Location, child.Person.GetParents().ToList(),
                     r => string.Join(" & ", new[] { r.Primary, r.Secondary }.Where(p => p != null)), null);
+            }
             else if (hit.ColumnIndex == NavigateColumn.Index && HasFamily(child.Person))
+            {
                 _presenter.Select(child.Person);
+            }
         }
 
         /// <summary>The couple's own children in black; his and hers in gray.</summary>
         private void dataGridViewChildren_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             if (e.RowIndex < 0 || _children == null || e.RowIndex >= _children.Count)
+            {
                 return;
+            }
+
             if (_children[e.RowIndex].Type != BlendedFamilyType.Ours)
+            {
                 e.CellStyle.ForeColor = SystemColors.GrayText;
+            }
         }
 
         private void dataGridViewChildren_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= 0 && e.ColumnIndex == NavigateColumn.Index && HasFamily(((IChild)dataGridViewChildren.Rows[e.RowIndex].Tag).Person))
+            {
                 dataGridViewChildren.Cursor = Cursors.Hand;
+            }
         }
 
         private void dataGridViewChildren_CellMouseLeave(object sender, DataGridViewCellEventArgs e)

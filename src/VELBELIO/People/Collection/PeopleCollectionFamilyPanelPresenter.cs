@@ -20,7 +20,13 @@ namespace VELBELIO.People.Collection
         [ServiceDependency]
         public IDataService DataService { get; set; }
 
-        public IPerson SelectedPerson => (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
+        public IPerson SelectedPerson
+        {
+            get
+            {
+                return (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
+            }
+        }
 
         protected override void OnViewSet()
         {
@@ -79,12 +85,20 @@ namespace VELBELIO.People.Collection
         public void OnPersonPanelDoEnlarge(object sender, EventArgs<PeopleEnlargedPanels> e)
         {
             if (e.Data == PeopleEnlargedPanels.Panel2)
+            {
                 ((PeopleCollectionFamilyPanel)View).ToggleEnlarged();
+            }
         }
 
-        public void Select(IPerson person) => Fire("PersonSelected", new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(person, false)));
+        public void Select(IPerson person)
+        {
+            Fire("PersonSelected", new EventArgs<Tuple<IPerson, bool>>(Tuple.Create(person, false)));
+        }
 
-        public void SubSelect(FamilyInfo info) => Fire("PersonSubSelected", new EventArgs<FamilyInfo>(info));
+        public void SubSelect(FamilyInfo info)
+        {
+            Fire("PersonSubSelected", new EventArgs<FamilyInfo>(info));
+        }
 
         /// <summary>Opens the edit-person dialog on a person or on a couple (its marriage).</summary>
         public void EditFactContainer(IFactContainer container)
@@ -99,9 +113,14 @@ namespace VELBELIO.People.Collection
         {
             int index = family.GetChildren(false).IndexOf(child) + step;
             if (index < 0 || index >= family.GetChildren(false).Count)
+            {
                 return;
+            }
+
             using (new CommandBoundary("Move child"))
+            {
                 family.MoveChild(child, index);
+            }
         }
 
         /// <summary>
@@ -118,20 +137,31 @@ namespace VELBELIO.People.Collection
                 {
                     WorkItem.RootWorkItem.Workspaces["ModalWindows"].Show(dialog);
                     if (dialog.DialogResult != DialogResult.OK)
+                    {
                         return false;
+                    }
+
                     settings.SortAllChildren = dialog.SortAll;
                     settings.SortChildrenBackup = dialog.BackupBeforeSorting;
                     settings.SortChildrenWithoutPrompt = dialog.SortChildrenWithoutPrompt;
                 }
             }
             if (settings.SortAllChildren && settings.SortChildrenBackup)
+            {
                 DataService.Backup();
+            }
+
             IEnumerable<IRelationship> families = settings.SortAllChildren
                 ? DataService.People.SelectMany(p => p.GetRelationships(false)).Distinct().ToList()
                 : new[] { family };
             using (new CommandBoundary("Sort children by birth"))
+            {
                 foreach (IRelationship each in families)
+                {
                     SortByBirth(each);
+                }
+            }
+
             return true;
         }
 
@@ -143,10 +173,17 @@ namespace VELBELIO.People.Collection
                 .ThenBy(c => c.Person.Birth?.Date, Comparer<IDate>.Create((a, b) => a == null || b == null ? 0 : a.CompareTo(b)))
                 .ToList();
             for (int i = 0; i < sorted.Count; i++)
+            {
                 if (family.GetChildren(false)[i] != sorted[i])
+                {
                     family.MoveChild(sorted[i], i);
+                }
+            }
         }
 
-        private void Fire(string topic, System.EventArgs e) => WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+        private void Fire(string topic, System.EventArgs e)
+        {
+            WorkItem.EventTopics[topic].Fire(this, e, WorkItem, PublicationScope.Global);
+        }
     }
 }

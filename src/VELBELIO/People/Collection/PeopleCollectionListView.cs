@@ -39,7 +39,10 @@ namespace VELBELIO.People.Collection
 			savedLists.Click += (sender, e) => ShowSavedLists();
 			_stack.Items.Add(savedLists);
 			foreach (ToolStripItem button in _stack.Items)
+			{
 				button.Click += (sender, e) => _presenter.ShowList((PersonListDisplayType)_stack.Items.IndexOf((ToolStripItem)sender));
+			}
+
 			PersonList.NameTyped += (sender, e) => _presenter.FindName(PersonList.Filter);
 		}
 
@@ -60,7 +63,10 @@ namespace VELBELIO.People.Collection
 		private void ShowSavedLists()
 		{
 			foreach (ToolStripButton button in _stack.Items.OfType<ToolStripButton>())
+			{
 				button.Checked = button.Name == "savedLists";
+			}
+
 			if (_savedLists == null && _filterBar.Controls.Count == 0)
 			{
 				try
@@ -100,7 +106,10 @@ namespace VELBELIO.People.Collection
 			List<IPerson> people = PersonListControl.Sort(_presenter.WorkItem.Services.Get<IDataService>(true).People, _presenter.SortOrder).ToList();
 			CheckedListBox ticks = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, Name = "people" };
 			foreach (IPerson person in people)
+			{
 				ticks.Items.Add(PersonListControl.NameText(person), sourceFilter?.Contains(person.ID) == true);
+			}
+
 			Button ok = new Button { Dock = DockStyle.Bottom, Text = "OK", DialogResult = DialogResult.OK };
 			using (Form dialog = new Form { Text = Resources.SaveList, Size = new Size(320, 400), AcceptButton = ok, StartPosition = FormStartPosition.CenterParent })
 			{
@@ -139,7 +148,9 @@ namespace VELBELIO.People.Collection
 		public void UpdatePersonMru()
 		{
 			if (_presenter.DisplayType == PersonListDisplayType.History)
+			{
 				Refresh();
+			}
 		}
 
 		public void PreferencesChanged(ProgramSettingsInfoChanged.SettingsChanged info)
@@ -168,7 +179,9 @@ namespace VELBELIO.People.Collection
 			dialog.Controls.Remove(this);
 			dialog.Dispose();
 			if (picked != null)
+			{
 				_presenter.SelectPerson(picked);
+			}
 		}
 	}
 }

@@ -20,11 +20,29 @@ namespace VELBELIO.People.Collection
 
 		public PersonListDisplayType DisplayType { get; private set; }
 
-		public PersonSortOrder SortOrder => PersonSortOrder.FamilyName;
+		public PersonSortOrder SortOrder
+		{
+			get
+			{
+				return PersonSortOrder.FamilyName;
+			}
+		}
 
-		private IDataService Data => WorkItem.Services.Get<IDataService>(true);
+		private IDataService Data
+		{
+			get
+			{
+				return WorkItem.Services.Get<IDataService>(true);
+			}
+		}
 
-		private List<PersonID> Bookmarks => WorkItem.Services.Get<IVelbelioDatabaseNext>(true).DbSettingsManager.Bookmarks;
+		private List<PersonID> Bookmarks
+		{
+			get
+			{
+				return WorkItem.Services.Get<IVelbelioDatabaseNext>(true).DbSettingsManager.Bookmarks;
+			}
+		}
 
 		/// <summary>The rows of the list shown: Index and Bookmark in name order, History newest first.</summary>
 		public IList<PersonInfo> People
@@ -36,7 +54,10 @@ namespace VELBELIO.People.Collection
 					: PersonListControl.Sort(Data.People, SortOrder);
 				IEnumerable<PersonInfo> rows = people.Select(p => new PersonInfo { Person = p, IsBookmarked = Bookmarks.Contains(p.ID) });
 				if (DisplayType == PersonListDisplayType.Filter)
+				{
 					return rows.Where(row => FilteredPeople?.Contains(row.Person.ID) == true).ToList();
+				}
+
 				return (DisplayType == PersonListDisplayType.Bookmark ? rows.Where(row => row.IsBookmarked) : rows).ToList();
 			}
 		}
@@ -51,20 +72,24 @@ namespace VELBELIO.People.Collection
 		}
 
 		/// <summary>The row's name, then the birth and death text (the index shows the lifespan).</summary>
-		public string RowText(IPerson person) =>
-			string.Join("   ", new[] { PersonListControl.NameText(person), FactText(GlobalStrings.IndexBorn, person.Birth), FactText(GlobalStrings.IndexDied, person.Death) }
+		public string RowText(IPerson person)
+		{
+			return string.Join("   ", new[] { PersonListControl.NameText(person), FactText(GlobalStrings.IndexBorn, person.Birth), FactText(GlobalStrings.IndexDied, person.Death) }
 				.Where(part => part.Length > 0));
+		}
 
 		/// <summary>Moves to the first row whose name starts with the text typed.</summary>
 		public void FindName(string text)
 		{
 			IList<PersonInfo> rows = People;
 			for (int i = 0; i < rows.Count; i++)
+			{
 				if (PersonListControl.NameText(rows[i].Person).StartsWith(text, StringComparison.CurrentCultureIgnoreCase))
 				{
 					View.SelectIndex(i);
 					return;
 				}
+			}
 		}
 
 		/// <summary>The person picked in the index becomes the selected person of both layouts.</summary>
@@ -74,10 +99,16 @@ namespace VELBELIO.People.Collection
 		}
 
 		[EventSubscription("PersonSelected", ThreadOption.UserInterface)]
-		public void OnPersonSelected(object sender, EventArgs<Tuple<IPerson, bool>> e) => AddToHistory(e.Data.Item1);
+		public void OnPersonSelected(object sender, EventArgs<Tuple<IPerson, bool>> e)
+		{
+			AddToHistory(e.Data.Item1);
+		}
 
 		[EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
-		public void OnPersonSubSelected(object sender, EventArgs<FamilyInfo> e) => AddToHistory(e.Data.FocusPerson);
+		public void OnPersonSubSelected(object sender, EventArgs<FamilyInfo> e)
+		{
+			AddToHistory(e.Data.FocusPerson);
+		}
 
 		/// <summary>People > Add Bookmark: marks the selected person, once.</summary>
 		[CommandHandler("People_AddBookmark")]
@@ -85,7 +116,9 @@ namespace VELBELIO.People.Collection
 		{
 			IPerson person = WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson;
 			if (person != null && !Bookmarks.Contains(person.ID))
+			{
 				Bookmarks.Add(person.ID);
+			}
 		}
 
 		/// <summary>People > Remove Bookmark: unmarks the selected person.</summary>
@@ -93,13 +126,18 @@ namespace VELBELIO.People.Collection
 		public void OnDeleteBookmark(object sender, EventArgs e)
 		{
 			if (WorkItem.RootWorkItem.State["SelectedPerson"] is IPerson person)
+			{
 				Bookmarks.Remove(person.ID);
+			}
 		}
 
 		private void AddToHistory(IPerson person)
 		{
 			if (person == null)
+			{
 				return;
+			}
+
 			_history.Remove(person.ID);
 			_history.Insert(0, person.ID);
 			View.UpdatePersonMru();

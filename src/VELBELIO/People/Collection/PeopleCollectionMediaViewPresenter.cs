@@ -83,7 +83,10 @@ namespace VELBELIO.People.Collection
             // Assumes the root state holds "SelectedPerson" when the view is set. The person is
             // fetched again by ID so the data service's copy is used.
             var person = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
-            if (person == null) return;
+            if (person == null)
+            {
+                return;
+            }
             var p = dataService.People.Get(person.ID);
             OnPersonSelected(this, new EventArgs<Tuple<IPerson, bool>>(new Tuple<IPerson, bool>(p, false)));
         }

@@ -110,17 +110,35 @@ namespace VELBELIO.People.Collection
 			TreeViewModel.Select(selected);
 		}
 
-		public void UpdatePersonName(IPerson person) => UpdateTree(0);
+		public void UpdatePersonName(IPerson person)
+		{
+			UpdateTree(0);
+		}
 
-		public void PreferredSpouseChanged() => UpdateTree(0);
+		public void PreferredSpouseChanged()
+		{
+			UpdateTree(0);
+		}
 
-		public void PreferredParentsChanged() => UpdateTree(0);
+		public void PreferredParentsChanged()
+		{
+			UpdateTree(0);
+		}
 
-		public void SelectedPersonSexChanged(IPerson person) => UpdateTree(0);
+		public void SelectedPersonSexChanged(IPerson person)
+		{
+			UpdateTree(0);
+		}
 
-		public void PreferredPersonFactChanged(IFact fact) => UpdateTree(0);
+		public void PreferredPersonFactChanged(IFact fact)
+		{
+			UpdateTree(0);
+		}
 
-		public void AllSyncMediaCompleted() => UpdateTree(0);
+		public void AllSyncMediaCompleted()
+		{
+			UpdateTree(0);
+		}
 
 		/// <summary>Sets how many generations the chart shows (no more than the limit).</summary>
 		public void SetPedGenValue(int value)
@@ -136,11 +154,20 @@ namespace VELBELIO.People.Collection
 			SetPedGenValue(TreeViewModel.GenerationValue);
 		}
 
-		public void PedigreeFocus() => Focus();
+		public void PedigreeFocus()
+		{
+			Focus();
+		}
 
-		public void OnShowView() => UpdateTree(0);
+		public void OnShowView()
+		{
+			UpdateTree(0);
+		}
 
-		public void OnHideView() => TreeViewModel.OnPeopleWorkspaceDeactivating();
+		public void OnHideView()
+		{
+			TreeViewModel.OnPeopleWorkspaceDeactivating();
+		}
 
 		/// <summary>The hint services are online servers, offline here: there are no hints to show.</summary>
 		public void ShowHints(IPerson person, int records, int trees) { }
@@ -162,6 +189,12 @@ namespace VELBELIO.People.Collection
 
 		public void ViewHistoricalRecords(PersonID personId) { }
 
-		public bool CanOpenFSHints => false;
+		public bool CanOpenFSHints
+		{
+			get
+			{
+				return false;
+			}
+		}
 	}
 }

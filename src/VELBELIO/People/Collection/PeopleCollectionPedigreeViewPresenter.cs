@@ -138,6 +138,12 @@ namespace VELBELIO.People.Collection
 			WorkItem.RootWorkItem.Commands["TreeSharing_StickyNotes"].Execute();
 		}
 
-		public IPerson SelectedPerson => WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson;
+		public IPerson SelectedPerson
+		{
+			get
+			{
+				return WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson;
+			}
+		}
 	}
 }

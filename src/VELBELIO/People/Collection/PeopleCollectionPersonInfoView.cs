@@ -79,7 +79,10 @@ namespace VELBELIO.People.Collection
 		{
 			_person = person;
 			foreach (LinkLabel badge in _hints.Values)
+			{
 				badge.Visible = false;
+			}
+
 			RefreshPersonBioArea();
 			if (person == null)
 			{
@@ -88,7 +91,9 @@ namespace VELBELIO.People.Collection
 			}
 			_presenter.SetRelationship();
 			foreach (HintProvider provider in _presenter.HintService?.EnabledHintProviders ?? new HintProvider[0])
+			{
 				CheckHint(provider);
+			}
 		}
 
 		public void RefreshPersonBioArea()
@@ -113,29 +118,52 @@ namespace VELBELIO.People.Collection
 		public void SetConnectionState(bool p)
 		{
 			if (!p)
+			{
 				HideAncestryHints();
+			}
 		}
 
 		public async void CheckHint(HintProvider provider)
 		{
 			IPerson person = _person;
 			if (person == null || _presenter.HintService == null || !_hints.ContainsKey(provider))
+			{
 				return;
+			}
+
 			Hint hint = await _presenter.HintService.GetHintAsync(provider, person, HintPriority.Normal, HintRequestSource.PersonView, false);
 			if (person != _person)
+			{
 				return;
+			}
+
 			ShowCounts(provider, hint?.RecordCount ?? 0, hint?.TreeCount ?? 0);
 		}
 
-		public void ShowHints(IPerson person, int records, int trees) => ShowCounts(HintProvider.TreeHints, records, trees);
+		public void ShowHints(IPerson person, int records, int trees)
+		{
+			ShowCounts(HintProvider.TreeHints, records, trees);
+		}
 
-		public void ShowFamilySearchHints(IPerson person, int records, int trees) => ShowCounts(HintProvider.FamilySearch, records, trees);
+		public void ShowFamilySearchHints(IPerson person, int records, int trees)
+		{
+			ShowCounts(HintProvider.FamilySearch, records, trees);
+		}
 
-		public Control GetAncestryHintsInvoker() => _hints[HintProvider.TreeHints];
+		public Control GetAncestryHintsInvoker()
+		{
+			return _hints[HintProvider.TreeHints];
+		}
 
-		public Control GetFamilySearchHintsInvoker() => _hints[HintProvider.FamilySearch];
+		public Control GetFamilySearchHintsInvoker()
+		{
+			return _hints[HintProvider.FamilySearch];
+		}
 
-		public Control GetHintsInvoker(HintProvider provider) => _hints.TryGetValue(provider, out LinkLabel badge) ? badge : null;
+		public Control GetHintsInvoker(HintProvider provider)
+		{
+			return _hints.TryGetValue(provider, out LinkLabel badge) ? badge : null;
+		}
 
 		public void HideAncestryHints()
 		{
@@ -152,7 +180,9 @@ namespace VELBELIO.People.Collection
 		public void OnSetAsHome(object sender, EventArgs e)
 		{
 			if (_presenter.SelectedPerson != null && !_presenter.IsReadOnly())
+			{
 				_presenter.SetHomePerson(_presenter.SelectedPerson);
+			}
 		}
 
 		[CommandHandler("People_GoToHome")]
@@ -160,21 +190,35 @@ namespace VELBELIO.People.Collection
 		{
 			IPerson home = _presenter.HomePerson;
 			if (home != null)
+			{
 				HomePersonSelected?.Invoke(this, new EventArgs<Tuple<IPerson, bool>>(new Tuple<IPerson, bool>(home, false)));
+			}
 		}
 
 		[CommandHandler("People_AddNewPicture")]
-		public void OnAddNewPicture(object sender, EventArgs e) => _presenter.AddMedia();
+		public void OnAddNewPicture(object sender, EventArgs e)
+		{
+			_presenter.AddMedia();
+		}
 
 		[CommandHandler("People_LinkToExistingPicture")]
-		public void OnLinkToExistingPicture(object sender, EventArgs e) => _presenter.LinkMedia();
+		public void OnLinkToExistingPicture(object sender, EventArgs e)
+		{
+			_presenter.LinkMedia();
+		}
 
 		[CommandHandler("People_ViewPicture")]
-		public void OnViewPicture(object sender, EventArgs e) => _presenter.ViewImage();
+		public void OnViewPicture(object sender, EventArgs e)
+		{
+			_presenter.ViewImage();
+		}
 
 		/// <summary>The picture's details are the media module's view of it.</summary>
 		[CommandHandler("People_EditProfilePicture")]
-		public void OnEditProfilePicture(object sender, EventArgs e) => _presenter.ViewImage();
+		public void OnEditProfilePicture(object sender, EventArgs e)
+		{
+			_presenter.ViewImage();
+		}
 
 		/// <summary>Takes the profile picture off the selected person, as one undoable change.</summary>
 		[CommandHandler("People_RemoveProfilePicture")]
@@ -182,13 +226,22 @@ namespace VELBELIO.People.Collection
 		{
 			IPerson person = _presenter.SelectedPerson;
 			if (person?.Photo == null || _presenter.IsReadOnly())
+			{
 				return;
+			}
+
 			using (PersonCommandCreator.Create<CommandEditPerson>(person.ToString(), person.ID))
+			{
 				person.Photo = null;
+			}
+
 			PersonProfilePictureChanged?.Invoke(this, new EventArgs<IList<int>>(new List<int> { person.ID }));
 		}
 
-		internal void SelectHint(PersonID id, HintProvider provider) => _presenter.SelectHint(id, provider);
+		internal void SelectHint(PersonID id, HintProvider provider)
+		{
+			_presenter.SelectHint(id, provider);
+		}
 
 		private void ShowCounts(HintProvider provider, int records, int trees)
 		{
@@ -201,23 +254,34 @@ namespace VELBELIO.People.Collection
 		{
 			Tuple<int, int> counts = _hintCounts[provider];
 			if (provider == HintProvider.FamilySearch)
+			{
 				_presenter.ShowFamilyHoverPanel(_person, counts.Item2, counts.Item1, null);
+			}
 			else
+			{
 				_presenter.ShowHoverPanel(_person, counts.Item2, counts.Item1, provider);
+			}
 		}
 
 		private void HideHoverPanel(HintProvider provider)
 		{
 			if (provider == HintProvider.FamilySearch)
+			{
 				_presenter.HideFamilyHoverPanel(EventArgs.Empty);
+			}
 			else
+			{
 				_presenter.HideHoverPanel(EventArgs.Empty);
+			}
 		}
 
 		private static string FactLine(string format, IFact fact)
 		{
 			if (fact == null)
+			{
 				return string.Empty;
+			}
+
 			string date = fact.ToString("d"), place = fact.ToString("p");
 			return string.Format(format, string.IsNullOrEmpty(place) ? date : string.IsNullOrEmpty(date) ? place : date + ", " + place);
 		}

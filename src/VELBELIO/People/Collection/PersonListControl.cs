@@ -26,12 +26,16 @@ namespace VELBELIO.People.Collection
 			_filter.TextChanged += (sender, e) =>
 			{
 				if (FilterByName)
+				{
 					Fill();
+				}
 				else
+				{
 					NameTyped?.Invoke(this, EventArgs.Empty);
+				}
 			};
 			_list.DoubleClick += (sender, e) => OnPersonActivated();
-			_list.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Enter) OnPersonActivated(); };
+			_list.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Enter) { OnPersonActivated(); } };
 		}
 
 		public event EventHandler PersonActivated;
@@ -102,19 +106,28 @@ namespace VELBELIO.People.Collection
 			{
 				Row row = new Row { Person = person, Text = RowText(person) };
 				if (!FilterByName || row.Text.IndexOf(_filter.Text, StringComparison.CurrentCultureIgnoreCase) >= 0)
+				{
 					_list.Items.Add(row);
+				}
 			}
 			_list.EndUpdate();
 			if (selected != null && _people.Contains(selected))
+			{
 				SelectedPerson = selected;
+			}
+
 			if (_list.SelectedIndex < 0 && _list.Items.Count > 0)
+			{
 				_list.SelectedIndex = 0;
+			}
 		}
 
 		private void OnPersonActivated()
 		{
 			if (SelectedPerson != null)
+			{
 				PersonActivated?.Invoke(this, EventArgs.Empty);
+			}
 		}
 
 		private class Row
@@ -122,7 +135,10 @@ namespace VELBELIO.People.Collection
 			public IPerson Person;
 			public string Text;
 
-			public override string ToString() => Text;
+			public override string ToString()
+			{
+				return Text;
+			}
 		}
 	}
 }

@@ -56,13 +56,25 @@ namespace VELBELIO.People.Details
 		/// <summary>The tab shown.</summary>
 		internal ActiveBottomView ActiveBottomView { get; private set; } = ActiveBottomView.None;
 
-		public void InitializeTabView() => DisplayNotesView();
+		public void InitializeTabView()
+		{
+			DisplayNotesView();
+		}
 
-		public void DisplayNotesView() => ShowTab(ActiveBottomView.Notes);
+		public void DisplayNotesView()
+		{
+			ShowTab(ActiveBottomView.Notes);
+		}
 
-		public void DisplayMediaView() => ShowTab(ActiveBottomView.Media);
+		public void DisplayMediaView()
+		{
+			ShowTab(ActiveBottomView.Media);
+		}
 
-		public void DisplayWebLinksView() => ShowTab(ActiveBottomView.WebLinks);
+		public void DisplayWebLinksView()
+		{
+			ShowTab(ActiveBottomView.WebLinks);
+		}
 
 		/// <summary>Tasks belong to another module, which has no view here.</summary>
 		public void DisplayTasksView()
@@ -73,7 +85,10 @@ namespace VELBELIO.People.Details
 		{
 		}
 
-		public void ReceiveFocus() => _deck.SelectNextControl(null, true, true, true, true);
+		public void ReceiveFocus()
+		{
+			_deck.SelectNextControl(null, true, true, true, true);
+		}
 
 		private void AddTab(Control view, ActiveBottomView tab, string text, Action show)
 		{
@@ -87,7 +102,10 @@ namespace VELBELIO.People.Details
 		{
 			ActiveBottomView = tab;
 			foreach (ToolStripButton button in _tabs.Items.OfType<ToolStripButton>())
+			{
 				button.Checked = (ActiveBottomView)button.Tag == tab;
+			}
+
 			_notesView.Visible = tab == ActiveBottomView.Notes;
 			_mediaView.Visible = tab == ActiveBottomView.Media;
 			_webLinksView.Visible = tab == ActiveBottomView.WebLinks;
@@ -99,7 +117,10 @@ namespace VELBELIO.People.Details
 		{
 			IPerson person = WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson;
 			if (ActiveBottomView == ActiveBottomView.WebLinks && person != null)
+			{
 				_webLinksView.DisplayPersonWebLinks(person);
+			}
+
 			if (WorkItem.Status == WorkItemStatus.Active)
 			{
 				WorkItem.Deactivate();
@@ -108,12 +129,21 @@ namespace VELBELIO.People.Details
 		}
 
 		[EventSubscription("PersonNoteSelected", ThreadOption.UserInterface)]
-		public void OnPersonNoteSelected(object sender, VELBELIO.Shared.EventArgs<INote> e) => DisplayNotesView();
+		public void OnPersonNoteSelected(object sender, VELBELIO.Shared.EventArgs<INote> e)
+		{
+			DisplayNotesView();
+		}
 
 		[EventSubscription("PersonSelected", ThreadOption.UserInterface)]
-		public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e) => Redraw();
+		public void OnPersonSelected(object sender, VELBELIO.Shared.EventArgs<Tuple<IPerson, bool>> e)
+		{
+			Redraw();
+		}
 
 		[EventSubscription("PersonSubSelected", ThreadOption.UserInterface)]
-		public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e) => Redraw();
+		public void OnPersonSubSelected(object sender, VELBELIO.Shared.EventArgs<FamilyInfo> e)
+		{
+			Redraw();
+		}
 	}
 }

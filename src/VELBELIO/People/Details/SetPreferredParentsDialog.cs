@@ -39,10 +39,14 @@ namespace VELBELIO.People.Details
                 int index = this.lstParents.Items.Add(new ParentsEntry(couple));
                 bool member = this.FamilyMemberSelected != null && (couple.Primary == this.FamilyMemberSelected || couple.Secondary == this.FamilyMemberSelected);
                 if (couple == this._preferred || (member && this._preferred == null))
+                {
                     this.lstParents.SelectedIndex = index;
+                }
             }
             if (this.lstParents.SelectedIndex < 0 && this.lstParents.Items.Count > 0)
+            {
                 this.lstParents.SelectedIndex = 0;
+            }
         }
 
         private class ParentsEntry
@@ -54,7 +58,10 @@ namespace VELBELIO.People.Details
 
             public IRelationship Couple { get; }
 
-            public override string ToString() => this.Couple.ToString();
+            public override string ToString()
+            {
+                return this.Couple.ToString();
+            }
         }
     }
 }
