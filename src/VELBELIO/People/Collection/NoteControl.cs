@@ -311,7 +311,7 @@ namespace VELBELIO.People.Collection
 			// wP = high word is wheel delta, low word = key pressed 
 			int wP = (e.Delta << 16) | pwp;
 			// lP = high = y value of mouse screen position, low = x value
-			Point p = this.Parent.PointToScreen(e.Location);
+			Point p = this.RTB.PointToScreen(e.Location);
 			// The mask keeps a negative X from spilling into the Y word. For example, (300, 200)
 			// gives 0x00C8012C.
 			int lP = (p.Y << 16) | (p.X & 0xFFFF);

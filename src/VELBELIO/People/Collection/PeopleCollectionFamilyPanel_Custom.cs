@@ -59,7 +59,7 @@ namespace VELBELIO.People.Collection
             EoteUtils.ScaleH(panelSpouse2BackPanel, f2X, f2Y);
             EoteUtils.ScaleH(panelSpouse2, f2X, f2Y);
 
-            var deltaX = labelSpouse2Born.Right;
+            var deltaX = labelSpouse1Born.Right;
 
             labelSpouse1Born.Font = font2;
             EoteUtils.ScaleMoveWH(labelSpouse1Born, f2X, f2Y);
@@ -413,7 +413,6 @@ namespace VELBELIO.People.Collection
                     column.Width = _dataGridViewChildrenOrdinanceColumnWidth;
                     isLdsModified = true;
                     dataGridViewChildren.Refresh();
-                    break;
                 }
 
                 if (column == BlendedColumn)

@@ -551,7 +551,7 @@ namespace VELBELIO.People.Collection
 			activeitem.Activate();
 
 			// this message is used by the presenter for our new child workitem to tell us that the user has selected a person
-			if (findPerson.Controller.Person != null && pImpl.ID != findPerson.Controller.Person.ID)
+			if (findPerson.Controller.Person != null && (pImpl == null || pImpl.ID != findPerson.Controller.Person.ID))
 			{
 				// Choosing nobody or the same home person changes nothing and raises no event.
 				SetHomePerson(findPerson.Controller.Person);
@@ -665,17 +665,20 @@ namespace VELBELIO.People.Collection
 		public void OnConnectivityChanged(object sender, ConnectionStateChangedEventArgs e)
 		{
 			View.SetConnectionState(e.CurrentState == ConnectionState.Connected);
-			foreach (HintProvider provider in HintService.EnabledHintProviders)
+			if (HintService != null)
 			{
-				View.CheckHint(provider);
+				foreach (HintProvider provider in HintService.EnabledHintProviders)
+				{
+					View.CheckHint(provider);
+				}
 			}
 		}
 
 		[EventSubscription("FamilySearchStatusUpdated", ThreadOption.UserInterface)]
 		public void OnFamilySearchSatusUpdated(object sender, EventArgs<IFamilySearchPerson> e)
 		{
-			// Updates for objects that are not IPerson, or for other people, are ignored.
-			if (!(e.Data is IPerson pImpl) || SelectedPerson.ID != pImpl.ID) return;
+			// Updates for objects that are not IPerson, for other people, or with nobody selected are ignored.
+			if (!(e.Data is IPerson pImpl) || SelectedPerson == null || SelectedPerson.ID != pImpl.ID) return;
 			View.RefreshPersonBioArea();
 		}
 		#endregion

@@ -93,11 +93,17 @@ namespace VELBELIO.People.Collection
 
             private static void DrawTitleBar(Graphics g, Rectangle rect)
             {
-                g.FillRectangle(new SolidBrush(Shared.Settings.Default.ControlDarkDarkColor), rect);
+                using (SolidBrush brush = new SolidBrush(Shared.Settings.Default.ControlDarkDarkColor))
+                {
+                    g.FillRectangle(brush, rect);
+                }
             }
             protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Shared.Settings.Default.ControlDarkDarkColor), e.ToolStrip.ClientRectangle);
+                using (SolidBrush brush = new SolidBrush(Shared.Settings.Default.ControlDarkDarkColor))
+                {
+                    e.Graphics.FillRectangle(brush, e.ToolStrip.ClientRectangle);
+                }
             }
 
             /// <summary>

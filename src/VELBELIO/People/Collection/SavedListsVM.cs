@@ -358,7 +358,7 @@ namespace VELBELIO.People.Collection
                 // swallows it, so the title is kept whole and gets a fresh suffix.
                 try
                 {
-                    var match = Regex.Match(title, @"(.+) \((\d+)\)");
+                    var match = Regex.Match(title, @"^(.+) \((\d+)\)$");
                     if (match.Success)
                     {
                         title = match.Groups[1].Value;

@@ -234,11 +234,12 @@ namespace VELBELIO.People.Collection.Views.PeopleCollectionListView
 		{
 			if (string.IsNullOrWhiteSpace(title) == false)
 			{
-				// Every item with the same FilterGroupId is left out. Any exception from the
-				// suggester makes the title invalid.
+				// Only the selected filter itself is left out, so new lists (all with id -1) are
+				// checked against each other too. Any exception from the suggester makes the title
+				// invalid.
 				try
 				{
-					var filtersToValidate = Filters.Where(ff => ff.FilterGroupId != id).Select(fff => fff.FilterTitle);
+					var filtersToValidate = Filters.Where(ff => ff != _selectedFilter).Select(fff => fff.FilterTitle);
 
 					validatedTitle = SavedListsVM.GetSuggestedTitleForNewFilter(title, filtersToValidate);
 
