@@ -7,7 +7,8 @@ namespace PedigreeTreeLibrary.Behaviours
 {
     /// <summary>
     /// Keeps static, app-wide maps from generations to their registered node elements for connector
-    /// lines; only one owner is tracked at a time.
+    /// lines; only one owner is tracked at a time. RedrawLines runs on owner load, owner resize,
+    /// data context change and node resize.
     /// </summary>
     public static class CanvasPedigreeTreeDrawLinesBehaviour
     {
@@ -86,6 +87,8 @@ namespace PedigreeTreeLibrary.Behaviours
         /// Builds connector segments from a child node to its two parents. When the gap is over 10,
         /// lines run through the middle of the gap; otherwise they rise from the child's horizontal
         /// centre. Item2 lines are Item1 lines shifted down by the parents' vertical offset.
+        /// Lines start 1 px inside the upper parent's left edge; example: edges at 200 and 260 put
+        /// the elbow at x = 231.
         /// </summary>
         private static List<NodeLine> MakeLines(Rect leftRect, Tuple<Rect, Rect> rightRects)
         {

@@ -57,6 +57,7 @@ namespace PedigreeTreeLibrary.Behaviours
 
         private static void OnIsAttachedChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
         {
+            // Only ItemsControl hosts are laid out; any other element is ignored.
             ItemsControl control = o as ItemsControl;
             if (control == null)
                 return;
@@ -198,7 +199,8 @@ namespace PedigreeTreeLibrary.Behaviours
                     }
 
                     // When nodes are more than twice as tall as the previous column's, the column
-                    // is pulled left by 100 so the pair overlaps.
+                    // is pulled left by 100 so the pair overlaps. GetMinGenerationsCount counts
+                    // every non-zero left margin as a shifted column.
                     if(actualHeight / (previousGenerationHeight) > 2 && generationPersonsCount > 1)
                     {
                         generation.Margin = new Thickness(kMaximumLeftShift, 0, 0, 0);
@@ -302,7 +304,8 @@ namespace PedigreeTreeLibrary.Behaviours
             int count = (int)(itemsControlWidth / minSize);
 
             // If 260-wide columns fit as many times as 240-wide ones, the wider size is used.
-            // Example: a width of 1000 gives 4 both ways, so 260 is used.
+            // Example: 800 fits 3 at either size, so 260 is used; 1000 fits 4 against 3, so it
+            // stays 240.
             if((int)(itemsControlWidth /  kMaxWidth) == count)
             {
                 nodeMinWidth = kMaxWidth;
@@ -318,6 +321,7 @@ namespace PedigreeTreeLibrary.Behaviours
             for (int i = 0; i < control.Items.Count; i++)
             {
                 var generation = control.Items[i] as Generation;
+                // Clears the flag on every generation so that MainUpdate sets it on exactly one.
                 generation.IsLastDisplay = false;
 
                 if (generation.IsHidden == false)
@@ -356,6 +360,8 @@ namespace PedigreeTreeLibrary.Behaviours
 
                 double temporaryFiledWidth = individualCount * dynamicWidth;
 
+                // When everything fits, dynamicMargin stays 0, so the shifted margins are reset
+                // to 0.
                 double dynamicMargin = 0;
                 if(temporaryFiledWidth > itemsControlWidth)
                 {

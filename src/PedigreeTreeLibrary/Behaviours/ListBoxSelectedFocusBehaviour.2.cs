@@ -60,6 +60,8 @@ namespace PedigreeTreeLibrary.Behaviours
                 }
             };
 
+            // Applies the current selection once at attach time. If containers aren't generated
+            // yet, this does nothing.
             if ((listBox.Tag as PedigreeTreeViewModel).SelectedPerson != null)
             {
                 DependencyObject selectedPersonItem = listBox.ItemContainerGenerator.ContainerFromItem((listBox.Tag as PedigreeTreeViewModel).SelectedPerson);

@@ -11,14 +11,16 @@ namespace PedigreeTreeLibrary.Control
 	public class ImageButton : Button
 	{
 		/// <summary>
-		/// The bitmap stretch property
+		/// The bitmap stretch property. Defaults to Stretch.None, so each bitmap is drawn at its own
+		/// pixel size unless a template or caller sets otherwise.
 		/// </summary>
 		public static readonly DependencyProperty BitmapStretchProperty =
 			DependencyProperty.Register("BitmapStretch", typeof(Stretch), typeof(ImageButton),
 				new PropertyMetadata(Stretch.None));
 
 		/// <summary>
-		/// The bitmap normal property
+		/// The bitmap normal property. The three bitmap properties have no default value and stay
+		/// null until assigned.
 		/// </summary>
 		public static readonly DependencyProperty BitmapNormalProperty =
 			DependencyProperty.Register("BitmapNormal", typeof(BitmapSource), typeof(ImageButton));
