@@ -34,12 +34,25 @@ namespace PedigreeTreeLibrary.Behaviours
 
         static void OnOwnerElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // A later owner replaces the earlier one, but the earlier one's handlers stay
-            // attached.
-            _owner = d as FrameworkElement;
+            // A later owner replaces the earlier one, and clearing Owner on the owner releases it;
+            // either way the earlier owner's handlers are removed first.
+            if (_owner != null && ((bool)e.NewValue || _owner == d))
+            {
+                _owner.Loaded -= _owner_Loaded;
+                _owner.SizeChanged -= _owner_SizeChanged;
+                _owner.DataContextChanged -= _owner_DataContextChanged;
+                _owner = null;
+            }
 
-            _owner.Loaded += _owner_Loaded;
-            _owner.DataContextChanged += _owner_DataContextChanged;
+            if ((bool)e.NewValue)
+            {
+                _owner = d as FrameworkElement;
+                if (_owner != null)
+                {
+                    _owner.Loaded += _owner_Loaded;
+                    _owner.DataContextChanged += _owner_DataContextChanged;
+                }
+            }
         }
 
         private static void _owner_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
@@ -152,25 +165,34 @@ namespace PedigreeTreeLibrary.Behaviours
             return (Person)obj.GetValue(RegisterProperty);
         }
 
-        /// <summary>
-        /// The property is typed Person but this setter takes a Generation.
-        /// </summary>
-        public static void SetRegister(DependencyObject obj, Generation value)
+        public static void SetRegister(DependencyObject obj, Person value)
         {
             obj.SetValue(RegisterProperty, value);
         }
 
         static void OnRegisterElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // Clearing the value drops the whole generation's list, not just this element.
-            if (e.NewValue == null && e.OldValue != null)
+            // Clearing or changing the value takes this element, and its size handler, off its
+            // old generation's list; a list left empty goes.
+            if (e.OldValue != null)
             {
                 var oldGenIndex = (e.OldValue as Person).GenerationIndex;
                 // Needs _viewModel, which is set from the owner's DataContext, before any element
                 // registers.
                 var oldGeneraton = _viewModel.Generations[oldGenIndex];
 
-                _elements.Remove(oldGeneraton);
+                if (_elements.ContainsKey(oldGeneraton))
+                {
+                    _elements[oldGeneraton].Remove(d as FrameworkElement);
+                    if (_elements[oldGeneraton].Count == 0)
+                    {
+                        _elements.Remove(oldGeneraton);
+                    }
+                }
+                (d as FrameworkElement).SizeChanged -= TreeNodePositionBehaviour_SizeChanged;
+            }
+            if (e.NewValue == null)
+            {
                 return;
             }
             var index = (e.NewValue as Person).GenerationIndex;
@@ -192,10 +214,24 @@ namespace PedigreeTreeLibrary.Behaviours
         }
 
         /// <summary>
-        /// Empties both maps; it does not unhook handlers or release _owner.
+        /// Unhooks the owner's and the elements' handlers, releases _owner and empties both maps.
         /// </summary>
         internal static void Shutdown()
         {
+            if (_owner != null)
+            {
+                _owner.Loaded -= _owner_Loaded;
+                _owner.SizeChanged -= _owner_SizeChanged;
+                _owner.DataContextChanged -= _owner_DataContextChanged;
+                _owner = null;
+            }
+            foreach (var elements in _elements.Values)
+            {
+                foreach (var element in elements)
+                {
+                    element.SizeChanged -= TreeNodePositionBehaviour_SizeChanged;
+                }
+            }
             _elementsRect.Clear();
             _elements.Clear();
         }

@@ -2,6 +2,7 @@ using PedigreeTreeLibrary.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -71,19 +72,35 @@ namespace PedigreeTreeLibrary.Behaviours
 
         private static void Control_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            ItemsControl control = sender as ItemsControl;
+            Action oldRedraw;
+            if (e.OldValue is PedigreeTreeViewModel oldViewModel && redrawHandlers.TryGetValue(control, out oldRedraw))
+            {
+                oldViewModel.ReDrawNodes -= oldRedraw;
+                redrawHandlers.Remove(control);
+            }
+
             if(e.NewValue != null)
             {
-                ((sender as ItemsControl).DataContext as PedigreeTreeViewModel).ReDrawNodes += () =>
+                Action redraw = () =>
                 {
-                    if (ic != null)
+                    if (control.ActualHeight > 0)
                     {
-                        // Relies on ic, which is set only by OnSizeChanged, so a redraw before the
-                        // first size change does nothing.
-                        MainUpdate(ic, ic.ActualWidth, ic.ActualHeight);
+                        // Lays out this control, once it has a size, so a redraw before its first
+                        // size change does nothing.
+                        MainUpdate(control, control.ActualWidth, control.ActualHeight);
                     }
                 };
+                (control.DataContext as PedigreeTreeViewModel).ReDrawNodes += redraw;
+                redrawHandlers.Add(control, redraw);
             }
         }
+
+        /// <summary>
+        /// Each control's ReDrawNodes handler, so that it can be taken off the view model the
+        /// control leaves.
+        /// </summary>
+        private static readonly ConditionalWeakTable<ItemsControl, Action> redrawHandlers = new ConditionalWeakTable<ItemsControl, Action>();
 
         /// <summary>
         /// Last control that reported a size change; shared by every control this behaviour is
@@ -394,6 +411,7 @@ namespace PedigreeTreeLibrary.Behaviours
                 count = 2;
             }
 
+            actualViewWidth = itemsControlWidth;
 			return count;
 		}
 
@@ -461,16 +479,16 @@ namespace PedigreeTreeLibrary.Behaviours
 
             NodeWidthLayout(control, itemsControlWidth, heightPlacedGens);
 
-            // Uses ic, not control. The generation before the first hidden one becomes the last
-            // shown, and the method returns without marking the final one.
-            for (int i = 0; i < ic.Items.Count; i++)
+            // The generation before the first hidden one becomes the last shown, and the method
+            // returns without marking the final one.
+            for (int i = 0; i < control.Items.Count; i++)
             {
-                var gen = ic.Items[i] as Generation;
+                var gen = control.Items[i] as Generation;
                 if(gen != null)
                 {
                     if (gen.IsHidden && i > 0)
                     {
-                        var prevGen = ic.Items[i - 1] as Generation;
+                        var prevGen = control.Items[i - 1] as Generation;
                         if (prevGen != null)
                         {
                             prevGen.IsLastDisplay = true;
@@ -481,9 +499,9 @@ namespace PedigreeTreeLibrary.Behaviours
                 }
             }
 
-            if (ic.Items.Count > 0)
+            if (control.Items.Count > 0)
             {
-                var lastGen = ic.Items[ic.Items.Count - 1] as Generation;
+                var lastGen = control.Items[control.Items.Count - 1] as Generation;
                 if(lastGen != null)
                 {
                     lastGen.IsLastDisplay = true;

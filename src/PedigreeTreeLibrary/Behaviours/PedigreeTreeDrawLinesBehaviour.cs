@@ -72,12 +72,26 @@ namespace PedigreeTreeLibrary.Behaviours
         private static void OnOwnerElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // All fields are static, so only one container and one set of registered elements
-            // exist per process. Setting Owner on a second element replaces the first one.
-            _owner = d as FrameworkElement;
-            _owner.Loaded += _owner_Loaded;
+            // exist per process. Setting Owner on a second element replaces the first one, and
+            // clearing it on the owner releases it; either way the first one's handlers go.
+            if (_owner != null && ((bool)e.NewValue || _owner == d))
+            {
+                _owner.Loaded -= _owner_Loaded;
+                _owner.SizeChanged -= _owner_SizeChanged;
+                _owner.DataContextChanged -= _owner_DataContextChanged;
+                _owner = null;
+            }
+            if ((bool)e.NewValue)
+            {
+                _owner = d as FrameworkElement;
+                if (_owner != null)
+                {
+                    _owner.Loaded += _owner_Loaded;
 
-            //check when data context bind
-            _owner.DataContextChanged += _owner_DataContextChanged;
+                    //check when data context bind
+                    _owner.DataContextChanged += _owner_DataContextChanged;
+                }
+            }
         }
 
         /// <summary>
@@ -214,15 +228,22 @@ namespace PedigreeTreeLibrary.Behaviours
         /// <returns>void</returns> 
         private static void OnRegisterElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // Clearing Register on any element removes the whole list for that old generation,
-            // including the other elements in it.
-            if (e.NewValue == null && e.OldValue != null)
+            // Clearing or changing Register takes this element, and its size handler, off the list
+            // of its old generation; a list left empty goes.
+            if (e.OldValue != null && _elements.ContainsKey((Generation)e.OldValue))
             {
-                _elements.Remove((Generation)e.OldValue);
+                _elements[(Generation)e.OldValue].Remove((FrameworkElement)d);
+                if (_elements[(Generation)e.OldValue].Count == 0)
+                {
+                    _elements.Remove((Generation)e.OldValue);
+                }
+            }
+            ((FrameworkElement)(d)).SizeChanged -= TreeNodePositionBehaviour_SizeChanged;
+            if (e.NewValue == null)
+            {
                 return;
             }
-            // A list is created on the first element for a generation. The same element registered
-            // twice is added twice.
+            // A list is created on the first element for a generation.
             if (!_elements.ContainsKey((Generation)e.NewValue))
             {
                 _elements[(Generation)e.NewValue] = new List<FrameworkElement>();
@@ -253,8 +274,23 @@ namespace PedigreeTreeLibrary.Behaviours
         ///  <returns>void</returns>
         internal static void Shutdown()
         {
-            // Empties the static collections so elements from a closed view are not measured
-            // again. The owner and view model fields are kept.
+            // Unhooks the owner's and the elements' handlers and empties the static collections,
+            // so elements from a closed view are not measured again or kept. The view model field
+            // is kept.
+            if (_owner != null)
+            {
+                _owner.Loaded -= _owner_Loaded;
+                _owner.SizeChanged -= _owner_SizeChanged;
+                _owner.DataContextChanged -= _owner_DataContextChanged;
+                _owner = null;
+            }
+            foreach (var elements in _elements.Values)
+            {
+                foreach (var element in elements)
+                {
+                    element.SizeChanged -= TreeNodePositionBehaviour_SizeChanged;
+                }
+            }
             _elementsRect.Clear();
             _elements.Clear();
         }

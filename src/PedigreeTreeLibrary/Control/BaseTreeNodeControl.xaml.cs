@@ -76,7 +76,7 @@ namespace PedigreeTreeLibrary.Control
 			{
 				if (sender is Person person)
 				{
-					Count = person.StickyNoteCount;
+					Count = person.UnreadStickyNoteCount;
 				}
 			}
 		}
@@ -135,6 +135,11 @@ namespace PedigreeTreeLibrary.Control
 
 		public static void ParentViewModelChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
+			// The handler leaves the view model the control no longer shows.
+			if (d is BaseTreeNodeControl oldControl && e.OldValue is PedigreeTreeViewModel oldViewModel)
+			{
+				oldViewModel.PeopleWorkspaceDeactivating -= oldControl.OnPeopleWorkspaceDeactivating;
+			}
 			if (d is BaseTreeNodeControl control && control.ParentViewModel != null)
 			{
 				// Closes the sticky popup when the workspace deactivates. The handler is detached
@@ -297,8 +302,8 @@ namespace PedigreeTreeLibrary.Control
 				};
 
 				// The weak handler lets the person not keep this popup's view model alive after
-				// the popup is dropped. It fires only for StickyNoteCount changes.
-				PropertyChangedEventManager.AddHandler(person, context.OnCountUpdated, "StickyNoteCount");
+				// the popup is dropped. It fires only for UnreadStickyNoteCount changes.
+				PropertyChangedEventManager.AddHandler(person, context.OnCountUpdated, "UnreadStickyNoteCount");
 
 				_stickyNotesPopup.Child =
 					new ContentPresenter
