@@ -115,6 +115,17 @@ namespace PeM.Tests
         }
 
         [Fact]
+        public void TheFamilyMemberPaneNamesAChildOfNoKnownSexAChild()
+        {
+            _anna.Facts.Create(FactTypeID.Birth, null, Parse("1901"), null);
+            _module.Add("Child", "Per Berg").Facts.Create(FactTypeID.Birth, null, Parse("1930"), null);
+            Timeline(_anna);
+
+            Pick("Per Berg (child)");
+            Assert.Equal("Child of\nAnna Berg", All(Shown<PeopleDetailsEditFamilyMemberFactView>()).Single(c => c.Name == "txtRelation").Text);
+        }
+
+        [Fact]
         public void ARowTheHiddenTimelinePicksSelectsNoFact()
         {
             _anna.Facts.Create(FactTypeID.Birth, null, Parse("3 Mar 1901"), null);

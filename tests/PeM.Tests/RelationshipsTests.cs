@@ -109,6 +109,17 @@ namespace PeM.Tests
         }
 
         [Fact]
+        public void ThePaneNamesASisterOfThePerson()
+        {
+            IPerson per = _module.Add("Child", "Per Berg");
+            _kari.Facts.Create(FactTypeID.Sex, new MyFamily.Shared.Text("Female"), null, null);
+            Select(per);
+            ShowRelationships();
+            Pick(_kari);
+            Assert.Equal("Sister of Per Berg", Get<Label>("txtRelation").Text);
+        }
+
+        [Fact]
         public void APreferredSpouseComesFirstInTheFamilyPanelAndUndoPutsItBack()
         {
             ShowRelationships();

@@ -152,7 +152,7 @@ namespace VELBELIO.People
         /// Repository Fields
         /// </summary>
         Address         = 0x100000000000,
-        Email           = 0x020000000000,
+        Email           = 0x200000000000,
         Name            = 0x400000000000,
         Phone           = 0x800000000000,
 

@@ -85,12 +85,12 @@ namespace VELBELIO.People.Details
             _fact = fact;
             TextString = _fact.Text;
 
-            // This constructor saves when the inner text box loses focus and has no presenter, so
-            // any edit reaching ChangeFact or DeleteFact would fail on the null presenter.
+            // This constructor checks when the inner text box loses focus; with no presenter it
+            // has nothing to save through, so the handler leaves the fact as it is.
             textBox.Leave += new EventHandler(Primary_AttributeChanged);
 
             //prime the blinking timer.
-            _timer = new Timer();
+            _timer = new Timer(components);
             // 75 ms per tick over nine ticks gives a flash of about 0.7 seconds.
             _timer.Interval = 75;
             _timer.Tick += new EventHandler(_timer_Tick);
@@ -113,7 +113,7 @@ namespace VELBELIO.People.Details
             this.Leave += new EventHandler(Primary_AttributeChanged);
 
             //prime the blinking timer.
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = 75;
             _timer.Tick += new EventHandler(_timer_Tick);
             textBox.HintText = VELBELIO.Shared.GlobalStrings.Value;
@@ -182,8 +182,8 @@ namespace VELBELIO.People.Details
         private void Primary_AttributeChanged(object sender, EventArgs e)
         {
             // Focus can leave while the control is being torn down; saving then would touch a
-            // disposed control.
-            if (_isDisposing)
+            // disposed control. The fact-only form has no presenter to save through.
+            if (_isDisposing || _presenter == null)
                 return;
 
             // Surrounding spaces are ignored, so a value of only spaces counts as emptied.

@@ -62,7 +62,7 @@ namespace VELBELIO.People.Details
             _factType = factType;
             _factContainer = factContainer;
 
-            _timer = new Timer();
+            _timer = new Timer(components);
             // Each tick is one glow step, so the nine steps in _timer_Tick take about 9 × 75 = 675
             // ms.
             _timer.Interval = 75;

@@ -87,7 +87,7 @@ namespace VELBELIO.People.Details
 
             eventDate.DateChanged += OnFactChanged;
             eventPlace.PlaceChanged += OnFactChanged;
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = 75;
             _timer.Tick += _timer_Tick;
         }
@@ -129,7 +129,7 @@ namespace VELBELIO.People.Details
 
             eventDate.DateChanged += Primary_DateChanged;
             eventPlace.PlaceChanged += Primary_PlaceChanged;
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = 75;
             _timer.Tick += _timer_Tick;
         }

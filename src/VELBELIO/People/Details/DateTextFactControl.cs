@@ -84,7 +84,7 @@ namespace VELBELIO.People.Details
 			this.eventText.HintText = GlobalStrings.Description;
 			this.eventText.Text = GlobalStrings.Description;
 			this._fact = fact;
-			this.eventDate.Person = this._presenter.Person;
+			this.eventDate.Person = (this._fact as IOwned)?.Owner as IPerson;
 			if (this._fact.Date != null)
 			{
 				this.DateString = this._fact.Date.ToString();
@@ -100,7 +100,7 @@ namespace VELBELIO.People.Details
 			this.eventText.Enter += new System.EventHandler(this.eventText_Enter);
 			this.eventText.Leave += new System.EventHandler(this.eventText_Leave);
 			this.eventDate.ErrorStatusUpdated += new EventHandler<EventArgs<DateParseError>>(this.OnDateParseErrorOccurred);
-			this._timer = new Timer();
+			this._timer = new Timer(this.components);
 			// At 75 ms per tick, one glow takes nine ticks: 9 × 75 = 675 ms.
 			this._timer.Interval = 75;
 			this._timer.Tick += new System.EventHandler(this._timer_Tick);
@@ -128,7 +128,7 @@ namespace VELBELIO.People.Details
 			this.eventText.Enter += new System.EventHandler(this.eventText_Enter);
 			this.eventText.Leave += new System.EventHandler(this.eventText_Leave);
 			this.eventDate.ErrorStatusUpdated += new EventHandler<EventArgs<DateParseError>>(this.OnDateParseErrorOccurred);
-			this._timer = new Timer();
+			this._timer = new Timer(this.components);
 			this._timer.Interval = 75;
 			this._timer.Tick += new System.EventHandler(this._timer_Tick);
 		}
@@ -181,9 +181,9 @@ namespace VELBELIO.People.Details
 
 		public void Primary_DateChanged(object sender, System.EventArgs e)
 		{
-			// Nothing is written while the control is disposing or while the presenter reports
-			// read-only.
-			if (this._isDisposing || this._presenter.IsReadOnly())
+			// Nothing is written while the control is disposing, without a presenter (the fact-only
+			// form) or while the presenter reports read-only.
+			if (this._isDisposing || this._presenter == null || this._presenter.IsReadOnly())
 			{
 				return;
 			}
@@ -215,7 +215,7 @@ namespace VELBELIO.People.Details
 
 		public void Primary_TextChanged(object sender, System.EventArgs e)
 		{
-			if (this._isDisposing || this._presenter.IsReadOnly())
+			if (this._isDisposing || this._presenter == null || this._presenter.IsReadOnly())
 			{
 				return;
 			}
@@ -243,8 +243,9 @@ namespace VELBELIO.People.Details
 		private void eventText_Enter(object sender, System.EventArgs e)
 		{
 			// The autocomplete list is loaded once, on first focus, and only while the setting is
-			// on. The _initialized flag stops AddRange from adding the same descriptions again.
-			if (Settings.Default.DisplayFastFieldsForDescriptions && !this._initialized)
+			// on and there is a presenter to read them from. The _initialized flag stops AddRange
+			// from adding the same descriptions again.
+			if (Settings.Default.DisplayFastFieldsForDescriptions && !this._initialized && this._presenter != null)
 			{
 				this._initialized = true;
 				this.eventText.AutoCompleteMode = AutoCompleteMode.Suggest;

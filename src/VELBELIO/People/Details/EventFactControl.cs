@@ -90,7 +90,8 @@ namespace VELBELIO.People.Details
         }
 
         /// <summary>
-        /// This form reads _presenter.Person while _presenter is still unassigned.
+        /// Fact-only form: the date box takes the fact's owner as its person. With no presenter,
+        /// edits are not saved.
         /// </summary>
         public EventFactControl(IFact fact)
         {
@@ -101,7 +102,7 @@ namespace VELBELIO.People.Details
             // after the text, and is cleared before the handlers are attached.
             eventPlace._initializing = true;
             _fact = fact;
-            eventDate.Person = _presenter.Person;
+            eventDate.Person = (_fact as IOwned)?.Owner as IPerson;
             if (_fact.Date != null)
             {
                 DateString = _fact.Date.ToString();
@@ -123,7 +124,7 @@ namespace VELBELIO.People.Details
             eventText.Enter += new EventHandler(eventText_Enter);
             eventText.Leave += new EventHandler(eventText_Leave);
             eventDate.ErrorStatusUpdated += OnDateParseErrorOccurred;
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = 75;
             _timer.Tick += _timer_Tick;
         }
@@ -165,7 +166,7 @@ namespace VELBELIO.People.Details
             eventText.Enter += new EventHandler(eventText_Enter);
             eventText.Leave += new EventHandler(eventText_Leave);
             eventDate.ErrorStatusUpdated += OnDateParseErrorOccurred;
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = 75;
             _timer.Tick += _timer_Tick;
         }
@@ -220,15 +221,15 @@ namespace VELBELIO.People.Details
         }
 
         /// <summary>
-        /// Sends the edited date to the presenter. Nothing is sent while disposing or when the
-        /// presenter is read-only.
+        /// Sends the edited date to the presenter. Nothing is sent while disposing, without a
+        /// presenter or when the presenter is read-only.
         /// </summary>
         public void Primary_DateChanged(object sender, EventArgs e)
         {
             if (_isDisposing)
                 return;
 
-            if (_presenter.IsReadOnly())
+            if (_presenter == null || _presenter.IsReadOnly())
                 return;
 
             var addingFact = false;
@@ -262,7 +263,7 @@ namespace VELBELIO.People.Details
             if (_isDisposing)
                 return;
 
-            if (_presenter.IsReadOnly())
+            if (_presenter == null || _presenter.IsReadOnly())
                 return;
 
             _presenter.ChangePlaceName(eventPlace, _placeString);
@@ -277,7 +278,7 @@ namespace VELBELIO.People.Details
             if (_isDisposing)
                 return;
 
-            if (_presenter.IsReadOnly())
+            if (_presenter == null || _presenter.IsReadOnly())
                 return;
 
             if (!string.IsNullOrEmpty(eventText.Text))
@@ -296,12 +297,12 @@ namespace VELBELIO.People.Details
         }
 
         /// <summary>
-        /// Autocomplete is set up on first entry, only if the fast-fields setting is on. The lookup
-        /// uses _presenter, so entering the box needs a presenter.
+        /// Autocomplete is set up on first entry, only if the fast-fields setting is on and there is
+        /// a presenter to look the descriptions up through.
         /// </summary>
         private void eventText_Enter(object sender, EventArgs e)
         {
-            if (VELBELIO.Shared.Settings.Default.DisplayFastFieldsForDescriptions && !_initialized)
+            if (VELBELIO.Shared.Settings.Default.DisplayFastFieldsForDescriptions && !_initialized && _presenter != null)
             {
                 _initialized = true;
                 eventText.AutoCompleteMode = AutoCompleteMode.Suggest;

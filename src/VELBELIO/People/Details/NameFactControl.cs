@@ -66,7 +66,7 @@ namespace VELBELIO.People.Details
 
             // The interval sets the glow speed. Every step of the pass in _timer_Tick takes this
             // long.
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = 75;
             _timer.Tick += _timer_Tick;
         }

@@ -245,11 +245,10 @@ namespace VELBELIO.People.Details
 
         void ClearPrimaryControls()
         {
-            // Only the first child, the fact editor, is disposed; Clear detaches anything else,
-            // such as the unmatch button.
-            if (panelPrimary.Controls.Count > 0)
+            // Every child is disposed: the fact editor and, for a record-id fact, the unmatch button.
+            for (int i = panelPrimary.Controls.Count - 1; i >= 0; i--)
             {
-                panelPrimary.Controls[0].Dispose();
+                panelPrimary.Controls[i].Dispose();
             }
             panelPrimary.Controls.Clear();
         }
@@ -363,7 +362,7 @@ namespace VELBELIO.People.Details
             // Width is set before the editor joins the panel, so it lays out at the panel's width
             // from the start.
             newControl.Width = panelPrimary.Width;
-            // ClearPrimaryControls disposes the control at index 0, so the new editor is added
+            // ClearPrimaryControls disposes what the panel holds, so the new editor is added
             // only after the old one is gone.
             ClearPrimaryControls();
             panelPrimary.Controls.Add(newControl);
@@ -439,6 +438,7 @@ namespace VELBELIO.People.Details
             unmatchButton.Location = new Point(holder.Width - unmatchButton.Width - 3, factEditControl.Height - 1);
             var toolTip = new ToolTip();
             toolTip.SetToolTip(unmatchButton, GlobalStrings.RemoveLinkToFamilySearchPerson);
+            unmatchButton.Disposed += (sender, e) => toolTip.Dispose();
             holder.Controls.Add(unmatchButton);
             holder.Height = factEditControl.Height + unmatchButton.Height + 6;
             unmatchButton.Click += OnClickUnmatchButton;

@@ -131,13 +131,13 @@ namespace VELBELIO.People.Details
                         {
                             return "M".ToKinship().ToProper();
                         }
-                        foreach ( IChild child in this.SelectedPerson.GetChildren(relationship) )
+                        foreach ( IChild child in relationship.GetChildren(false) )
                         {
                             if ( this.SelectedFamilyMember.Equals(child.Person) )
                             {
-                                // The child code depends on sex, with a third code when the sex is
-                                // neither female nor male.
-                                return ( Sex.Female == SelectedFamilyMember.Sex ? "D" : ( Sex.Male == SelectedFamilyMember.Sex ? "S" : "C" ) ).ToKinship().ToProper();
+                                // Another child of the parents is a sibling: the code depends on
+                                // sex, with a third code when the sex is neither female nor male.
+                                return ( Sex.Female == SelectedFamilyMember.Sex ? "Z" : ( Sex.Male == SelectedFamilyMember.Sex ? "B" : "G" ) ).ToKinship().ToProper();
                             }
                         }
                     }
@@ -159,9 +159,8 @@ namespace VELBELIO.People.Details
                         {
                             if ( this.SelectedFamilyMember.Equals(child.Person) )
                             {
-                                // Unlike the blood-child case above, any sex other than female
-                                // gives the "S" code.
-                                return ( Sex.Female == SelectedFamilyMember.Sex ? "D".ToKinship().ToProper() : "S".ToKinship().ToProper() );
+                                // A child whose sex is neither female nor male gets the "C" code.
+                                return ( Sex.Female == SelectedFamilyMember.Sex ? "D".ToKinship().ToProper() : ( Sex.Male == SelectedFamilyMember.Sex ? "S" : "C" ).ToKinship().ToProper() );
                             }
                         }
                     }

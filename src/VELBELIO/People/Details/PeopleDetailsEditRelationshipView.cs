@@ -745,6 +745,7 @@ namespace VELBELIO.People.Details
                     {
                         _presenter.SpouseRelationshipStatus = relationshipStatus;
                     }
+                    RelationshipUpdated?.Invoke(this, null);
                 }
             }
         }

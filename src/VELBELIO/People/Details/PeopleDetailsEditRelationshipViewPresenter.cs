@@ -334,7 +334,7 @@ namespace VELBELIO.People.Details
 						}
 
 						// Any child of a parent family is taken as a sibling.
-						foreach (var child in SelectedPerson.GetChildren(rel))
+						foreach (var child in rel.GetChildren(false))
 						{
 							if (SelectedFamilyMember.Equals(child.Person))
 							{

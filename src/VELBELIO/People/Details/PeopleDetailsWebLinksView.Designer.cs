@@ -63,10 +63,10 @@ namespace VELBELIO.People.Details
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PeopleDetailsWebLinksView));
 			this.SuspendLayout();
 			// 
-			// PeopleDetailsTaskView
+			// PeopleDetailsWebLinksView
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-			this.Name = "PeopleDetailsTaskView";
+			this.Name = "PeopleDetailsWebLinksView";
 			resources.ApplyResources(this, "$this");
 
 			this.ResumeLayout(false);
