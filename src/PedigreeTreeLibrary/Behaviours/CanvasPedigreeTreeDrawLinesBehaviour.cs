@@ -179,14 +179,14 @@ namespace PedigreeTreeLibrary.Behaviours
                 var oldGenIndex = (e.OldValue as Person).GenerationIndex;
                 // Needs _viewModel, which is set from the owner's DataContext, before any element
                 // registers.
-                var oldGeneraton = _viewModel.Generations[oldGenIndex];
+                var oldGeneration = _viewModel.Generations[oldGenIndex];
 
-                if (_elements.ContainsKey(oldGeneraton))
+                if (_elements.ContainsKey(oldGeneration))
                 {
-                    _elements[oldGeneraton].Remove(d as FrameworkElement);
-                    if (_elements[oldGeneraton].Count == 0)
+                    _elements[oldGeneration].Remove(d as FrameworkElement);
+                    if (_elements[oldGeneration].Count == 0)
                     {
-                        _elements.Remove(oldGeneraton);
+                        _elements.Remove(oldGeneration);
                     }
                 }
                 (d as FrameworkElement).SizeChanged -= TreeNodePositionBehaviour_SizeChanged;

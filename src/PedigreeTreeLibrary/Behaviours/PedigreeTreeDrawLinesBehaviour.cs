@@ -156,8 +156,8 @@ namespace PedigreeTreeLibrary.Behaviours
                             // one coordinate space with the lines. This needs _owner to be set and
                             // to share a visual tree with the element; otherwise the call throws
                             // and the catch below drops the whole pass.
-                            var osition = element.TranslatePoint(new Point(0, 0), (UIElement)_owner);
-                            _elementsRect[keyValue.Key].Add(new Rect(osition.X, osition.Y, element.ActualWidth, element.ActualHeight));
+                            var position = element.TranslatePoint(new Point(0, 0), (UIElement)_owner);
+                            _elementsRect[keyValue.Key].Add(new Rect(position.X, position.Y, element.ActualWidth, element.ActualHeight));
                         }
                     }
                 }
