@@ -50,7 +50,7 @@ namespace PedigreeTreeLibrary.Control
         /// Hides the node while the popup shows its own copy of it on top. Opacity 0 keeps the
         /// node's layout slot, so the chart does not shift.
         /// </summary>
-        private void Instance_OnStaysOpenEvent(bool popupShow)
+        private void Instance_OnHideNode(bool popupShow)
         {
             Opacity = popupShow
                 ? 0
@@ -65,7 +65,7 @@ namespace PedigreeTreeLibrary.Control
             {
                 var position =
                     TranslatePoint(new Point(), TreeControl.MainControl);
-                PopupVM.Instance.OnHiddeNode = Instance_OnStaysOpenEvent;
+                PopupVM.Instance.OnHideNode = Instance_OnHideNode;
                 // A node taller than 30 device-independent units counts as showing a photo.
                 PopupVM.Instance.PersonLayout =
                     baseNodeControl.ActualHeight > 30

@@ -42,7 +42,7 @@ namespace PedigreeTreeLibrary.Control.Popup
         public PopupControl()
         {
             InitializeComponent();
-            DataContextChanged += HintControl_DataContextChanged;
+            DataContextChanged += PopupControl_DataContextChanged;
         }
 
         public FrameworkElement OwnerControl
@@ -75,7 +75,7 @@ namespace PedigreeTreeLibrary.Control.Popup
             _vm.ClosePopup();
         }
 
-        private void HintControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        private void PopupControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             // Clears the callback on the old view model so it stops calling into this control.
             if (e.OldValue is PopupVM oldPopup)

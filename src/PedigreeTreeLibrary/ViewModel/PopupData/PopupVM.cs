@@ -25,7 +25,7 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
         public IPopupActionHandler PopupActionHandler { get; set; }
         public PedigreeTreeViewModel TreeViewModel { get; set; }
 
-        public Action<bool> OnHiddeNode;
+        public Action<bool> OnHideNode;
         public Action<bool> OnStaysOpenEvent;
 
         private bool _isShutdown = false;
@@ -233,7 +233,7 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
             {
                 _isOpen = value;
                 OnStaysOpenEvent?.Invoke(_isOpen);
-                OnHiddeNode?.Invoke(_isOpen);
+                OnHideNode?.Invoke(_isOpen);
 
                 if (Data is PopupFamilySearchData familySearchData)
                 {
@@ -335,7 +335,7 @@ namespace PedigreeTreeLibrary.ViewModel.PopupData
                 _isShutdown = true;
                 _displayTimer.Tick -= TimerDelayShowPopup;
                 _displayTimer.Stop();
-                OnHiddeNode = null;
+                OnHideNode = null;
                 OnStaysOpenEvent = null;
                 TreeViewModel = null;
                 PopupActionHandler = null;
