@@ -358,7 +358,7 @@ namespace PedigreeTreeLibrary.Behaviours
             // fits.
             if(narrowingPairPersonCount > 0)
             {
-                double offsetMargin = (double)narrowingPairPersonCount * kNormalWidth;
+                double offsetMargin = narrowingPairPersonCount * kNormalWidth;
                 double temporaryWidth = itemsControlWidth + offsetMargin;
                 int individualCount = (int)(temporaryWidth / kNormalWidth);
 
@@ -384,7 +384,7 @@ namespace PedigreeTreeLibrary.Behaviours
                 {
                     // The result is negative; it is the overflow shared equally by the shifted
                     // columns. Example: 5×240 in 1000 gives −200 split across them.
-                    dynamicMargin = (itemsControlWidth - temporaryFiledWidth) / (double)narrowingPairPersonCount;
+                    dynamicMargin = (itemsControlWidth - temporaryFiledWidth) / narrowingPairPersonCount;
                 }
 
                 for (int i = 0; i < control.Items.Count; i++)

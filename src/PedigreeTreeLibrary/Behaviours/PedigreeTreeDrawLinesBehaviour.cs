@@ -156,7 +156,7 @@ namespace PedigreeTreeLibrary.Behaviours
                             // one coordinate space with the lines. This needs _owner to be set and
                             // to share a visual tree with the element; otherwise the call throws
                             // and the catch below drops the whole pass.
-                            var position = element.TranslatePoint(new Point(0, 0), (UIElement)_owner);
+                            var position = element.TranslatePoint(new Point(0, 0), _owner);
                             _elementsRect[keyValue.Key].Add(new Rect(position.X, position.Y, element.ActualWidth, element.ActualHeight));
                         }
                     }
