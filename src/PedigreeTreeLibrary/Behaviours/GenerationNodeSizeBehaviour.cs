@@ -254,8 +254,6 @@ namespace PedigreeTreeLibrary.Behaviours
             int generationsMinFitCount = GetMinGenerationsCount(itemsControlWidth, control, heightPlacedGens, ref actualViewWidth, ref nodeMinWidth);
             int cellGens = control.Items.Count;
 
-            var heightLimitGens = Math.Min(heightPlacedGens, generationsMinFitCount);
-
             double minimumWidth = nodeMinWidth;
 
             // Caps the selectable generation count at what fits both ways, overriding the value

@@ -121,8 +121,7 @@ namespace PedigreeTreeLibrary.Control
 
         private void AddClick(object sender, RoutedEventArgs e)
         {
-            var tuple = new Tuple<System.Drawing.Rectangle, Person>(GetNodeRectangle(), Person);
-            PopupVM.Instance.TreeViewModel.OnAddPerson(tuple);
+            PopupVM.Instance.TreeViewModel.OnAddPerson(new Tuple<System.Drawing.Rectangle, Person>(GetNodeRectangle(), Person));
         }
 
         public bool CanShowPopup()
