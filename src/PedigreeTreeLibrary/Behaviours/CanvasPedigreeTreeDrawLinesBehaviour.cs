@@ -67,16 +67,13 @@ namespace PedigreeTreeLibrary.Behaviours
 
         private static void _owner_Loaded(object sender, RoutedEventArgs e)
         {
-            {
-                // Unhooks itself so that the size handler is added only once, even if the element
-                // loads again.
-                _owner.Loaded -= _owner_Loaded;
+            // Unhooks itself so that the size handler is added only once, even if the element
+            // loads again.
+            _owner.Loaded -= _owner_Loaded;
 
-                _owner.SizeChanged += _owner_SizeChanged;
+            _owner.SizeChanged += _owner_SizeChanged;
 
-                RedrawLines();
-                return;
-            }
+            RedrawLines();
         }
 
         private static void RedrawLines()
