@@ -373,16 +373,16 @@ namespace PedigreeTreeLibrary.Behaviours
                     individualCount = heightPlacedGens;
                 }
 
-                double temporaryFiledWidth = individualCount * dynamicWidth;
+                double temporaryFilledWidth = individualCount * dynamicWidth;
 
                 // When everything fits, dynamicMargin stays 0, so the shifted margins are reset
                 // to 0.
                 double dynamicMargin = 0;
-                if(temporaryFiledWidth > itemsControlWidth)
+                if(temporaryFilledWidth > itemsControlWidth)
                 {
                     // The result is negative; it is the overflow shared equally by the shifted
                     // columns. Example: 5×240 in 1000 gives −200 split across them.
-                    dynamicMargin = (itemsControlWidth - temporaryFiledWidth) / narrowingPairPersonCount;
+                    dynamicMargin = (itemsControlWidth - temporaryFilledWidth) / narrowingPairPersonCount;
                 }
 
                 for (int i = 0; i < control.Items.Count; i++)
