@@ -67,16 +67,13 @@ namespace PedigreeTreeLibrary.Behaviours
 
         private static void _owner_Loaded(object sender, RoutedEventArgs e)
         {
-            {
-                // Unhooks itself so that the size handler is added only once, even if the element
-                // loads again.
-                _owner.Loaded -= _owner_Loaded;
+            // Unhooks itself so that the size handler is added only once, even if the element
+            // loads again.
+            _owner.Loaded -= _owner_Loaded;
 
-                _owner.SizeChanged += _owner_SizeChanged;
+            _owner.SizeChanged += _owner_SizeChanged;
 
-                RedrawLines();
-                return;
-            }
+            RedrawLines();
         }
 
         private static void RedrawLines()
@@ -179,14 +176,14 @@ namespace PedigreeTreeLibrary.Behaviours
                 var oldGenIndex = (e.OldValue as Person).GenerationIndex;
                 // Needs _viewModel, which is set from the owner's DataContext, before any element
                 // registers.
-                var oldGeneraton = _viewModel.Generations[oldGenIndex];
+                var oldGeneration = _viewModel.Generations[oldGenIndex];
 
-                if (_elements.ContainsKey(oldGeneraton))
+                if (_elements.ContainsKey(oldGeneration))
                 {
-                    _elements[oldGeneraton].Remove(d as FrameworkElement);
-                    if (_elements[oldGeneraton].Count == 0)
+                    _elements[oldGeneration].Remove(d as FrameworkElement);
+                    if (_elements[oldGeneration].Count == 0)
                     {
-                        _elements.Remove(oldGeneraton);
+                        _elements.Remove(oldGeneration);
                     }
                 }
                 (d as FrameworkElement).SizeChanged -= TreeNodePositionBehaviour_SizeChanged;

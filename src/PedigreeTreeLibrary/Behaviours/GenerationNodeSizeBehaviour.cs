@@ -254,8 +254,6 @@ namespace PedigreeTreeLibrary.Behaviours
             int generationsMinFitCount = GetMinGenerationsCount(itemsControlWidth, control, heightPlacedGens, ref actualViewWidth, ref nodeMinWidth);
             int cellGens = control.Items.Count;
 
-            var heightLimitGens = Math.Min(heightPlacedGens, generationsMinFitCount);
-
             double minimumWidth = nodeMinWidth;
 
             // Caps the selectable generation count at what fits both ways, overriding the value
@@ -358,7 +356,7 @@ namespace PedigreeTreeLibrary.Behaviours
             // fits.
             if(narrowingPairPersonCount > 0)
             {
-                double offsetMargin = (double)narrowingPairPersonCount * kNormalWidth;
+                double offsetMargin = narrowingPairPersonCount * kNormalWidth;
                 double temporaryWidth = itemsControlWidth + offsetMargin;
                 int individualCount = (int)(temporaryWidth / kNormalWidth);
 
@@ -375,16 +373,16 @@ namespace PedigreeTreeLibrary.Behaviours
                     individualCount = heightPlacedGens;
                 }
 
-                double temporaryFiledWidth = individualCount * dynamicWidth;
+                double temporaryFilledWidth = individualCount * dynamicWidth;
 
                 // When everything fits, dynamicMargin stays 0, so the shifted margins are reset
                 // to 0.
                 double dynamicMargin = 0;
-                if(temporaryFiledWidth > itemsControlWidth)
+                if(temporaryFilledWidth > itemsControlWidth)
                 {
                     // The result is negative; it is the overflow shared equally by the shifted
                     // columns. Example: 5×240 in 1000 gives −200 split across them.
-                    dynamicMargin = (itemsControlWidth - temporaryFiledWidth) / (double)narrowingPairPersonCount;
+                    dynamicMargin = (itemsControlWidth - temporaryFilledWidth) / narrowingPairPersonCount;
                 }
 
                 for (int i = 0; i < control.Items.Count; i++)
