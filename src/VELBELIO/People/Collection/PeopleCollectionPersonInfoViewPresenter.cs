@@ -542,16 +542,16 @@ namespace VELBELIO.People.Collection
 			// closes.
 			var activeitem = ((WorkItemActivationService)WorkItem.Services.Get<IWorkItemActivationService>()).ActiveWorkItem;
 			var findPerson = WorkItem.WorkItems.AddNew<ControlledWorkItem<FindPersonDialogController>>();
-			var pImpl = _dbManager.People.Get(_dbManager.HomePerson);
+			var homePerson = _dbManager.People.Get(_dbManager.HomePerson);
 
-			findPerson.Controller.Person = pImpl;
+			findPerson.Controller.Person = homePerson;
 			// The chosen person is read back from the controller after Run returns. It was seeded
 			// with the current home person.
 			findPerson.Run();
 			activeitem.Activate();
 
 			// this message is used by the presenter for our new child workitem to tell us that the user has selected a person
-			if (findPerson.Controller.Person != null && (pImpl == null || pImpl.ID != findPerson.Controller.Person.ID))
+			if (findPerson.Controller.Person != null && (homePerson == null || homePerson.ID != findPerson.Controller.Person.ID))
 			{
 				// Choosing nobody or the same home person changes nothing and raises no event.
 				SetHomePerson(findPerson.Controller.Person);
@@ -678,7 +678,7 @@ namespace VELBELIO.People.Collection
 		public void OnFamilySearchSatusUpdated(object sender, EventArgs<IFamilySearchPerson> e)
 		{
 			// Updates for objects that are not IPerson, for other people, or with nobody selected are ignored.
-			if (!(e.Data is IPerson pImpl) || SelectedPerson == null || SelectedPerson.ID != pImpl.ID) return;
+			if (!(e.Data is IPerson person) || SelectedPerson == null || SelectedPerson.ID != person.ID) return;
 			View.RefreshPersonBioArea();
 		}
 		#endregion
@@ -704,12 +704,12 @@ namespace VELBELIO.People.Collection
 			PersonInfoCollectionHideHoverPanel?.Raise(this, args);
 		}
 
-		internal void ShowFamilyHoverPanel(IPerson _selectedPerson, int _treesCount, int _recordsCount, int? _historicalRecords)
+		internal void ShowFamilyHoverPanel(IPerson selectedPerson, int treesCount, int recordsCount, int? historicalRecords)
 		{
 			var sender = View.GetFamilySearchHintsInvoker();
 			PersonInfoCollectionShowFamilyHoverPanel?.Raise(sender,
 				new EventArgs<Tuple<IPerson, int, int, int?>>(
-					new Tuple<IPerson, int, int, int?>(_selectedPerson, _treesCount, _recordsCount, _historicalRecords)));
+					new Tuple<IPerson, int, int, int?>(selectedPerson, treesCount, recordsCount, historicalRecords)));
 		}
 
 		internal void HideFamilyHoverPanel(EventArgs args)
