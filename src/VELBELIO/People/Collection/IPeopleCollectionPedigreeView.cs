@@ -8,7 +8,7 @@ namespace VELBELIO.People.Collection
 	public interface IPeopleCollectionPedigreeView
 	{
 		void BuildPedigree(int gen, IPerson startPerson);
-		void PersonSelected(IPerson personId);
+		void PersonSelected(IPerson person);
 		void UpdateTree(int personId);
 		void SelectNewPerson(IPerson person);
 		void UpdatePersonName(IPerson person);
@@ -20,7 +20,7 @@ namespace VELBELIO.People.Collection
 		void SelectedPersonSexChanged(IPerson person);
 		void PreferencesChanged(ProgramSettingsInfoChanged.SettingsChanged info);
 		void PreferredPersonFactChanged(IFact fact);
-		void SetConnectionState(bool p);
+		void SetConnectionState(bool connected);
 		/// <summary>
 		/// Records come before trees here, the reverse of the hover-panel methods.
 		/// </summary>

@@ -10,7 +10,7 @@ namespace VELBELIO.People.Collection
 		void RefreshPersonBioArea();
 		void UpdateRelationship(string relationship);
 		void PreferencesChanged(ProgramSettingsInfoChanged.SettingsChanged info);
-		void SetConnectionState(bool p);
+		void SetConnectionState(bool connected);
 		void ShowHints(IPerson person, int records, int trees);
     void ShowFamilySearchHints(IPerson person, int records, int trees);
     /// <summary>

@@ -84,11 +84,11 @@ namespace VELBELIO.People.Collection
 		/// A person picked elsewhere: selected in the chart when it shows them, else the chart
 		/// moves its root to them.
 		/// </summary>
-		public void PersonSelected(IPerson personId)
+		public void PersonSelected(IPerson person)
 		{
-			if (personId != null && !TreeViewModel.Select(personId))
+			if (person != null && !TreeViewModel.Select(person))
 			{
-				BuildPedigree(TreeViewModel.GenerationValue, personId);
+				BuildPedigree(TreeViewModel.GenerationValue, person);
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace VELBELIO.People.Collection
 
 		public void HideAncestryHints() { }
 
-		public void SetConnectionState(bool p) { }
+		public void SetConnectionState(bool connected) { }
 
 		public void PreferencesChanged(ProgramSettingsInfoChanged.SettingsChanged info) { }
 

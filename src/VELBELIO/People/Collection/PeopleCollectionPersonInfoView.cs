@@ -115,9 +115,9 @@ namespace VELBELIO.People.Collection
 			RefreshPersonBioArea();
 		}
 
-		public void SetConnectionState(bool p)
+		public void SetConnectionState(bool connected)
 		{
-			if (!p)
+			if (!connected)
 			{
 				HideAncestryHints();
 			}
