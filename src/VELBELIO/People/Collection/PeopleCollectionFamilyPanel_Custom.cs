@@ -267,13 +267,13 @@ namespace VELBELIO.People.Collection
                 var row = dataGridViewChildren.Rows[i];
                 row.MinimumHeight = dgvChildRowHeight;
                 row.Height = dgvChildRowHeight;
-                if (row.Tag is not IChild grid)
+                if (row.Tag is not IChild gridChild)
                 {
                     continue;
                 }
                 // Rows whose Tag is not an IChild have no person to show an arrow for and keep
                 // their current cell image.
-                SetChildArrow(grid.Person, (DataGridViewImageCell)row.Cells[NavigateColumn.DisplayIndex]);
+                SetChildArrow(gridChild.Person, (DataGridViewImageCell)row.Cells[NavigateColumn.DisplayIndex]);
             }
             // Making the width equal to the row height keeps the blended-family cell square.
             BlendedColumn.Width = dgvChildRowHeight;
@@ -309,20 +309,20 @@ namespace VELBELIO.People.Collection
             }
 
             //Calculate all column widths and see if able to fill 17" width screens
-            var fillScreenFlag = 0;
+            var visibleColumnsWidth = 0;
             for (var i = 0; i < dataGridViewChildren.Columns.Count; i++) // When loading at 100%, frozen to false and size shrinks back to all headers instead of AllCells 
             {
                 var column = dataGridViewChildren.Columns[i];
                 if (column.Visible) // In private versus default settings, leftover birth/death column widths get summed already off screen
                 {
-                    fillScreenFlag += column.Width;
+                    visibleColumnsWidth += column.Width;
                 }
             }
 
             // When the visible columns do not fill the grid, the Birth and Death columns are set
             // to Fill so they absorb the leftover width. For example, on an 800 px grid, columns
             // summing to 700 are below 792, so both visible columns switch to Fill.
-            if (fillScreenFlag < dataGridViewChildren.Width - 8)
+            if (visibleColumnsWidth < dataGridViewChildren.Width - 8)
             {
                 if (BirthColumn?.Visible ?? false)
                 {
@@ -455,12 +455,12 @@ namespace VELBELIO.People.Collection
                 var row = dataGridViewChildren.Rows[i];
                 row.MinimumHeight = _dataGridViewChildrenRowMinHeight;
                 row.Height = _dataGridViewChildrenRowHeight;
-                if (row.Tag is not IChild grid)
+                if (row.Tag is not IChild gridChild)
                 {
                     continue;
                 }
 
-                SetChildArrow(grid.Person, (DataGridViewImageCell)row.Cells[NavigateColumn.DisplayIndex]);
+                SetChildArrow(gridChild.Person, (DataGridViewImageCell)row.Cells[NavigateColumn.DisplayIndex]);
             }
 
             // These are the normal-size margins, matching the enlarged (0, 11, 0, 10) set in
@@ -632,9 +632,9 @@ namespace VELBELIO.People.Collection
                     continue;
                 }
                 // NAV-4385 Ensure same children are getting updated / displayed in DataGrid 
-                var child = dataGridViewChildren.Rows[rowIndex].Cells[NavigateColumn.DisplayIndex] as DataGridViewImageCell;
+                var navigateCell = dataGridViewChildren.Rows[rowIndex].Cells[NavigateColumn.DisplayIndex] as DataGridViewImageCell;
 
-                SetChildArrow(gridChild.Person, child);
+                SetChildArrow(gridChild.Person, navigateCell);
             }
         }
     }
