@@ -28,12 +28,12 @@ namespace VELBELIO.People.Collection.Views.PeopleCollectionPedigreeView.Pedigree
 			float fMax, fMid, fMin;
 			if (0.5 < brightness)
 			{
-				fMid = brightness - (brightness * saturation) + saturation;
+				fMax = brightness - (brightness * saturation) + saturation;
 				fMin = brightness + (brightness * saturation) - saturation;
 			}
 			else
 			{
-				fMid = brightness + (brightness * saturation);
+				fMax = brightness + (brightness * saturation);
 				fMin = brightness - (brightness * saturation);
 			}
 
@@ -51,15 +51,15 @@ namespace VELBELIO.People.Collection.Views.PeopleCollectionPedigreeView.Pedigree
 			hue -= 2f * (float)Math.Floor(((sextant + 1f) % 6f) / 2f);
 			if (0 == sextant % 2)
 			{
-				fMax = hue * (fMid - fMin) + fMin;
+				fMid = hue * (fMax - fMin) + fMin;
 			}
 			else
 			{
-				fMax = fMin - (hue * (fMid - fMin));
+				fMid = fMin - (hue * (fMax - fMin));
 			}
 
-			var iMax = Convert.ToInt32(fMid * 255);
-			var iMid = Convert.ToInt32(fMax * 255);
+			var iMax = Convert.ToInt32(fMax * 255);
+			var iMid = Convert.ToInt32(fMid * 255);
 			var iMin = Convert.ToInt32(fMin * 255);
 
 			switch (sextant)
