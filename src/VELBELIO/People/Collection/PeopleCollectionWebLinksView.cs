@@ -44,11 +44,11 @@ namespace VELBELIO.People.Collection
                 _presenter = value;
                 _presenter.View = this;
 
-                AddTaskControl();
+                AddWebLinksControl();
             }
         }
 
-        private void AddTaskControl()
+        private void AddWebLinksControl()
         {
             _webLinksControl = _presenter.WebLinksTabView;
 

@@ -71,8 +71,8 @@ namespace VELBELIO.People.Collection
 
         /// <summary>
         /// Uses the field, not the property, so WebLinksTabView must already have been read; the
-        /// view's AddTaskControl does that. A person that is not an IWebLinkContainer is passed on
-        /// as null.
+        /// view's AddWebLinksControl does that. A person that is not an IWebLinkContainer is passed
+        /// on as null.
         /// </summary>
         internal void RefreshLinksList(IPerson person)
         {
