@@ -261,12 +261,12 @@ namespace VELBELIO.People.Collection
                             return;
 
                         case FilterSaveEditDialogVM.Result.Add:
-                            Boolean processingDone;
-                            var filterPersons = _peopleFilterSupport.ShowPeopleFilterDialog(null, out processingDone);
+                            Boolean cancelled;
+                            var filterPersons = _peopleFilterSupport.ShowPeopleFilterDialog(null, out cancelled);
 
-                            // Adds a list only when the filter dialog was not handled elsewhere
-                            // and matched at least one person. Then the dialog is shown again.
-                            if (!processingDone && filterPersons != null && filterPersons.Count > 0)
+                            // Adds a list only when the filter dialog was not cancelled and
+                            // matched at least one person. Then the dialog is shown again.
+                            if (!cancelled && filterPersons != null && filterPersons.Count > 0)
                                 dialogViewModel.AddNewFilter(filterPersons);
                             break;
 
