@@ -78,7 +78,7 @@ namespace VELBELIO.People.Collection
 		{
 			IVelbelioDatabaseNext database = _presenter.WorkItem.RootWorkItem.Services.Get<IVelbelioDatabaseNext>();
 			// The last-used sub-workspace is saved before the command runs.
-			database.DbSettingsManager.LastUsedPeopleSubWorkspace = 1.ToString();
+			database.DbSettingsManager.LastUsedPeopleSubWorkspace = ((int)SubPeopleWorkSpaceState.Person).ToString();
 			_presenter.WorkItem.Commands["People_ViewPerson"].Execute();
 		}
 
