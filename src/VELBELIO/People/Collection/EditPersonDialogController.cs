@@ -48,7 +48,7 @@ namespace VELBELIO.People.Collection
                 // The dialog is opened for whatever SelectedPerson holds below, so the container
                 // person must be placed there first. The previous value is restored after the
                 // dialog closes.
-                WorkItem.RootWorkItem.State["SelectedPerson"] = (IPerson)FactContainer;
+                WorkItem.RootWorkItem.State["SelectedPerson"] = FactContainer;
             }
 
             // The dialog is created once per controller. Its saved size is applied only at
@@ -76,7 +76,7 @@ namespace VELBELIO.People.Collection
                 IPerson person = (IPerson)WorkItem.RootWorkItem.State["SelectedPerson"];
 
                 //open the dialog in edit person mode
-                using (PersonCommandCreator.Create<CommandEditPerson>(person.ToString(), (int)person.ID))
+                using (PersonCommandCreator.Create<CommandEditPerson>(person.ToString(), person.ID))
                 {
                     // The code below reads DialogResult and Size, so it relies on Show returning
                     // only after the dialog closes.

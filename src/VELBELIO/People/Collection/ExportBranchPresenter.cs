@@ -53,7 +53,7 @@ namespace VELBELIO.People.Collection
 
             // Skips a person already reached by another path, such as a shared ancestor on both
             // sides. Without this the walk could loop or repeat work.
-            if (_ancestorsProcessed.Contains((int)person.ID))
+            if (_ancestorsProcessed.Contains(person.ID))
             {
                 return;
             }
@@ -67,7 +67,7 @@ namespace VELBELIO.People.Collection
 
             // Marked before recursing so that any path leading back to this person stops at the
             // check above.
-            _ancestorsProcessed.Add((int)person.ID);
+            _ancestorsProcessed.Add(person.ID);
 
             if (includeSelf)
             {
@@ -167,14 +167,14 @@ namespace VELBELIO.People.Collection
                 return;
             }
 
-            if (_descendantsProcessed.Contains((int)person.ID))
+            if (_descendantsProcessed.Contains(person.ID))
             {
                 return;
             }
 
             // This list is kept apart from the ancestor list, so a person already visited going up
             // can still be walked going down.
-            _descendantsProcessed.Add((int)person.ID);
+            _descendantsProcessed.Add(person.ID);
 
             if (includeSelf)
             {
