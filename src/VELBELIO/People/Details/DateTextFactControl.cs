@@ -189,7 +189,7 @@ namespace VELBELIO.People.Details
 			}
 			// The improbable-date check runs only after a non-null date has been written. Clearing
 			// the date skips the check.
-			bool flag = false;
+			bool addingFact = false;
 			if (this.eventDate.Date != null)
 			{
 				this._presenter.ChangeFact(this._fact, new FactData
@@ -197,7 +197,7 @@ namespace VELBELIO.People.Details
 					Date = this.eventDate.Date
 				}, FactMember.Date);
 				this._dateString = this.eventDate.Date.ToString();
-				flag = true;
+				addingFact = true;
 			}
 			else if (this._fact != null && this.eventDate.Date == null)
 			{
@@ -207,7 +207,7 @@ namespace VELBELIO.People.Details
 				}, FactMember.Date);
 				this._dateString = string.Empty;
 			}
-			if (flag)
+			if (addingFact)
 			{
 				this._presenter.CheckForImprobableDate(this.eventDate.Date, this.eventDate);
 			}
@@ -290,7 +290,7 @@ namespace VELBELIO.People.Details
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(DateTextFactControl));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DateTextFactControl));
 			this.labelGlow4 = new System.Windows.Forms.Label();
 			this.labelGlow3 = new System.Windows.Forms.Label();
 			this.labelGlow2 = new System.Windows.Forms.Label();
@@ -299,27 +299,27 @@ namespace VELBELIO.People.Details
 			this.eventText = new HintTextBox(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.eventText)).BeginInit();
 			base.SuspendLayout();
-			componentResourceManager.ApplyResources(this.labelGlow4, "labelGlow4");
+			resources.ApplyResources(this.labelGlow4, "labelGlow4");
 			this.labelGlow4.BackColor = System.Drawing.Color.LightGreen;
 			this.labelGlow4.Name = "labelGlow4";
-			componentResourceManager.ApplyResources(this.labelGlow3, "labelGlow3");
+			resources.ApplyResources(this.labelGlow3, "labelGlow3");
 			this.labelGlow3.BackColor = System.Drawing.Color.LightGreen;
 			this.labelGlow3.Name = "labelGlow3";
-			componentResourceManager.ApplyResources(this.labelGlow2, "labelGlow2");
+			resources.ApplyResources(this.labelGlow2, "labelGlow2");
 			this.labelGlow2.BackColor = System.Drawing.Color.LightGreen;
 			this.labelGlow2.Name = "labelGlow2";
-			componentResourceManager.ApplyResources(this.labelGlow1, "labelGlow1");
+			resources.ApplyResources(this.labelGlow1, "labelGlow1");
 			this.labelGlow1.BackColor = System.Drawing.Color.LightGreen;
 			this.labelGlow1.Name = "labelGlow1";
 			this.eventDate.AlwaysShowIcon = false;
-			componentResourceManager.ApplyResources(this.eventDate, "eventDate");
+			resources.ApplyResources(this.eventDate, "eventDate");
 			this.eventDate.Date = null;
 			this.eventDate.DateString = "";
 			this.eventDate.Name = "eventDate";
 			this.eventDate.NonCriticalParseError = null;
 			this.eventDate.Person = null;
 			this.eventDate.ReplaceNewLineWithSpaceOnPaste = true;
-			componentResourceManager.ApplyResources(this.eventText, "eventText");
+			resources.ApplyResources(this.eventText, "eventText");
 			this.eventText.FastFillLetterMinimum = 4;
 			this.eventText.FastFillMode = VELBELIO.Shared.Controls.FastFillMode.Contains;
 			this.eventText.ForeColor = System.Drawing.SystemColors.GrayText;
@@ -331,7 +331,7 @@ namespace VELBELIO.People.Details
 			this.eventText.ReplaceNewLineWithSpaceOnPaste = true;
 			this.eventText.ResetTextOnEscape = true;
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-			componentResourceManager.ApplyResources(this, "$this");
+			resources.ApplyResources(this, "$this");
 			base.Controls.Add(this.eventDate);
 			base.Controls.Add(this.eventText);
 			base.Controls.Add(this.labelGlow4);
