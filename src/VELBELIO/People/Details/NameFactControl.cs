@@ -186,17 +186,17 @@ namespace VELBELIO.People.Details
         /// </remarks>
         private void Primary_NameChanged(object sender, System.EventArgs e)
         {
-            MyFamily.Shared.Interfaces.IPersonName storedPersonName = textBox.PersonName;
+            MyFamily.Shared.Interfaces.IPersonName enteredPersonName = textBox.PersonName;
             // A non-empty name that differs from the stored one is saved, shown again, checked for
             // improbability, and then the method returns. In that case the delete and autofix
             // steps below are skipped.
-            if (storedPersonName != null && storedPersonName.Text.Length > 0)
+            if (enteredPersonName != null && enteredPersonName.Text.Length > 0)
             {
-                if (_personName == null || storedPersonName.Text != _personName.Text)
+                if (_personName == null || enteredPersonName.Text != _personName.Text)
                 {
-                    _personName = storedPersonName;
+                    _personName = enteredPersonName;
                     _presenter.ChangeName(_fact, _personName);
-                    textBox.PersonName = storedPersonName;
+                    textBox.PersonName = enteredPersonName;
                     _presenter.CheckForImprobableName(textBox);
                     return;
                 }
@@ -204,7 +204,7 @@ namespace VELBELIO.People.Details
 
             if (_fact != null)
             {
-                if (storedPersonName == null || storedPersonName.Text == string.Empty)
+                if (enteredPersonName == null || enteredPersonName.Text == string.Empty)
                 {
                     // If the presenter does not delete the fact, the previous name is put back and
                     // focus returns to the box, so the field is not left blank.
