@@ -505,8 +505,7 @@ namespace VELBELIO.People.Details
             DisplaySpouseList(_isUnionFact && _masterSpouseComboEnabled, true);
             lblFactType.Text = string.Format("{0}:", type.ToString());
             picPrivate.Visible = false;
-            var isPreferred = false;
-            picPreferred.Visible = isPreferred;
+            picPreferred.Visible = false;
             RepositionFactButtons();
             var newControl = new AutoRINControl(factContainer, type, _presenter);
             newControl.LoadAutoRIN(value);
@@ -650,7 +649,7 @@ namespace VELBELIO.People.Details
                     var people = (_presenter.Person as VelbelioPerson).GetSortedRelationships();
                     if (people != null && people.Count > 0)
                     {
-                        var spouseSelectedIndex = _presenter.Spouse;
+                        var selectedSpouse = _presenter.Spouse;
                         var indexCounter = 0;
                         foreach (IRelationship spouse in people)
                         {
@@ -668,7 +667,7 @@ namespace VELBELIO.People.Details
                             if (displayPerson != null)
                             {
                                 comboSpouse.Items.Add(new SpouseItem(displayPerson, spouse));
-                                if (spouseSelectedIndex != null && displayPerson.ID == spouseSelectedIndex.ID)
+                                if (selectedSpouse != null && displayPerson.ID == selectedSpouse.ID)
                                 {
                                     comboSpouse.SelectedIndex = indexCounter;
                                     addUnknown = false;
