@@ -105,12 +105,12 @@ namespace VELBELIO.People.Details
         {
             // Refreshes raised by the privatize-media or media-viewer controllers pass false here;
             // all other senders pass true.
-            var selectRecord = !(sender is PrivatizeMediaController) && !(sender is MediaViewerDialogController);
+            var clearSelection = !(sender is PrivatizeMediaController) && !(sender is MediaViewerDialogController);
 
             // Uses the person stored in the root WorkItem state under "SelectedPerson", not the
             // last person this presenter received.
             this.InitializeMediaList(
-                this.WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson, selectRecord);
+                this.WorkItem.RootWorkItem.State["SelectedPerson"] as IPerson, clearSelection);
         }
 
         #endregion
