@@ -72,8 +72,7 @@ namespace VELBELIO.People.Details
 			txtTitle.Text = fact.Title;
 			txtDate.Text = fact.ToString("d");
 			txtPlace.Text = fact.ToString("p");
-			string desc = fact.ToString("t");
-			txtDescription.DocumentText = desc;
+			txtDescription.DocumentText = fact.ToString("t");
 		}
         private void btnFontUp_Click(object sender, System.EventArgs e)
         {

@@ -12,7 +12,7 @@ namespace VELBELIO.People.Translators
     {
         protected override CitationSource BusinessToOther(IEntityTranslatorService service, IMasterSource value)
         {
-            CitationSource source = new CitationSource()
+            return new CitationSource()
             {
                 Gid = new GID(value.ID.ToString()),
                 Title = value.Title,
@@ -24,8 +24,6 @@ namespace VELBELIO.People.Translators
                 Publisher = value.PublisherName,
                 RepositoryGid = new GID()
             };
-
-            return source;
         }
     }
 }
