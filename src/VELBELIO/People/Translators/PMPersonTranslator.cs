@@ -25,10 +25,9 @@ namespace VELBELIO.People.Translators
     {
         protected override Person BusinessToOther(IEntityTranslatorService service, IPerson value)
         {
-            Person person = new VELBELIO.UI.Models.Person {Gid = new GID(value.ID.ToString())};
-            person.Genders = new[] { service.Translate<Gender>(value.Sex) }.Where(g => g != null).ToList();
+            Person result = new VELBELIO.UI.Models.Person {Gid = new GID(value.ID.ToString())};
+            result.Genders = new[] { service.Translate<Gender>(value.Sex) }.Where(g => g != null).ToList();
 
-            Person result = person;
             var prefName = value.Facts.GetPreferred();
             List<Event> events = new List<Event>();
             List<Name> names = new List<Name>();
@@ -208,23 +207,23 @@ namespace VELBELIO.People.Translators
 
                 // A child reachable through several relationships appears once; GroupBy on the
                 // person ID keeps the first entry only.
-                foreach (var relationshipValue in value.GetChildren().GroupBy(s => s.Person.ID).Select(s => s.First()))
+                foreach (var child in value.GetChildren().GroupBy(s => s.Person.ID).Select(s => s.First()))
                 {
                     FamilyRelation tmp = new FamilyRelation()
                     {
                         Type = service.Translate<FamilyRelationType>("C"),
-                        TargetGid = new GID(relationshipValue.Person.ID.ToString())
+                        TargetGid = new GID(child.Person.ID.ToString())
                     };
 
                     // The child modifier is taken from whichever parent link matches this person;
                     // when neither matches, Modifier is left unset.
-                    if (value == relationshipValue.Person.Father)
+                    if (value == child.Person.Father)
                     {
-                        tmp.Modifier = service.Translate<FamilyRelationModifierType>(relationshipValue.RelationshipWithFather.Nature);
+                        tmp.Modifier = service.Translate<FamilyRelationModifierType>(child.RelationshipWithFather.Nature);
                     }
-                    else if (value == relationshipValue.Person.Mother)
+                    else if (value == child.Person.Mother)
                     {
-                        tmp.Modifier = service.Translate<FamilyRelationModifierType>(relationshipValue.RelationshipWithMother.Nature);
+                        tmp.Modifier = service.Translate<FamilyRelationModifierType>(child.RelationshipWithMother.Nature);
                     }
 
                     result.Family.Add(tmp);
