@@ -35,9 +35,9 @@ namespace VELBELIO.People.Translators
             // non-name fact becomes an Event.
             foreach (IFact fact in value.Facts.GetAll().Where(f => f.Type.ID != FactTypeID.AlternateName))
             {
-                switch ((int)fact.Type.ID)
+                switch (fact.Type.ID)
                 {
-                    case (int)FactTypeID.Name:
+                    case FactTypeID.Name:
                         Name name = service.Translate<Name>(fact as IPersonName);
                         // A fact in the preferred set gets Priority 1; all others keep the
                         // translator's default priority.
